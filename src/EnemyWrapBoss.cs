@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds no members and behaves exactly as EnemyWrapBase.
+/// </summary>
+public class EnemyWrapBoss : EnemyWrapBase {
+
+}

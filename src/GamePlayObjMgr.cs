@@ -1,0 +1,226 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+public class GamePlayObjMgr : MonoBehaviour
+{
+	/// <summary>
+	/// These names must match child objects under this manager, since pools are found by path.
+	/// </summary>
+	public const string BULLETS_POOLS_DIR = "BulletsPools";
+
+	public const string FX_BLOOD_POOLS_DIR = "FXBloodPools";
+
+	public const string FX_ENEMY_DEAD_POOLS_DIR = "FXEnemyDeadPools";
+
+	protected Dictionary<string, GamePlayObjPool> _poolDict = new Dictionary<string, GamePlayObjPool>();
+
+	/// <summary>
+	/// Pools are looked up by child path and cached on first success. A miss is not cached, so it
+	/// searches again on every call.
+	/// </summary>
+	public GamePlayObjPool GetPool(string poolName)
+	{
+		GamePlayObjPool result = null;
+		if (_poolDict.ContainsKey(poolName))
+		{
+			result = _poolDict[poolName];
+		}
+		else
+		{
+			Transform transform = base.transform.Find(poolName);
+			if (transform != null)
+			{
+				result = transform.GetComponent<GamePlayObjPool>();
+				if (result != null)
+				{
+					_poolDict.Add(poolName, result);
+				}
+			}
+		}
+		return result;
+	}
+
+	public Bullet GetBulletByName(string name, Transform parent)
+	{
+		// E.g. name "Laser" looks up "BulletsPools/LaserPool".
+		GamePlayObjPool pool = GetPool("BulletsPools/" + name + "Pool");
+		if (pool == null)
+		{
+			Debug.LogError("can not get pool:" + name + "Pool");
+			return null;
+		}
+		Bullet component = pool.Fetch(parent).GetComponent<Bullet>();
+		if (!(component != null))
+		{
+			return null;
+		}
+		// Every fetch, including a reused bullet, gets a new index.
+		component.Idx = IdxMgr.GetNextBulletIdx();
+		return component;
+	}
+
+	public void RecycleBullet(GameObject go)
+	{
+		// The pool is found from the object's name. Fetch names each instance after its template,
+		// so renaming an instance stops it being recycled.
+		GamePlayObjPool pool = GetPool("BulletsPools/" + go.name + "Pool");
+		if (pool == null)
+		{
+			Debug.LogError("can not get pool to recycle:" + go.name + "Pool");
+			return;
+		}
+		pool.Recycle(go.transform);
+	}
+
+	public SimpleAnimFX GetBloodFXByName(string name, Transform parent)
+	{
+		GamePlayObjPool pool = GetPool("FXBloodPools/" + name + "Pool");
+		if (pool == null)
+		{
+			Debug.LogError("can not get pool:" + name + "Pool");
+			return null;
+		}
+		SimpleAnimFX component = pool.Fetch(parent).GetComponent<SimpleAnimFX>();
+		if (!(component != null))
+		{
+			return null;
+		}
+		return component;
+	}
+
+	public void RecycleBloodFX(SimpleAnimFX go)
+	{
+		GamePlayObjPool pool = GetPool("FXBloodPools/" + go.name + "Pool");
+		if (pool == null)
+		{
+			Debug.LogError("can not get pool to recycle:" + go.name + "Pool");
+		}
+		else
+		{
+			pool.Recycle(go.transform);
+		}
+	}
+
+	public SimpleAnimFX GetFXByName(string dir, string name, Transform parent)
+	{
+		GamePlayObjPool pool = GetPool(dir + "/" + name + "Pool");
+		if (pool == null)
+		{
+			Debug.LogError("can not get pool:" + name + "Pool");
+			return null;
+		}
+		SimpleAnimFX component = pool.Fetch(parent).GetComponent<SimpleAnimFX>();
+		if (!(component != null))
+		{
+			return null;
+		}
+		return component;
+	}
+
+	public GameObject GetFXGOByName(string dir, string name, Transform parent)
+	{
+		GamePlayObjPool pool = GetPool(dir + "/" + name + "Pool");
+		if (pool == null)
+		{
+			Debug.LogError("can not get pool:" + name + "Pool");
+			return null;
+		}
+		return pool.Fetch(parent).gameObject;
+	}
+
+	public SimpleAnimFX GetFXByFullName(string fullname, Transform parent)
+	{
+		// A full name is "dir.name". A part count other than two is only logged; with more parts,
+		// the extras are ignored.
+		string[] array = fullname.Split('.');
+		if (array.Length != 2)
+		{
+			Debug.LogError("bad full name:" + fullname);
+		}
+		return GetFXByName(array[0], array[1], parent);
+	}
+
+	public Gun GetGunByName(string dir, string name, Transform parent)
+	{
+		GamePlayObjPool pool = GetPool(dir + "/" + name + "Pool");
+		if (pool == null)
+		{
+			Debug.LogError("can not get pool:" + name + "Pool");
+			return null;
+		}
+		Gun component = pool.Fetch(parent).GetComponent<Gun>();
+		if (!(component != null))
+		{
+			return null;
+		}
+		return component;
+	}
+
+	public Gun GetGunByFullName(string fullname, Transform parent)
+	{
+		string[] array = fullname.Split('.');
+		if (array.Length != 2)
+		{
+			Debug.LogError("bad full name:" + fullname);
+		}
+		return GetGunByName(array[0], array[1], parent);
+	}
+
+	public SimpleParticleItem GetParticleItemByName(string dir, string name, Transform parent)
+	{
+		GamePlayObjPool pool = GetPool(dir + "/" + name + "Pool");
+		if (pool == null)
+		{
+			Debug.LogError("can not get pool:" + name + "Pool");
+			return null;
+		}
+		SimpleParticleItem component = pool.Fetch(parent).GetComponent<SimpleParticleItem>();
+		if (!(component != null))
+		{
+			return null;
+		}
+		return component;
+	}
+
+	public SimpleParticleItem GetParticleByFullName(string fullname, Transform parent)
+	{
+		string[] array = fullname.Split('.');
+		if (array.Length != 2)
+		{
+			Debug.LogError("bad full name:" + fullname);
+		}
+		return GetParticleItemByName(array[0], array[1], parent);
+	}
+
+	public void RecycleCommon(GameObject go, string poolDirName)
+	{
+		GamePlayObjPool pool = GetPool(poolDirName + "/" + go.name + "Pool");
+		if (pool == null)
+		{
+			Debug.LogError("can not get pool to recycle:" + go.name + "Pool");
+		}
+		else
+		{
+			pool.Recycle(go.transform);
+		}
+	}
+
+	public void DestroyObj(Enemy enemy)
+	{
+		// The light is captured now, so it is still the one rebuilt if LightSector changes during
+		// the wait.
+		StartCoroutine(DestroyEnemyProc(enemy, MonoSingleton<GamePlayCtrl>.Instance.LightSector.TheLight));
+	}
+
+	/// <summary>
+	/// The enemy is removed at once, and the light is rebuilt at least one frame later, when the
+	/// enemy is already gone.
+	/// </summary>
+	private IEnumerator DestroyEnemyProc(Enemy enemy, DynamicLight2D.DynamicLight light)
+	{
+		Object.DestroyImmediate(enemy.gameObject);
+		yield return new WaitForSeconds(0.01f);
+		light.Rebuild();
+	}
+}
