@@ -50,6 +50,11 @@ public class AchKickAss : GameAchievementBase
 		return AchGroup.EAchGroup.InjuredFromBehindCnt;
 	}
 
+	public override bool ShouldShowGoalAmt()
+	{
+		return false;
+	}
+
 	/// <summary>
 	/// The store key "Backstabbed" differs from the class name and the display key. Keep it exactly
 	/// as it is.

@@ -53,6 +53,11 @@ public class AchLvNArrive13 : GameAchievementBase
 		return AchGroup.EAchGroup.NLvArrive;
 	}
 
+	public override bool ShouldShowGoalAmt()
+	{
+		return false;
+	}
+
 	public override string GetSteamAchKey()
 	{
 		return "Keep";

@@ -19,5 +19,8 @@ public class GameEventDealer : MonoBehaviour
 
 		SkillFlareLock skillFlareLock = new SkillFlareLock ();
 		skillFlareLock.CheckOrUnlock ();
+
+		MissionEquipLock missionEquipLock = new MissionEquipLock ();
+		missionEquipLock.CheckOrUnlock ();
 	}
 }

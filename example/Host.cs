@@ -1,0 +1,151 @@
+// The start of the program: builds the scene, then reads commands from standard input, one a
+// line, standing in for the screen and the touch input:
+//   run SECONDS              advance the loop by that much game time, 1/60 s a frame
+//   click PATH METHOD [ARG]  call the public METHOD, with an optional argument, on the component
+//                            at the object PATH that has it, as an inspector-wired button does
+//   show PATH                print the texts of the active Text components under PATH
+// End of input ends the program.
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+public static class Host
+{
+    public static void Main()
+    {
+        string prefs = Environment.GetEnvironmentVariable("PROGRAM_PREFS") ?? Path.Combine(
+            Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Program", "PlayerPrefs.json");
+        Engine.Reset(prefs);
+        Scene.Build();
+        Engine.Tick(1f / 60f);
+        Console.WriteLine("main state: " + GameMainCtrl.Instance.MainState);
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            Execute(line.Trim());
+        }
+    }
+
+    public static void Execute(string line)
+    {
+        string[] words = line.Split(new[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 2 && words[0] == "run")
+        {
+            Engine.Run(float.Parse(words[1]));
+        }
+        else if (words.Length >= 3 && words[0] == "click")
+        {
+            Click(words[1], words[2], words.Length > 3 ? words[3] : null);
+        }
+        else if (words.Length == 2 && words[0] == "show")
+        {
+            Show(words[1]);
+        }
+        else if (words.Length > 0)
+        {
+            Console.WriteLine("commands: run SECONDS | click PATH METHOD [ARG] | show PATH");
+        }
+    }
+
+    // Finds an object by its path from a root, inactive objects too.
+    private static GameObject Find(string path)
+    {
+        string[] parts = path.Split(new[] { '/' }, 2);
+        foreach (GameObject root in Engine.Roots)
+        {
+            if (root.name == parts[0])
+            {
+                Transform found = parts.Length == 1 ? root.transform : root.transform.Find(parts[1]);
+                if (found != null)
+                {
+                    return found.gameObject;
+                }
+            }
+        }
+        return null;
+    }
+
+    private static void Click(string path, string method, string arg)
+    {
+        GameObject go = Find(path);
+        if (go == null)
+        {
+            Console.WriteLine("no object at " + path);
+            return;
+        }
+        foreach (Component c in go.GetComponents<Component>())
+        {
+            foreach (MethodInfo m in c.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static))
+            {
+                ParameterInfo[] ps = m.GetParameters();
+                if (m.Name != method || ps.Length > 1 || (arg != null && ps.Length == 0) || (ps.Length == 1 && !CanTake(ps[0].ParameterType, arg)))
+                {
+                    continue;
+                }
+                object result = m.Invoke(c, ps.Length == 0 ? new object[0] : new[] { Convert(ps[0].ParameterType, arg) });
+                if (m.ReturnType != typeof(void))
+                {
+                    Console.WriteLine(method + " => " + result);
+                }
+                return;
+            }
+        }
+        Console.WriteLine("no " + method + " on " + path);
+    }
+
+    private static bool CanTake(Type type, string arg)
+    {
+        int number;
+        if (type == typeof(int))
+        {
+            return int.TryParse(arg, out number);
+        }
+        if (type.IsEnum)
+        {
+            return arg != null && Enum.IsDefined(type, arg);
+        }
+        return type == typeof(string) || type == typeof(PointerEventData) || (arg == null && !type.IsValueType);
+    }
+
+    // An int, a string, an enum member by name, or a touch at "x,y" for a pointer handler.
+    private static object Convert(Type type, string arg)
+    {
+        if (type == typeof(int))
+        {
+            return int.Parse(arg);
+        }
+        if (type.IsEnum)
+        {
+            return Enum.Parse(type, arg);
+        }
+        if (type == typeof(PointerEventData))
+        {
+            string[] xy = (arg ?? "0,0").Split(',');
+            return new PointerEventData { position = new Vector2(float.Parse(xy[0]), float.Parse(xy[1])) };
+        }
+        return arg;
+    }
+
+    private static void Show(string path)
+    {
+        GameObject go = Find(path);
+        if (go == null)
+        {
+            Console.WriteLine("no object at " + path);
+            return;
+        }
+        string prefix = go.transform.parent == null ? "" : PathOf(go.transform.parent) + "/";
+        foreach (Text text in go.GetComponentsInChildren<Text>())
+        {
+            Console.WriteLine(PathOf(text.transform).Substring(prefix.Length) + ": " + text.text);
+        }
+    }
+
+    private static string PathOf(Transform t)
+    {
+        return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+    }
+}

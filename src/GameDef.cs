@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class GameDef
+{
+    public enum EGamePlayMode
+    {
+        Arcade,
+        Endless
+    }
+}

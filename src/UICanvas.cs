@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class UICanvas : MonoSingleton<UICanvas>
+{
+    public UIAchGotTipCtrl AchGotTipCtrl;
+
+    public UIUnlockTips UnlockTips;
+}

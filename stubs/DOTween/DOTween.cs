@@ -1,0 +1,296 @@
+// Stand-in for DOTween (DG.Tweening): tweens that really interpolate their target over the
+// engine stand-in's frames, with delays, loops (Restart, Yoyo, -1 for ever), unscaled updates,
+// sequences, pause and kill. Only the calls that the game's scripts make are here.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening.Core;
+using DG.Tweening.Plugins.Options;
+
+namespace DG.Tweening
+{
+    public delegate void TweenCallback();
+
+    public enum LoopType
+    {
+        Restart,
+        Yoyo
+    }
+
+    public enum Ease
+    {
+        OutQuad,
+        Linear
+    }
+
+    public abstract class ABSSequentiable
+    {
+    }
+
+    public abstract class Tween : ABSSequentiable
+    {
+        internal object target;
+        internal float duration, delay, position;
+        internal int loops = 1;
+        internal LoopType loopType;
+        internal Ease ease = Ease.OutQuad;
+        internal bool independentUpdate, playing = true, active = true, started, completed;
+        internal TweenCallback onComplete;
+        internal Action onStart;
+        internal Action<float> apply;
+
+        internal float FullDuration
+        {
+            get { return loops < 0 ? float.PositiveInfinity : delay + duration * loops; }
+        }
+
+        // Moves the tween to a point of its own time line, delay included; true once it is done.
+        internal virtual bool GoTo(float to)
+        {
+            position = to;
+            float local = to - delay;
+            if (local < 0f)
+            {
+                return false;
+            }
+            if (!started)
+            {
+                started = true;
+                onStart?.Invoke();
+            }
+            bool done = loops >= 0 && local >= duration * loops;
+            float t = 1f;
+            if (duration > 0f)
+            {
+                int loop = done ? loops - 1 : (int)(local / duration);
+                t = done ? 1f : (local - loop * duration) / duration;
+                if (loopType == LoopType.Yoyo && loop % 2 == 1)
+                {
+                    t = 1f - t;
+                }
+            }
+            apply(ease == Ease.Linear ? t : 1f - (1f - t) * (1f - t));
+            return done;
+        }
+    }
+
+    public abstract class Tweener : Tween
+    {
+    }
+
+    public sealed class Sequence : Tween
+    {
+        private readonly List<KeyValuePair<float, Tween>> _items = new List<KeyValuePair<float, Tween>>();
+
+        internal void Add(Tween t)
+        {
+            DOTween.Remove(t);
+            _items.Add(new KeyValuePair<float, Tween>(duration, t));
+            duration += t.FullDuration;
+        }
+
+        internal override bool GoTo(float to)
+        {
+            position = to;
+            float local = to - delay;
+            foreach (KeyValuePair<float, Tween> item in _items)
+            {
+                Tween t = item.Value;
+                if (t.active && !t.completed && local >= item.Key && t.GoTo(local - item.Key))
+                {
+                    t.completed = true;
+                    t.onComplete?.Invoke();
+                }
+            }
+            return local >= duration;
+        }
+    }
+
+    public class DOTween
+    {
+        private static readonly List<Tween> _tweens = new List<Tween>();
+
+        internal static TweenerCore<T1, T2, TPlugOptions> To<T1, T2, TPlugOptions>(object target, float duration, Action onStart, Action<float> apply)
+            where TPlugOptions : struct
+        {
+            TweenerCore<T1, T2, TPlugOptions> t = new TweenerCore<T1, T2, TPlugOptions>();
+            t.target = target;
+            t.duration = duration;
+            t.onStart = onStart;
+            t.apply = apply;
+            _tweens.Add(t);
+            return t;
+        }
+
+        public static Sequence Sequence()
+        {
+            Sequence s = new Sequence();
+            _tweens.Add(s);
+            return s;
+        }
+
+        /// <summary>Kills every tween of that target, completing it first if asked.</summary>
+        public static int Kill(object targetOrId, bool complete = false)
+        {
+            int killed = 0;
+            foreach (Tween t in _tweens.ToArray())
+            {
+                if (Equals(t.target, targetOrId))
+                {
+                    t.Kill(complete);
+                    killed++;
+                }
+            }
+            return killed;
+        }
+
+        internal static void Remove(Tween t)
+        {
+            _tweens.Remove(t);
+        }
+
+        internal static void KillAll()
+        {
+            _tweens.Clear();
+        }
+
+        /// <summary>Called by the engine stand-in once a frame.</summary>
+        internal static void Update(float deltaTime, float unscaledDeltaTime)
+        {
+            foreach (Tween t in _tweens.ToArray())
+            {
+                if (t.active && t.playing && t.GoTo(t.position + (t.independentUpdate ? unscaledDeltaTime : deltaTime)))
+                {
+                    t.active = false;
+                    _tweens.Remove(t);
+                    t.onComplete?.Invoke();
+                }
+            }
+        }
+    }
+
+    public static class TweenSettingsExtensions
+    {
+        public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween
+        {
+            t.onComplete = action;
+            return t;
+        }
+
+        public static T SetDelay<T>(this T t, float delay) where T : Tween
+        {
+            t.delay = delay;
+            return t;
+        }
+
+        /// <summary>SetUpdate(true) runs the tween on unscaled time, so it plays while time is stopped.</summary>
+        public static T SetUpdate<T>(this T t, bool isIndependentUpdate) where T : Tween
+        {
+            t.independentUpdate = isIndependentUpdate;
+            return t;
+        }
+
+        public static T SetLoops<T>(this T t, int loops) where T : Tween
+        {
+            return t.SetLoops(loops, LoopType.Restart);
+        }
+
+        public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween
+        {
+            t.loops = loops;
+            t.loopType = loopType;
+            return t;
+        }
+
+        public static T SetEase<T>(this T t, Ease ease) where T : Tween
+        {
+            t.ease = ease;
+            return t;
+        }
+
+        public static Sequence Append(this Sequence s, Tween t)
+        {
+            s.Add(t);
+            return s;
+        }
+    }
+
+    public static class TweenExtensions
+    {
+        public static T Pause<T>(this T t) where T : Tween
+        {
+            t.playing = false;
+            return t;
+        }
+
+        public static void Kill(this Tween t, bool complete = false)
+        {
+            if (!t.active)
+            {
+                return;
+            }
+            t.active = false;
+            DOTween.Remove(t);
+            if (complete)
+            {
+                t.GoTo(t.FullDuration);
+                t.onComplete?.Invoke();
+            }
+        }
+
+        public static bool IsPlaying(this Tween t)
+        {
+            return t.active && t.playing;
+        }
+    }
+
+    public static class DOTweenModuleUI
+    {
+        public static TweenerCore<Color, Color, ColorOptions> DOFade(this Image target, float endValue, float duration)
+        {
+            return FadeGraphic(target, endValue, duration);
+        }
+
+        public static TweenerCore<Color, Color, ColorOptions> DOFade(this Text target, float endValue, float duration)
+        {
+            return FadeGraphic(target, endValue, duration);
+        }
+
+        private static TweenerCore<Color, Color, ColorOptions> FadeGraphic(Graphic target, float endValue, float duration)
+        {
+            float from = 0f;
+            return DOTween.To<Color, Color, ColorOptions>(target, duration, () => from = target.color.a, t =>
+            {
+                Color c = target.color;
+                c.a = Mathf.LerpUnclamped(from, endValue, t);
+                target.color = c;
+            });
+        }
+
+        public static TweenerCore<Vector2, Vector2, VectorOptions> DOAnchorPosX(this RectTransform target, float endValue, float duration, bool snapping = false)
+        {
+            float from = 0f;
+            return DOTween.To<Vector2, Vector2, VectorOptions>(target, duration, () => from = target.anchoredPosition.x,
+                t => target.anchoredPosition = new Vector2(Mathf.LerpUnclamped(from, endValue, t), target.anchoredPosition.y));
+        }
+    }
+}
+
+namespace DG.Tweening.Core
+{
+    public class TweenerCore<T1, T2, TPlugOptions> : Tweener where TPlugOptions : struct
+    {
+    }
+}
+
+namespace DG.Tweening.Plugins.Options
+{
+    public struct ColorOptions
+    {
+    }
+
+    public struct VectorOptions
+    {
+    }
+}
