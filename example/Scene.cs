@@ -2,8 +2,10 @@
 // scripts look for, their components, children named as the code finds them and the serialized
 // references set. The tests build the same scene through this code.
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
 
 public static class Scene
 {
@@ -11,18 +13,93 @@ public static class Scene
     {
         Engine.BeginScene();
 
-        GameObject gamePlayCtrl = new GameObject("GamePlayCtrl");
-        gamePlayCtrl.AddComponent<GamePlayCtrl>();
+        GamePlayCtrl gamePlayCtrl = new GameObject("GamePlayCtrl").AddComponent<GamePlayCtrl>();
+        GameObject gamePlay = Child(gamePlayCtrl.transform, "GamePlay");
+        gamePlayCtrl.Player = Child(gamePlay.transform, "Character").AddComponent<Player>();
+        gamePlayCtrl.LightSector = Wire(Child(gamePlayCtrl.Player.transform, "LightSector").AddComponent<LightSector>());
+        Child(gamePlay.transform, "Background").AddComponent<FollowMainCamera>();
+        Wire(gamePlayCtrl);
+        BuildPools(gamePlayCtrl.PlayObjMgr.transform);
 
         new GameObject("GameMainCtrl").AddComponent<GameMainCtrl>();
         new GameObject("GameEventDealer").AddComponent<GameEventDealer>();
+        GameObject mainCamera = new GameObject("Main Camera");
+        mainCamera.AddComponent<Camera>();
+        mainCamera.AddComponent<CameraController>();
 
         GameObject canvas = new GameObject("UICanvas", typeof(RectTransform));
         UICanvas uiCanvas = Wire(canvas.AddComponent<UICanvas>());
         uiCanvas.AchGotTipCtrl.TipTemplate.gameObject.SetActive(false);
         uiCanvas.UnlockTips.gameObject.SetActive(false);
+        BuildHUD(canvas.transform);
 
         Engine.EndScene();
+    }
+
+    // The pool folders GamePlayObjMgr finds by path, each pool with an inactive template.
+    private static void BuildPools(Transform playObjMgr)
+    {
+        Pools(playObjMgr, GamePlayObjMgr.BULLETS_POOLS_DIR, typeof(Bullet), "Bullet");
+        Pools(playObjMgr, "GunsPools", typeof(Gun), "MachineGun");
+        Pools(playObjMgr, GamePlayObjMgr.FX_BLOOD_POOLS_DIR, typeof(SimpleAnimFX), "BloodHX", "BloodStyle01", "BloodStyle02", "PlasmaHitFX");
+        Pools(playObjMgr, GamePlayObjMgr.FX_ENEMY_DEAD_POOLS_DIR, typeof(SimpleAnimFX), "EnemyDeadSmoke");
+        Pools(playObjMgr, "ParticleOnHitPools", typeof(SimpleParticleItem),
+            "BodyMetalOnHit", "BodyShellOnHit2", "BodyGlassOnHit", "BodyOnHit2", "BodyOnHitHX", "OnCriticalHit");
+        Pools(playObjMgr, "ParticleEnemyThingPools", typeof(SimpleParticleItem), "StoneSmoke", "RankScore");
+    }
+
+    private static void Pools(Transform playObjMgr, string dir, Type itemType, params string[] names)
+    {
+        Transform folder = Child(playObjMgr, dir).transform;
+        foreach (string name in names)
+        {
+            GamePlayObjPool pool = Child(folder, name + "Pool").AddComponent<GamePlayObjPool>();
+            pool.Name = "";
+            pool.Template = Child(pool.transform, name);
+            Component item = pool.Template.AddComponent(itemType);
+            if (item is SimpleAnimFX fx)
+            {
+                fx.SAnimator = Wire(pool.Template.AddComponent<Simple2DAnimator>());
+                fx.SAnimator.AnimDefList = new List<Simple2DAnimDef> { new Simple2DAnimDef { Name = name, Frames = Frames(name, 6), FrameTime = 0.05f } };
+            }
+        }
+    }
+
+    private static Sprite[] Frames(string name, int count)
+    {
+        Sprite[] frames = new Sprite[count];
+        for (int i = 0; i < count; i++)
+        {
+            frames[i] = Resources.Load<Sprite>("Sprites/FX/" + name + i);
+        }
+        return frames;
+    }
+
+    // What the player sees in play: tips, the big title, the buttons, the joystick and statistics.
+    private static void BuildHUD(Transform canvas)
+    {
+        Wire(Child(canvas, "TipLevelStart").AddComponent<UITipLevelStart>());
+        Wire(Child(canvas, "TipWaveStart").AddComponent<UITipWaveStart>());
+        Wire(Child(canvas, "BigTitle").AddComponent<UIBigTitle>());
+
+        NoTouchGamePlayArea area = Child(canvas, "GamePlayArea").AddComponent<NoTouchGamePlayArea>();
+        GameObject switchBtn = Child(area.transform, "SwitchBtn");
+        switchBtn.AddComponent<Button>();
+        area.SwitchBtn = Wire(switchBtn.AddComponent<SwitchButton>(), "TheButton");
+        Wire(area);
+
+        GameObject joystick = Child(canvas, "Joystick");
+        Wire(joystick.AddComponent<AdvancedFloatingJoystick>());
+        joystick.transform.Find("background").GetComponent<RectTransform>().sizeDelta = new Vector2(200f, 200f);
+        joystick.AddComponent<GameJoyStickCtrl>();
+
+        Transform stats = Child(canvas, "Stats").transform;
+        foreach (GameStatistic.EItem item in new[] { GameStatistic.EItem.PlayTimes, GameStatistic.EItem.KillNum })
+        {
+            StatDispItem stat = Child(stats, item.ToString()).AddComponent<StatDispItem>();
+            stat.DispItem = item;
+            Wire(stat);
+        }
     }
 
     /// <summary>

@@ -8,6 +8,14 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
 
     public GameRuntimeAchMgr RuntimeAchMgr;
 
+    public Player Player;
+
+    public LightSector LightSector;
+
+    public GamePlayObjMgr PlayObjMgr;
+
+    public EndlessLevelModeCtrl EndlessLevelMode;
+
     /// <summary>
     /// Begins a run of the mode: its statistics cache starts empty, and its achievement manager
     /// tracks the achievements not earned yet.

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class EndlessLevelModeCtrl : MonoBehaviour
+{
+    public EndlessRuntimeExtra RuntimeExtra = new EndlessRuntimeExtra();
+}

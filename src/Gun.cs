@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Gun : MonoBehaviour
+{
+    public int UpgradeLevel;
+}

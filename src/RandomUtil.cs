@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public static class RandomUtil
+{
+    /// <summary>
+    /// An index from 0 to max - 1.
+    /// </summary>
+    public static int RandomIdx(int max)
+    {
+        return Random.Range(0, max);
+    }
+
+    /// <summary>
+    /// An index drawn in proportion to its weight, so a zero weight is never drawn. With no
+    /// weight above zero there is nothing to draw and the result is -1.
+    /// </summary>
+    public static int RandomIdxUseWeight(int[] weights)
+    {
+        int total = 0;
+        for (int i = 0; i < weights.Length; i++)
+        {
+            total += weights[i];
+        }
+        int draw = Random.Range(0, total);
+        for (int i = 0; i < weights.Length; i++)
+        {
+            if (draw < weights[i])
+            {
+                return i;
+            }
+            draw -= weights[i];
+        }
+        return -1;
+    }
+}
