@@ -155,12 +155,17 @@ namespace DG.Tweening
             _tweens.Clear();
         }
 
-        /// <summary>Called by the engine stand-in once a frame.</summary>
+        /// <summary>Called by the engine stand-in once a frame. A tween whose target has been
+        /// destroyed is killed, as DOTween's safe mode does.</summary>
         internal static void Update(float deltaTime, float unscaledDeltaTime)
         {
             foreach (Tween t in _tweens.ToArray())
             {
-                if (t.active && t.playing && t.GoTo(t.position + (t.independentUpdate ? unscaledDeltaTime : deltaTime)))
+                if (t.target is UnityEngine.Object o && o == null)
+                {
+                    t.Kill();
+                }
+                else if (t.active && t.playing && t.GoTo(t.position + (t.independentUpdate ? unscaledDeltaTime : deltaTime)))
                 {
                     t.active = false;
                     _tweens.Remove(t);
