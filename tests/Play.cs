@@ -19,6 +19,7 @@ public abstract class Play
 
     protected static T Find<T>(string path) where T : Component
     {
-        return GameObject.Find(path).GetComponent<T>();
+        string[] parts = path.Split(new[] { '/' }, 2);
+        return GameObject.Find(parts[0]).transform.Find(parts[1]).GetComponent<T>();
     }
 }

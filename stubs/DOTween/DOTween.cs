@@ -18,12 +18,6 @@ namespace DG.Tweening
         Yoyo
     }
 
-    public enum Ease
-    {
-        OutQuad,
-        Linear
-    }
-
     public abstract class ABSSequentiable
     {
     }
@@ -34,7 +28,6 @@ namespace DG.Tweening
         internal float duration, delay, position;
         internal int loops = 1;
         internal LoopType loopType;
-        internal Ease ease = Ease.OutQuad;
         internal bool independentUpdate, playing = true, active = true, started, completed;
         internal TweenCallback onComplete;
         internal Action onStart;
@@ -70,7 +63,8 @@ namespace DG.Tweening
                     t = 1f - t;
                 }
             }
-            apply(ease == Ease.Linear ? t : 1f - (1f - t) * (1f - t));
+            // DOTween's default ease, OutQuad.
+            apply(1f - (1f - t) * (1f - t));
             return done;
         }
     }
@@ -196,21 +190,10 @@ namespace DG.Tweening
             return t;
         }
 
-        public static T SetLoops<T>(this T t, int loops) where T : Tween
-        {
-            return t.SetLoops(loops, LoopType.Restart);
-        }
-
         public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween
         {
             t.loops = loops;
             t.loopType = loopType;
-            return t;
-        }
-
-        public static T SetEase<T>(this T t, Ease ease) where T : Tween
-        {
-            t.ease = ease;
             return t;
         }
 
@@ -242,11 +225,6 @@ namespace DG.Tweening
                 t.GoTo(t.FullDuration);
                 t.onComplete?.Invoke();
             }
-        }
-
-        public static bool IsPlaying(this Tween t)
-        {
-            return t.active && t.playing;
         }
     }
 

@@ -107,10 +107,6 @@ namespace UnityEngine
         internal bool _activeSelf = true;
         internal Transform _transform;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
@@ -137,8 +133,6 @@ namespace UnityEngine
         {
             get { return this; }
         }
-
-        public int layer { get; set; }
 
         public bool activeSelf
         {
@@ -189,11 +183,6 @@ namespace UnityEngine
             return _components.FindAll(c => c is T && !c._destroyed).ConvertAll(c => (T)(object)c).ToArray();
         }
 
-        public T GetComponentInChildren<T>()
-        {
-            return _transform.GetComponentInChildren<T>();
-        }
-
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             return _transform.GetComponentsInChildren<T>(includeInactive);
@@ -213,12 +202,12 @@ namespace UnityEngine
             return c;
         }
 
-        // Finds an active object by name, or by a path from a root such as "UICanvas/Panel".
+        // Finds an active object by its name.
         public static GameObject Find(string name)
         {
             foreach (GameObject go in Engine.AllObjects())
             {
-                if (go.activeInHierarchy && (name.Contains("/") ? go.transform.GetPath() == name.TrimStart('/') : go.name == name))
+                if (go.activeInHierarchy && go.name == name)
                 {
                     return go;
                 }
@@ -258,12 +247,6 @@ namespace UnityEngine
             return _gameObject.GetComponent(type);
         }
 
-        public T GetComponentInChildren<T>()
-        {
-            T[] all = GetComponentsInChildren<T>();
-            return all.Length > 0 ? all[0] : default(T);
-        }
-
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             List<T> found = new List<T>();
@@ -288,19 +271,6 @@ namespace UnityEngine
             {
                 Collect(child, includeInactive, found);
             }
-        }
-
-        public T GetComponentInParent<T>()
-        {
-            for (Transform t = transform; t != null; t = t._parent)
-            {
-                T found = t.gameObject.GetComponent<T>();
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return default(T);
         }
     }
 

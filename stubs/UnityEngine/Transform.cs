@@ -17,7 +17,6 @@ namespace UnityEngine
         public Transform parent
         {
             get { return _parent; }
-            set { SetParent(value); }
         }
 
         public int childCount
@@ -80,12 +79,6 @@ namespace UnityEngine
             set { rotation = Quaternion.Euler(value); }
         }
 
-        public Vector3 localEulerAngles
-        {
-            get { return localRotation.eulerAngles; }
-            set { localRotation = Quaternion.Euler(value); }
-        }
-
         public void Rotate(Vector3 eulers)
         {
             localRotation = localRotation * Quaternion.Euler(eulers);
@@ -104,11 +97,6 @@ namespace UnityEngine
                 }
             }
             return current;
-        }
-
-        internal string GetPath()
-        {
-            return _parent == null ? gameObject.name : _parent.GetPath() + "/" + gameObject.name;
         }
 
         // Index-based, as Unity's own enumerator is.
