@@ -7,7 +7,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
-public static class Scene
+public static partial class Scene
 {
     public static void Build()
     {

@@ -7,7 +7,7 @@ using Xunit;
 /// <summary>Each test plays in a new scene, built as the example builds it, with empty saves.</summary>
 public abstract class Play
 {
-    protected static readonly string PrefsPath = Path.Combine(Path.GetTempPath(), "program-tests-prefs.json");
+    protected static readonly string PrefsPath = Path.Combine(Path.GetTempPath(), "program-tests-prefs-" + System.Environment.ProcessId + ".json");
 
     protected Play()
     {
