@@ -3,11 +3,12 @@ using UnityEngine;
 public static class RandomUtil
 {
     /// <summary>
-    /// An index from 0 to max - 1.
+    /// An index from 0 to max - 1; with allowRandomAll, from 0 to max itself, so RandomIdx(1, true)
+    /// is a coin flip.
     /// </summary>
-    public static int RandomIdx(int max)
+    public static int RandomIdx(int max, bool allowRandomAll = false)
     {
-        return Random.Range(0, max);
+        return Random.Range(0, allowRandomAll ? max + 1 : max);
     }
 
     /// <summary>
