@@ -16,6 +16,33 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
 
     public EndlessLevelModeCtrl EndlessLevelMode;
 
+    public EndlessLevelConfs EndlessLevelConf;
+
+    /// <summary>
+    /// The arcade run in play, made new by each StartGame(Arcade).
+    /// </summary>
+    public ArcadeLevelModeCtrl ArcadeLevelMode;
+
+    /// <summary>
+    /// The options the next arcade run starts with, set by the option screen (or a menu).
+    /// </summary>
+    public ArcadeLevelModeCtrl.EDifficulty ArcadeDifficulty;
+
+    public ArcadeLevelModeCtrl.ECharactor ArcadeCharactor;
+
+    public bool ArcadeShouldGoTutorial;
+
+    public DevCtrl Dev;
+
+    public WaveCategory WaveCategory;
+
+    /// <summary>
+    /// True while a run is in play: from its start until it ends.
+    /// </summary>
+    public bool ValidGamePlaying;
+
+    protected int _voteStopCnt;
+
     /// <summary>
     /// Begins a run of the mode: its statistics cache starts empty, and its achievement manager
     /// tracks the achievements not earned yet.
@@ -26,6 +53,70 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
         RuntimeStat = new RuntimeStatistic();
         RuntimeAchMgr = new GameRuntimeAchMgr();
         MonoSingleton<GameMainCtrl>.Instance.MainState = GameMainCtrl.EMainState.GamePlaying;
+        if (mode == GameDef.EGamePlayMode.Arcade)
+        {
+            StartArcadeRun();
+        }
+    }
+
+    /// <summary>
+    /// A fresh player and a new ArcadeLevelModeCtrl with the chosen options; the run before it is
+    /// gone first, so its handlers are let go.
+    /// </summary>
+    protected void StartArcadeRun()
+    {
+        if (ArcadeLevelMode != null)
+        {
+            DestroyImmediate(ArcadeLevelMode.gameObject);
+        }
+        Player.ResetForRun();
+        MonoSingleton<UICanvas>.Instance.PanelGuardSubMode.ClosePanel();
+        MonoSingleton<UICanvas>.Instance.PanelGamePlay.OpenPanel();
+        GameObject modeObj = new GameObject("ArcadeLevelMode");
+        modeObj.transform.SetParent(transform, false);
+        ArcadeLevelMode = modeObj.AddComponent<ArcadeLevelModeCtrl>();
+        ArcadeLevelMode.IsTutorial = ArcadeShouldGoTutorial;
+        ArcadeLevelMode.SetDifficulty(ArcadeDifficulty);
+        ArcadeLevelMode.SetCharactor(ArcadeCharactor);
+        ValidGamePlaying = true;
+        ArcadeLevelMode.StartArcade();
+    }
+
+    /// <summary>
+    /// Ends the arcade run once the player has no HP left: its statistics are saved and the game
+    /// over panel shows the stars it got.
+    /// </summary>
+    protected void Update()
+    {
+        if (ValidGamePlaying && GamePlayMode == GameDef.EGamePlayMode.Arcade && ArcadeLevelMode != null
+            && Player.CurrentHP <= 0)
+        {
+            ValidGamePlaying = false;
+            RuntimeStat.SaveCaches();
+            MonoSingleton<UICanvas>.Instance.PanelGameOver.SavedGot = ArcadeLevelMode.StarGotInRuntime;
+            MonoSingleton<UICanvas>.Instance.PanelGameOver.OpenPanel();
+        }
+    }
+
+    /// <summary>
+    /// A counted pause: time stops with the first vote and runs again when the last is taken back.
+    /// </summary>
+    public void AddVoteStopCtrl()
+    {
+        _voteStopCnt++;
+        Time.timeScale = 0f;
+    }
+
+    public void RemoveVoteStopCtrl()
+    {
+        if (_voteStopCnt > 0)
+        {
+            _voteStopCnt--;
+        }
+        if (_voteStopCnt == 0)
+        {
+            Time.timeScale = 1f;
+        }
     }
 
     /// <summary>

@@ -69,6 +69,9 @@ public class GameRuntimeAchMgr
         allAchieve.Add (new AchPlayLv1 ());
         allAchieve.Add (new AchPlayLv2 ());
         allAchieve.Add (new AchPlayLv3 ());
+        allAchieve.Add (new AchLvNPassLv1 ());
+        allAchieve.Add (new AchLvNPassLv2 ());
+        allAchieve.Add (new AchLvNPassLv3 ());
         allAchieve.Add (new AchLvNNoIjPassLv1 ());
         allAchieve.Add (new AchLvNNoIjPassLv2 ());
         allAchieve.Add (new AchLvNNoIjPassLv3 ());

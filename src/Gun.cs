@@ -3,4 +3,11 @@ using UnityEngine;
 public class Gun : MonoBehaviour
 {
     public int UpgradeLevel;
+
+    public WeaponItem.EGunFireType GunFireType;
+
+    public void SetUpgradeLevelUp()
+    {
+        UpgradeLevel++;
+    }
 }

@@ -53,4 +53,35 @@ public class GunPackage
         }
         return Slot0Item;
     }
+
+    /// <summary>
+    /// Empties the item's slot; the gun goes back to its pool, and when it was in hand the other
+    /// gun takes its place.
+    /// </summary>
+    public void TakeOffGun(WeaponItem item)
+    {
+        Gun gun = null;
+        if (Slot0Item == item)
+        {
+            gun = Slot0;
+            Slot0 = null;
+            Slot0Item = null;
+        }
+        else if (Slot1Item == item)
+        {
+            gun = Slot1;
+            Slot1 = null;
+            Slot1Item = null;
+        }
+        if (gun == null)
+        {
+            return;
+        }
+        Player player = MonoSingleton<GamePlayCtrl>.Instance.Player;
+        if (player.CurrGun == gun)
+        {
+            player.CurrGun = Slot0 != null ? Slot0 : Slot1;
+        }
+        MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.RecycleCommon(gun.gameObject, "GunsPools");
+    }
 }

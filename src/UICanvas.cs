@@ -5,4 +5,20 @@ public class UICanvas : MonoSingleton<UICanvas>
     public UIAchGotTipCtrl AchGotTipCtrl;
 
     public UIUnlockTips UnlockTips;
+
+    public UITipLevelStart TipLevelStart;
+
+    public UITipWaveStart TipWaveStart;
+
+    public UIPanelGuardSubMode PanelGuardSubMode;
+
+    public UIPanelChooseItem PanelChooseItem;
+
+    public UIPanelEndlessLevelComplete PanelEndlessLevelComplete;
+
+    public UIPanelStory PanelStory;
+
+    public UIPanelPass PanelPass;
+
+    public UITutorialCtrl TutorialCtrl;
 }

@@ -101,9 +101,9 @@ public class UIPanelEndlessLevelComplete : UIPanel
         // padding to 100 and it would otherwise carry over.
         CommBtnLayoutGrp.cellSize = new Vector2(CommBtnLayoutGrp.cellSize.x, 130);
         CommBtnLayoutGrp.padding.top = 0;
-        // Buttons are only reconfigured in the First sub-mode. In any other sub-mode they keep the
-        // active states from the last time they were set.
-        if (ArcadeLevelModeCtrl.ECategoryType.First == GamePlayCtrl.Instance.EndlessLevelMode.SubMode)
+        // Buttons are only reconfigured in the Arcade sub-mode, the first one. In any other sub-mode
+        // they keep the active states from the last time they were set.
+        if (EndlessLevelModeCtrl.ESubMode.Arcade == GamePlayCtrl.Instance.EndlessLevelMode.SubMode)
         {
             switch (GamePlayCtrl.Instance.EndlessLevelMode.Charactor)
             {

@@ -2,6 +2,14 @@ using UnityEngine;
 
 public class WeaponItem : Item
 {
+    public enum EGunFireType
+    {
+        Normal,
+        TypeForSkillTurret,
+    }
+
+    protected int _upgradeLv;
+
     /// <summary>
     /// The gun this item put in the player's gun package, or null when it is not there.
     /// </summary>
@@ -18,5 +26,55 @@ public class WeaponItem : Item
             return package.Slot1;
         }
         return null;
+    }
+
+    public int GetUpgradeLv()
+    {
+        return _upgradeLv;
+    }
+
+    public void SetUpgradeLv(int lv)
+    {
+        _upgradeLv = lv;
+    }
+
+    /// <summary>
+    /// The gun's pool name: the class name without "WI", e.g. "GunsPools/MachineGunPool".
+    /// </summary>
+    public string GetGunName()
+    {
+        return GetType().Name.Substring(2);
+    }
+
+    /// <summary>
+    /// Equips the gun, at the item's upgrade level, into the first free slot; with nothing in
+    /// hand it becomes the current gun.
+    /// </summary>
+    public override void RunEffect()
+    {
+        base.RunEffect();
+        Player player = MonoSingleton<GamePlayCtrl>.Instance.Player;
+        int slot = player.GunPackage.GetFreeSlotIdx();
+        if (slot < 0)
+        {
+            return;
+        }
+        Gun gun = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetGunByName("GunsPools", GetGunName(), player.transform);
+        gun.UpgradeLevel = _upgradeLv;
+        if (slot == 0)
+        {
+            player.GunPackage.Slot0 = gun;
+            player.GunPackage.Slot0Item = this;
+        }
+        else
+        {
+            player.GunPackage.Slot1 = gun;
+            player.GunPackage.Slot1Item = this;
+        }
+        if (player.CurrGun == null)
+        {
+            player.CurrGun = gun;
+        }
+        MonoSingleton<UICanvas>.Instance.PanelGamePlay.RefreshFireAndSwitch();
     }
 }

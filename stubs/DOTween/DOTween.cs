@@ -206,10 +206,19 @@ namespace DG.Tweening
 
     public static class TweenExtensions
     {
+        /// <summary>As in DOTween, pausing a null tween does nothing.</summary>
         public static T Pause<T>(this T t) where T : Tween
         {
-            t.playing = false;
+            if (t != null)
+            {
+                t.playing = false;
+            }
             return t;
+        }
+
+        public static bool IsPlaying(this Tween t)
+        {
+            return t.active && t.playing;
         }
 
         public static void Kill(this Tween t, bool complete = false)
@@ -238,6 +247,14 @@ namespace DG.Tweening
         public static TweenerCore<Color, Color, ColorOptions> DOFade(this Text target, float endValue, float duration)
         {
             return FadeGraphic(target, endValue, duration);
+        }
+
+        public static TweenerCore<Color, Color, ColorOptions> DOColor(this Text target, Color endValue, float duration)
+        {
+            Color from = Color.white;
+            return DOTween.To<Color, Color, ColorOptions>(target, duration, () => from = target.color,
+                t => target.color = new Color(Mathf.LerpUnclamped(from.r, endValue.r, t), Mathf.LerpUnclamped(from.g, endValue.g, t),
+                    Mathf.LerpUnclamped(from.b, endValue.b, t), Mathf.LerpUnclamped(from.a, endValue.a, t)));
         }
 
         private static TweenerCore<Color, Color, ColorOptions> FadeGraphic(Graphic target, float endValue, float duration)

@@ -128,4 +128,15 @@ namespace UnityEngine.UI
             }
         }
     }
+
+    public class LayoutGroup : UIBehaviour
+    {
+        public RectOffset padding { get; set; } = new RectOffset();
+    }
+
+    /// <summary>Lays nothing out here: it holds the cell size and padding the scripts set.</summary>
+    public class GridLayoutGroup : LayoutGroup
+    {
+        public Vector2 cellSize { get; set; } = new Vector2(100f, 100f);
+    }
 }

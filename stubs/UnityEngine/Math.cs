@@ -234,6 +234,7 @@ namespace UnityEngine
 
         public static Color white { get { return new Color(1f, 1f, 1f); } }
         public static Color red { get { return new Color(1f, 0f, 0f); } }
+        public static Color black { get { return new Color(0f, 0f, 0f); } }
 
         public override string ToString()
         {
@@ -257,5 +258,14 @@ namespace UnityEngine
         {
             return a + (b - a) * t;
         }
+    }
+
+    /// <summary>The four edge offsets of a layout.</summary>
+    public class RectOffset
+    {
+        public int left { get; set; }
+        public int right { get; set; }
+        public int top { get; set; }
+        public int bottom { get; set; }
     }
 }

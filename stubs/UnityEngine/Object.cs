@@ -74,6 +74,11 @@ namespace UnityEngine
             Engine.DestroyNow(obj);
         }
 
+        /// <summary>There is one scene here and it is never unloaded, so every object lasts anyway.</summary>
+        public static void DontDestroyOnLoad(Object target)
+        {
+        }
+
         public static T Instantiate<T>(T original) where T : Object
         {
             return Engine.Instantiate(original, null);

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class AILightningStrikeLv1 : AbilityItem
+{
+}

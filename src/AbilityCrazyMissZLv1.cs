@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class AbilityCrazyMissZLv1 : Ability
+{
+}

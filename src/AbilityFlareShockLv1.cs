@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class AbilityFlareShockLv1 : Ability
+{
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class AbilityLightningStrikeLv1 : Ability
+{
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class AbilityTriCrossbowLv1 : Ability
+{
+}
