@@ -1,0 +1,31 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// A head that shows an item: its icon and, with NeedShowName, its name. The callers set theItem
+/// right after Instantiate, so the head draws itself on Start.
+/// </summary>
+public class UIItem : UITabHead
+{
+    public Item theItem;
+    public bool NeedShowName;
+
+    public Image ItemIcon;
+    public Text ItemName;
+
+    protected virtual void Start()
+    {
+        RefreshItem();
+    }
+
+    public void RefreshItem()
+    {
+        if (theItem == null)
+        {
+            return;
+        }
+        ItemIcon.sprite = Resources.Load<Sprite>(theItem.GetIconPath());
+        ItemName.text = theItem.GetLocalizedName();
+        ItemName.gameObject.SetActive(NeedShowName);
+    }
+}
