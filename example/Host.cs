@@ -3,6 +3,7 @@
 //   run SECONDS              advance the loop by that much game time, 1/60 s a frame
 //   click PATH METHOD [ARG]  call the public METHOD, with an optional argument, on the component
 //                            at the object PATH that has it, as an inspector-wired button does
+//                            (instance methods only; optional parameters take their defaults)
 //   show PATH                print the texts of the active Text components under PATH
 // End of input ends the program.
 using System;
@@ -78,14 +79,23 @@ public static class Host
         }
         foreach (Component c in go.GetComponents<Component>())
         {
-            foreach (MethodInfo m in c.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static))
+            // As a button does: instance methods of components only; optional parameters after
+            // the one argument take their defaults.
+            foreach (MethodInfo m in c.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance))
             {
                 ParameterInfo[] ps = m.GetParameters();
-                if (m.Name != method || ps.Length > 1 || (arg != null && ps.Length == 0) || (ps.Length == 1 && !CanTake(ps[0].ParameterType, arg)))
+                int required = Array.FindAll(ps, p => !p.IsOptional).Length;
+                bool fits = (arg == null && required == 0) || (ps.Length > 0 && required <= 1 && CanTake(ps[0].ParameterType, arg));
+                if (m.Name != method || !fits)
                 {
                     continue;
                 }
-                object result = m.Invoke(c, ps.Length == 0 ? new object[0] : new[] { Convert(ps[0].ParameterType, arg) });
+                object[] args = Array.ConvertAll(ps, p => p.IsOptional ? p.DefaultValue : null);
+                if (ps.Length > 0 && (arg != null || required == 1))
+                {
+                    args[0] = Convert(ps[0].ParameterType, arg);
+                }
+                object result = m.Invoke(c, args);
                 if (m.ReturnType != typeof(void))
                 {
                     Console.WriteLine(method + " => " + result);

@@ -92,7 +92,7 @@ public class FreeCharactorPlayLimitMgr : MonoSingleton<FreeCharactorPlayLimitMgr
             return roInfo;
         }
 
-        if (now > countdownStatAt && GetLeftPL() < _maxPlayLimit)
+        if (now >= countdownStatAt && GetLeftPL() < _maxPlayLimit)
         {
             var diff = now - countdownStatAt;
 

@@ -5,4 +5,10 @@ public class UICanvas : MonoSingleton<UICanvas>
     public UIAchGotTipCtrl AchGotTipCtrl;
 
     public UIUnlockTips UnlockTips;
+
+    public UITipAlert TipAlert;
+
+    public UIPanelGameOver PanelGameOver;
+
+    public UIPowerPurchaseCtrl PowerPurchaseCtrl;
 }

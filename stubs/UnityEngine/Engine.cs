@@ -48,6 +48,7 @@ namespace UnityEngine
             _invokes.Clear();
             _toDestroy.Clear();
             DG.Tweening.DOTween.KillAll();
+            Advertisements.Advertisement.Reset();
             Time.Reset();
             PlayerPrefs.Open(prefsPath);
         }
@@ -92,6 +93,7 @@ namespace UnityEngine
             RunInvokes();
             RunRoutines();
             DG.Tweening.DOTween.Update(Time.deltaTime, Time.unscaledDeltaTime);
+            Advertisements.Advertisement.Update(Time.unscaledDeltaTime);
             RunDestroys();
         }
 

@@ -84,6 +84,11 @@ namespace UnityEngine
             return Engine.Instantiate(original, parent);
         }
 
+        /// <summary>There is one scene here, so nothing is unloaded.</summary>
+        public static void DontDestroyOnLoad(Object target)
+        {
+        }
+
         public static T FindObjectOfType<T>() where T : Object
         {
             foreach (GameObject go in Engine.AllObjects())
