@@ -6,6 +6,12 @@ public class UICanvas : MonoSingleton<UICanvas>
 
     public UIUnlockTips UnlockTips;
 
+    public UITipAlert TipAlert;
+
+    public UIPanelGameOver PanelGameOver;
+
+    public UIPowerPurchaseCtrl PowerPurchaseCtrl;
+
     public UIPanelStory PanelStory;
 
     public UIPanelPass PanelPass;
