@@ -32,6 +32,7 @@ public static partial class Scene
         uiCanvas.AchGotTipCtrl.TipTemplate.gameObject.SetActive(false);
         uiCanvas.UnlockTips.gameObject.SetActive(false);
         BuildHUD(canvas.transform);
+        BuildEndless(gamePlayCtrl, uiCanvas);
 
         Engine.EndScene();
     }

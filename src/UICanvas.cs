@@ -5,4 +5,6 @@ public class UICanvas : MonoSingleton<UICanvas>
     public UIAchGotTipCtrl AchGotTipCtrl;
 
     public UIUnlockTips UnlockTips;
+
+    public UIPanelRankLeaderboard PanelRankLeaderboard;
 }
