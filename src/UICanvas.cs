@@ -6,5 +6,11 @@ public class UICanvas : MonoSingleton<UICanvas>
 
     public UIUnlockTips UnlockTips;
 
+    public UITipAlert TipAlert;
+
+    public UIPanelGameOver PanelGameOver;
+
+    public UIPowerPurchaseCtrl PowerPurchaseCtrl;
+
     public UIPanelRankLeaderboard PanelRankLeaderboard;
 }
