@@ -12,6 +12,8 @@ public class UICanvas : MonoSingleton<UICanvas>
 
     public UIPowerPurchaseCtrl PowerPurchaseCtrl;
 
+    public UIPanelRankLeaderboard PanelRankLeaderboard;
+
     public UIPanelStory PanelStory;
 
     public UIPanelPass PanelPass;
