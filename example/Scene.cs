@@ -33,6 +33,7 @@ public static partial class Scene
         uiCanvas.UnlockTips.gameObject.SetActive(false);
         BuildHUD(canvas.transform);
         BuildAds(uiCanvas);
+        BuildPanels(uiCanvas);
         BuildEndless(gamePlayCtrl, uiCanvas);
         BuildTutorial(uiCanvas);
 

@@ -12,6 +12,11 @@ namespace DG.Tweening
 {
     public delegate void TweenCallback();
 
+    public enum Ease
+    {
+        Linear
+    }
+
     public enum LoopType
     {
         Restart,
@@ -28,7 +33,7 @@ namespace DG.Tweening
         internal float duration, delay, position;
         internal int loops = 1;
         internal LoopType loopType;
-        internal bool independentUpdate, playing = true, active = true, started, completed;
+        internal bool independentUpdate, playing = true, active = true, started, completed, linear;
         internal TweenCallback onComplete;
         internal Action onStart;
         internal Action<float> apply;
@@ -63,8 +68,8 @@ namespace DG.Tweening
                     t = 1f - t;
                 }
             }
-            // DOTween's default ease, OutQuad.
-            apply(1f - (1f - t) * (1f - t));
+            // DOTween's default ease, OutQuad, unless SetEase made it linear.
+            apply(linear ? t : 1f - (1f - t) * (1f - t));
             return done;
         }
     }
@@ -190,6 +195,12 @@ namespace DG.Tweening
             return t;
         }
 
+        public static T SetEase<T>(this T t, Ease ease) where T : Tween
+        {
+            t.linear = ease == Ease.Linear;
+            return t;
+        }
+
         public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween
         {
             t.loops = loops;
@@ -256,6 +267,13 @@ namespace DG.Tweening
             float from = 0f;
             return DOTween.To<Vector2, Vector2, VectorOptions>(target, duration, () => from = target.anchoredPosition.x,
                 t => target.anchoredPosition = new Vector2(Mathf.LerpUnclamped(from, endValue, t), target.anchoredPosition.y));
+        }
+
+        public static TweenerCore<Vector2, Vector2, VectorOptions> DOAnchorPosY(this RectTransform target, float endValue, float duration, bool snapping = false)
+        {
+            float from = 0f;
+            return DOTween.To<Vector2, Vector2, VectorOptions>(target, duration, () => from = target.anchoredPosition.y,
+                t => target.anchoredPosition = new Vector2(target.anchoredPosition.x, Mathf.LerpUnclamped(from, endValue, t)));
         }
     }
 }

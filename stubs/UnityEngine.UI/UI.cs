@@ -111,6 +111,24 @@ namespace UnityEngine.UI
         public Image image { get; set; }
     }
 
+    public class Slider : Selectable
+    {
+        private float _value;
+
+        /// <summary>Kept between the slider's ends, 0 and 1.</summary>
+        public virtual float value
+        {
+            get { return _value; }
+            set { _value = Mathf.Clamp01(value); }
+        }
+    }
+
+    public class ScrollRect : UIBehaviour
+    {
+        /// <summary>1 is the top of the content, 0 its bottom.</summary>
+        public float verticalNormalizedPosition { get; set; }
+    }
+
     public class Button : Selectable, IPointerClickHandler
     {
         public class ButtonClickedEvent : UnityEvent

@@ -234,6 +234,7 @@ namespace UnityEngine
 
         public static Color white { get { return new Color(1f, 1f, 1f); } }
         public static Color red { get { return new Color(1f, 0f, 0f); } }
+        public static Color grey { get { return new Color(0.5f, 0.5f, 0.5f); } }
 
         public override string ToString()
         {
@@ -256,6 +257,16 @@ namespace UnityEngine
         public static float Clamp01(float value)
         {
             return Clamp(value, 0f, 1f);
+        }
+
+        public static float Sqrt(float f)
+        {
+            return (float)Math.Sqrt(f);
+        }
+
+        public static float Pow(float f, float p)
+        {
+            return (float)Math.Pow(f, p);
         }
 
         public static float LerpUnclamped(float a, float b, float t)

@@ -67,13 +67,17 @@ namespace UnityEngine
 
     public static class Resources
     {
-        /// <summary>Any sprite path gives a blank sprite; a text asset is read from the Resources
+        /// <summary>Any sprite or audio path gives a blank sprite or clip; a text asset is read from the Resources
         /// folder shipped beside the program.</summary>
         public static T Load<T>(string path) where T : Object
         {
             if (typeof(T) == typeof(Sprite))
             {
                 return (T)(Object)new Sprite { name = path };
+            }
+            if (typeof(T) == typeof(AudioClip))
+            {
+                return (T)(Object)new AudioClip { name = path };
             }
             if (typeof(T) == typeof(TextAsset))
             {
@@ -148,6 +152,17 @@ namespace UnityEngine
     {
         public static int width { get { return 1920; } }
         public static int height { get { return 1080; } }
+        /// <summary>A desktop monitor's dots per inch.</summary>
+        public static float dpi { get { return 96f; } }
+    }
+
+    public static class Application
+    {
+        /// <summary>The program's own version, as the player settings would give it.</summary>
+        public static string version
+        {
+            get { return typeof(Application).Assembly.GetName().Version.ToString(3); }
+        }
     }
 
     public class Camera : Behaviour
