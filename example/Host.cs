@@ -5,6 +5,8 @@
 //                            at the object PATH that has it, as an inspector-wired button does
 //                            (instance methods only; optional parameters take their defaults)
 //   show PATH                print the texts of the active Text components under PATH
+//   set PATH FIELD VALUE     set a public field of the component at PATH that has it, as the
+//                            inspector or a menu does
 // End of input ends the program.
 using System;
 using System.IO;
@@ -45,9 +47,13 @@ public static class Host
         {
             Show(words[1]);
         }
+        else if (words.Length == 4 && words[0] == "set")
+        {
+            Set(words[1], words[2], words[3]);
+        }
         else if (words.Length > 0)
         {
-            Console.WriteLine("commands: run SECONDS | click PATH METHOD [ARG] | show PATH");
+            Console.WriteLine("commands: run SECONDS | click PATH METHOD [ARG] | show PATH | set PATH FIELD VALUE");
         }
     }
 
@@ -104,6 +110,26 @@ public static class Host
             }
         }
         Console.WriteLine("no " + method + " on " + path);
+    }
+
+    private static void Set(string path, string field, string value)
+    {
+        GameObject go = Find(path);
+        if (go == null)
+        {
+            Console.WriteLine("no object at " + path);
+            return;
+        }
+        foreach (Component c in go.GetComponents<Component>())
+        {
+            FieldInfo f = c.GetType().GetField(field, BindingFlags.Public | BindingFlags.Instance);
+            if (f != null && CanTake(f.FieldType, value))
+            {
+                f.SetValue(c, Convert(f.FieldType, value));
+                return;
+            }
+        }
+        Console.WriteLine("no " + field + " on " + path);
     }
 
     private static bool CanTake(Type type, string arg)
