@@ -3,7 +3,10 @@
 //   run SECONDS              advance the loop by that much game time, 1/60 s a frame
 //   click PATH METHOD [ARG]  call the public METHOD, with an optional argument, on the component
 //                            at the object PATH that has it, as an inspector-wired button does
+//                            (instance methods only; optional parameters take their defaults)
 //   show PATH                print the texts of the active Text components under PATH
+//   set PATH FIELD VALUE     set a public field of the component at PATH that has it, as the
+//                            inspector or a menu does
 // End of input ends the program.
 using System;
 using System.IO;
@@ -44,9 +47,13 @@ public static class Host
         {
             Show(words[1]);
         }
+        else if (words.Length == 4 && words[0] == "set")
+        {
+            Set(words[1], words[2], words[3]);
+        }
         else if (words.Length > 0)
         {
-            Console.WriteLine("commands: run SECONDS | click PATH METHOD [ARG] | show PATH");
+            Console.WriteLine("commands: run SECONDS | click PATH METHOD [ARG] | show PATH | set PATH FIELD VALUE");
         }
     }
 
@@ -78,14 +85,23 @@ public static class Host
         }
         foreach (Component c in go.GetComponents<Component>())
         {
-            foreach (MethodInfo m in c.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static))
+            // As a button does: instance methods of components only; optional parameters after
+            // the one argument take their defaults.
+            foreach (MethodInfo m in c.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance))
             {
                 ParameterInfo[] ps = m.GetParameters();
-                if (m.Name != method || ps.Length > 1 || (arg != null && ps.Length == 0) || (ps.Length == 1 && !CanTake(ps[0].ParameterType, arg)))
+                int required = Array.FindAll(ps, p => !p.IsOptional).Length;
+                bool fits = (arg == null && required == 0) || (ps.Length > 0 && required <= 1 && CanTake(ps[0].ParameterType, arg));
+                if (m.Name != method || !fits)
                 {
                     continue;
                 }
-                object result = m.Invoke(c, ps.Length == 0 ? new object[0] : new[] { Convert(ps[0].ParameterType, arg) });
+                object[] args = Array.ConvertAll(ps, p => p.IsOptional ? p.DefaultValue : null);
+                if (ps.Length > 0 && (arg != null || required == 1))
+                {
+                    args[0] = Convert(ps[0].ParameterType, arg);
+                }
+                object result = m.Invoke(c, args);
                 if (m.ReturnType != typeof(void))
                 {
                     Console.WriteLine(method + " => " + result);
@@ -94,6 +110,26 @@ public static class Host
             }
         }
         Console.WriteLine("no " + method + " on " + path);
+    }
+
+    private static void Set(string path, string field, string value)
+    {
+        GameObject go = Find(path);
+        if (go == null)
+        {
+            Console.WriteLine("no object at " + path);
+            return;
+        }
+        foreach (Component c in go.GetComponents<Component>())
+        {
+            FieldInfo f = c.GetType().GetField(field, BindingFlags.Public | BindingFlags.Instance);
+            if (f != null && CanTake(f.FieldType, value))
+            {
+                f.SetValue(c, Convert(f.FieldType, value));
+                return;
+            }
+        }
+        Console.WriteLine("no " + field + " on " + path);
     }
 
     private static bool CanTake(Type type, string arg)

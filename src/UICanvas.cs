@@ -16,6 +16,14 @@ public class UICanvas : MonoSingleton<UICanvas>
 
     public UIPanelEndlessLevelComplete PanelEndlessLevelComplete;
 
+    public UITipAlert TipAlert;
+
+    public UIPanelGameOver PanelGameOver;
+
+    public UIPowerPurchaseCtrl PowerPurchaseCtrl;
+
+    public UIPanelRankLeaderboard PanelRankLeaderboard;
+
     public UIPanelStory PanelStory;
 
     public UIPanelPass PanelPass;

@@ -235,6 +235,7 @@ namespace UnityEngine
         public static Color white { get { return new Color(1f, 1f, 1f); } }
         public static Color red { get { return new Color(1f, 0f, 0f); } }
         public static Color black { get { return new Color(0f, 0f, 0f); } }
+        public static Color grey { get { return new Color(0.5f, 0.5f, 0.5f); } }
 
         public override string ToString()
         {
@@ -249,9 +250,24 @@ namespace UnityEngine
             return value < min ? min : (value > max ? max : value);
         }
 
+        public static int Clamp(int value, int min, int max)
+        {
+            return value < min ? min : (value > max ? max : value);
+        }
+
         public static float Clamp01(float value)
         {
             return Clamp(value, 0f, 1f);
+        }
+
+        public static float Sqrt(float f)
+        {
+            return (float)Math.Sqrt(f);
+        }
+
+        public static float Pow(float f, float p)
+        {
+            return (float)Math.Pow(f, p);
         }
 
         public static float LerpUnclamped(float a, float b, float t)

@@ -74,11 +74,6 @@ namespace UnityEngine
             Engine.DestroyNow(obj);
         }
 
-        /// <summary>There is one scene here and it is never unloaded, so every object lasts anyway.</summary>
-        public static void DontDestroyOnLoad(Object target)
-        {
-        }
-
         public static T Instantiate<T>(T original) where T : Object
         {
             return Engine.Instantiate(original, null);
@@ -87,6 +82,11 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
             return Engine.Instantiate(original, parent);
+        }
+
+        /// <summary>There is one scene here, so nothing is unloaded.</summary>
+        public static void DontDestroyOnLoad(Object target)
+        {
         }
 
         public static T FindObjectOfType<T>() where T : Object
