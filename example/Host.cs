@@ -57,19 +57,32 @@ public static class Host
         }
     }
 
-    // Finds an object by its path from a root, inactive objects too.
+    // Finds an object by its path from a root, inactive objects too. "NAME#N" is the Nth child of
+    // that name, for copies that share one (two "UIItem(Clone)" heads).
     private static GameObject Find(string path)
     {
-        string[] parts = path.Split(new[] { '/' }, 2);
+        string[] parts = path.Split('/');
         foreach (GameObject root in Engine.Roots)
         {
-            if (root.name == parts[0])
+            Transform found = root.name == parts[0] ? root.transform : null;
+            for (int i = 1; i < parts.Length && found != null; i++)
             {
-                Transform found = parts.Length == 1 ? root.transform : root.transform.Find(parts[1]);
-                if (found != null)
+                string[] nameAndNth = parts[i].Split('#');
+                int nth = nameAndNth.Length > 1 ? int.Parse(nameAndNth[1]) : 1;
+                Transform parent = found;
+                found = null;
+                foreach (Transform child in parent)
                 {
-                    return found.gameObject;
+                    if (child.name == nameAndNth[0] && --nth == 0)
+                    {
+                        found = child;
+                        break;
+                    }
                 }
+            }
+            if (found != null)
+            {
+                return found.gameObject;
             }
         }
         return null;
@@ -143,10 +156,14 @@ public static class Host
         {
             return arg != null && Enum.IsDefined(type, arg);
         }
+        if (type == typeof(bool))
+        {
+            return arg == "true" || arg == "false";
+        }
         return type == typeof(string) || type == typeof(PointerEventData) || (arg == null && !type.IsValueType);
     }
 
-    // An int, a string, an enum member by name, or a touch at "x,y" for a pointer handler.
+    // An int, a string, true or false, an enum member by name, or a touch at "x,y" for a pointer handler.
     private static object Convert(Type type, string arg)
     {
         if (type == typeof(int))
@@ -156,6 +173,10 @@ public static class Host
         if (type.IsEnum)
         {
             return Enum.Parse(type, arg);
+        }
+        if (type == typeof(bool))
+        {
+            return arg == "true";
         }
         if (type == typeof(PointerEventData))
         {

@@ -18,7 +18,7 @@ public static partial class Scene
         gamePlayCtrl.Player = Child(gamePlay.transform, "Character").AddComponent<Player>();
         gamePlayCtrl.LightSector = Wire(Child(gamePlayCtrl.Player.transform, "LightSector").AddComponent<LightSector>());
         Child(gamePlay.transform, "Background").AddComponent<FollowMainCamera>();
-        Wire(gamePlayCtrl);
+        Wire(gamePlayCtrl, "ArcadeLevelMode");
         BuildPools(gamePlayCtrl.PlayObjMgr.transform);
 
         new GameObject("GameMainCtrl").AddComponent<GameMainCtrl>();
@@ -28,7 +28,9 @@ public static partial class Scene
         mainCamera.AddComponent<CameraController>();
 
         GameObject canvas = new GameObject("UICanvas", typeof(RectTransform));
-        UICanvas uiCanvas = Wire(canvas.AddComponent<UICanvas>());
+        UICanvas uiCanvas = canvas.AddComponent<UICanvas>();
+        BuildArcadeUI(uiCanvas);
+        Wire(uiCanvas);
         uiCanvas.AchGotTipCtrl.TipTemplate.gameObject.SetActive(false);
         uiCanvas.UnlockTips.gameObject.SetActive(false);
         BuildHUD(canvas.transform);
@@ -36,6 +38,7 @@ public static partial class Scene
         BuildPanels(uiCanvas);
         BuildEndless(gamePlayCtrl, uiCanvas);
         BuildTutorial(uiCanvas);
+        BuildArcade(gamePlayCtrl, uiCanvas);
 
         Engine.EndScene();
     }
@@ -44,7 +47,8 @@ public static partial class Scene
     private static void BuildPools(Transform playObjMgr)
     {
         Pools(playObjMgr, GamePlayObjMgr.BULLETS_POOLS_DIR, typeof(Bullet), "Bullet");
-        Pools(playObjMgr, "GunsPools", typeof(Gun), "MachineGun");
+        Pools(playObjMgr, "GunsPools", typeof(Gun), "MachineGun", "FlameGun", "RifleGun", "Crossbow", "TriCrossbow", "SuperHeavyMachinegun",
+            "LandMine", "BazukaGun", "SniperGun", "ShotGun", "LaserMachineGun", "LaserGun", "DrillGun", "AssaultRifleGun");
         Pools(playObjMgr, GamePlayObjMgr.FX_BLOOD_POOLS_DIR, typeof(SimpleAnimFX), "BloodHX", "BloodStyle01", "BloodStyle02", "PlasmaHitFX");
         Pools(playObjMgr, GamePlayObjMgr.FX_ENEMY_DEAD_POOLS_DIR, typeof(SimpleAnimFX), "EnemyDeadSmoke");
         Pools(playObjMgr, "ParticleOnHitPools", typeof(SimpleParticleItem),
@@ -82,8 +86,6 @@ public static partial class Scene
     // What the player sees in play: tips, the big title, the buttons, the joystick and statistics.
     private static void BuildHUD(Transform canvas)
     {
-        Wire(Child(canvas, "TipLevelStart").AddComponent<UITipLevelStart>());
-        Wire(Child(canvas, "TipWaveStart").AddComponent<UITipWaveStart>());
         Wire(Child(canvas, "BigTitle").AddComponent<UIBigTitle>());
 
         NoTouchGamePlayArea area = Child(canvas, "GamePlayArea").AddComponent<NoTouchGamePlayArea>();

@@ -136,6 +136,11 @@ namespace UnityEngine
             _roots.Add(go);
         }
 
+        internal static void RemoveRoot(GameObject go)
+        {
+            _roots.Remove(go);
+        }
+
         internal static void Reparent(Transform t, Transform p)
         {
             if (t._parent != null)

@@ -67,13 +67,30 @@ namespace UnityEngine
 
     public static class Resources
     {
-        /// <summary>Any sprite or audio path gives a blank sprite or clip; a text asset is read from the Resources
-        /// folder shipped beside the program.</summary>
+        private static readonly Dictionary<string, GameObject> _prefabs = new Dictionary<string, GameObject>();
+
+        /// <summary>Host call: puts a prefab under its path, as a build ships one in a Resources
+        /// folder. It leaves the scene, so it never wakes; Load gives it, or its component, and
+        /// Instantiate makes the live copies.</summary>
+        public static void Register(string path, GameObject prefab)
+        {
+            Engine.RemoveRoot(prefab);
+            _prefabs[path] = prefab;
+        }
+
+        /// <summary>Any sprite or audio path gives a blank sprite or clip; a registered prefab is
+        /// given as it is; a text asset is read from the Resources folder shipped beside the
+        /// program.</summary>
         public static T Load<T>(string path) where T : Object
         {
             if (typeof(T) == typeof(Sprite))
             {
                 return (T)(Object)new Sprite { name = path };
+            }
+            GameObject prefab;
+            if (_prefabs.TryGetValue(path, out prefab))
+            {
+                return typeof(T) == typeof(GameObject) ? (T)(Object)prefab : (T)(Object)prefab.GetComponent(typeof(T));
             }
             if (typeof(T) == typeof(AudioClip))
             {
