@@ -4,6 +4,11 @@
 //   click PATH METHOD [ARG]  call the public METHOD, with an optional argument, on the component
 //                            at the object PATH that has it, as an inspector-wired button does
 //   show PATH                print the texts of the active Text components under PATH
+//   spawn WRAP               what a spawner does: a copy of that wrap from the enemy list, active,
+//                            under the enemy parent
+//   hit PATH                 a bullet from the pool delivered to the trigger of the object at PATH
+//   touch PATH OTHER [enter|stay|exit]
+//                            OTHER's collider delivered to the trigger messages of PATH
 // End of input ends the program.
 using System;
 using System.IO;
@@ -44,9 +49,21 @@ public static class Host
         {
             Show(words[1]);
         }
+        else if (words.Length == 2 && words[0] == "spawn")
+        {
+            Spawn(words[1]);
+        }
+        else if (words.Length == 2 && words[0] == "hit")
+        {
+            Hit(words[1]);
+        }
+        else if (words.Length >= 3 && words[0] == "touch")
+        {
+            Touch(words[1], words[2], words.Length > 3 ? words[3] : "enter");
+        }
         else if (words.Length > 0)
         {
-            Console.WriteLine("commands: run SECONDS | click PATH METHOD [ARG] | show PATH");
+            Console.WriteLine("commands: run SECONDS | click PATH METHOD [ARG] | show PATH | spawn WRAP | hit PATH | touch PATH OTHER [enter|stay|exit]");
         }
     }
 
@@ -147,5 +164,64 @@ public static class Host
     private static string PathOf(Transform t)
     {
         return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
+    }
+
+    private static int _spawned;
+
+    // Physics is not simulated: the host delivers what the spawners and the physics engine would.
+    private static void Spawn(string wrapName)
+    {
+        GamePlayCtrl gamePlayCtrl = GamePlayCtrl.Instance;
+        Transform template = gamePlayCtrl.EnemyList.transform.Find(wrapName);
+        if (template == null)
+        {
+            Console.WriteLine("no wrap " + wrapName);
+            return;
+        }
+        GameObject wrap = UnityEngine.Object.Instantiate(template.gameObject, gamePlayCtrl.EnemyParent.transform);
+        wrap.name = wrapName + "(" + ++_spawned + ")";
+        wrap.GetComponent<EnemyWrapBase>().TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
+        wrap.SetActive(true);
+        Console.WriteLine("spawned " + PathOf(wrap.GetComponent<EnemyWrapBase>().TheEnemy.transform));
+    }
+
+    private static void Hit(string path)
+    {
+        GameObject go = Find(path);
+        if (go == null)
+        {
+            Console.WriteLine("no object at " + path);
+            return;
+        }
+        Collider2D collider = go.GetComponent<Collider2D>();
+        if (collider == null || !collider.enabled)
+        {
+            Console.WriteLine("no trigger on " + path);
+            return;
+        }
+        Bullet bullet = GamePlayCtrl.Instance.PlayObjMgr.GetBulletByName("Bullet", GamePlayCtrl.Instance.GamePlay.transform);
+        bullet.transform.position = go.transform.position;
+        SendTrigger(go, "OnTriggerEnter2D", bullet.GetComponent<Collider2D>());
+    }
+
+    private static void Touch(string path, string otherPath, string phase)
+    {
+        GameObject go = Find(path), other = Find(otherPath);
+        Collider2D collider = other == null ? null : other.GetComponent<Collider2D>();
+        string message = phase == "stay" ? "OnTriggerStay2D" : phase == "exit" ? "OnTriggerExit2D" : "OnTriggerEnter2D";
+        if (go == null || collider == null)
+        {
+            Console.WriteLine(go == null ? "no object at " + path : "no collider on " + otherPath);
+            return;
+        }
+        SendTrigger(go, message, collider);
+    }
+
+    private static void SendTrigger(GameObject go, string message, Collider2D collider)
+    {
+        foreach (MonoBehaviour c in go.GetComponents<MonoBehaviour>())
+        {
+            Engine.Send(c, message, collider);
+        }
     }
 }

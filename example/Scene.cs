@@ -18,6 +18,7 @@ public static partial class Scene
         gamePlayCtrl.Player = Child(gamePlay.transform, "Character").AddComponent<Player>();
         gamePlayCtrl.LightSector = Wire(Child(gamePlayCtrl.Player.transform, "LightSector").AddComponent<LightSector>());
         Child(gamePlay.transform, "Background").AddComponent<FollowMainCamera>();
+        gamePlayCtrl.GamePlay = gamePlay;
         Wire(gamePlayCtrl);
         BuildPools(gamePlayCtrl.PlayObjMgr.transform);
 
@@ -32,6 +33,7 @@ public static partial class Scene
         uiCanvas.AchGotTipCtrl.TipTemplate.gameObject.SetActive(false);
         uiCanvas.UnlockTips.gameObject.SetActive(false);
         BuildHUD(canvas.transform);
+        BuildEnemies(gamePlayCtrl, canvas.transform);
 
         Engine.EndScene();
     }

@@ -16,6 +16,16 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
 
     public EndlessLevelModeCtrl EndlessLevelMode;
 
+    public GameObject GamePlay;
+
+    public GameObject EnemyParent;
+
+    public EnemyTypeList EnemyList;
+
+    public FXCtrl FXCtrlObj;
+
+    public SoundEffectObjMgr SoundEffectOM;
+
     /// <summary>
     /// Begins a run of the mode: its statistics cache starts empty, and its achievement manager
     /// tracks the achievements not earned yet.
@@ -34,5 +44,13 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
     public void AddMoneyStar(int amt, bool isAward)
     {
         GameGlobalData.AddStars(amt);
+    }
+
+    /// <summary>
+    /// Something that casts shadows moved away at once (a hiding snake): the light is drawn anew.
+    /// </summary>
+    public void NeedUpdateLight()
+    {
+        LightSector.TheLight.Rebuild();
     }
 }

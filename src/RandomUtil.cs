@@ -33,4 +33,23 @@ public static class RandomUtil
         }
         return -1;
     }
+
+    public static bool RandomBool()
+    {
+        return Random.Range(0, 2) == 0;
+    }
+
+    /// <summary>
+    /// Puts the values in a random order, in place (Fisher-Yates).
+    /// </summary>
+    public static void Shuffle(int[] values)
+    {
+        for (int i = values.Length - 1; i > 0; i--)
+        {
+            int j = Random.Range(0, i + 1);
+            int swap = values[i];
+            values[i] = values[j];
+            values[j] = swap;
+        }
+    }
 }

@@ -21,6 +21,20 @@ public class Simple2DAnimator : MonoBehaviour
         SR.sprite = def.Frames[0];
     }
 
+    /// <summary>
+    /// Plays the animation of that name from AnimDefList; an unknown name is logged.
+    /// </summary>
+    public void PlayAnimByName(string name)
+    {
+        Simple2DAnimDef def = AnimDefList == null ? null : AnimDefList.Find(d => d.Name == name);
+        if (def == null)
+        {
+            Debug.LogError("no animation " + name + " on " + gameObject.name);
+            return;
+        }
+        PlayAnim(def);
+    }
+
     protected void Update()
     {
         if (_playing == null)
@@ -38,6 +52,10 @@ public class Simple2DAnimator : MonoBehaviour
                 if (fx != null)
                 {
                     fx.OnAnimFinish(finished.FinishPoolDirName);
+                }
+                if (!string.IsNullOrEmpty(finished.MessageOnEnd))
+                {
+                    gameObject.SendMessageUpwards(finished.MessageOnEnd);
                 }
                 return;
             }

@@ -5,4 +5,8 @@ public class UICanvas : MonoSingleton<UICanvas>
     public UIAchGotTipCtrl AchGotTipCtrl;
 
     public UIUnlockTips UnlockTips;
+
+    public UICautionsCtrl CautionsCtrl;
+
+    public UIPanelGamePlay PanelGamePlay;
 }

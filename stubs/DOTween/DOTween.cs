@@ -18,6 +18,17 @@ namespace DG.Tweening
         Yoyo
     }
 
+    public enum Ease
+    {
+        OutQuad,
+        Linear
+    }
+
+    public enum RotateMode
+    {
+        Fast
+    }
+
     public abstract class ABSSequentiable
     {
     }
@@ -28,6 +39,7 @@ namespace DG.Tweening
         internal float duration, delay, position;
         internal int loops = 1;
         internal LoopType loopType;
+        internal Ease ease = Ease.OutQuad;
         internal bool independentUpdate, playing = true, active = true, started, completed;
         internal TweenCallback onComplete;
         internal Action onStart;
@@ -63,8 +75,8 @@ namespace DG.Tweening
                     t = 1f - t;
                 }
             }
-            // DOTween's default ease, OutQuad.
-            apply(1f - (1f - t) * (1f - t));
+            // DOTween's default ease is OutQuad.
+            apply(ease == Ease.Linear ? t : 1f - (1f - t) * (1f - t));
             return done;
         }
     }
@@ -84,10 +96,35 @@ namespace DG.Tweening
             duration += t.FullDuration;
         }
 
+        private int _loop;
+
+        // Plays the items up to the point of the current loop; a new loop first ends the items
+        // of the last one, then starts them afresh.
         internal override bool GoTo(float to)
         {
             position = to;
             float local = to - delay;
+            if (local < 0f)
+            {
+                return false;
+            }
+            bool done = loops >= 0 && local >= duration * loops;
+            int loop = duration <= 0f ? 0 : (done ? Math.Max(loops - 1, 0) : (int)(local / duration));
+            if (loop != _loop)
+            {
+                PlayItems(duration);
+                foreach (KeyValuePair<float, Tween> item in _items)
+                {
+                    item.Value.completed = item.Value.started = false;
+                }
+                _loop = loop;
+            }
+            PlayItems(done ? duration : local - loop * duration);
+            return done;
+        }
+
+        private void PlayItems(float local)
+        {
             foreach (KeyValuePair<float, Tween> item in _items)
             {
                 Tween t = item.Value;
@@ -97,7 +134,6 @@ namespace DG.Tweening
                     t.onComplete?.Invoke();
                 }
             }
-            return local >= duration;
         }
     }
 
@@ -197,6 +233,18 @@ namespace DG.Tweening
             return t;
         }
 
+        /// <summary>Loops with Restart; -1 loops for ever, and 0 plays once, as 1 does.</summary>
+        public static T SetLoops<T>(this T t, int loops) where T : Tween
+        {
+            return t.SetLoops(loops == 0 ? 1 : loops, LoopType.Restart);
+        }
+
+        public static T SetEase<T>(this T t, Ease ease) where T : Tween
+        {
+            t.ease = ease;
+            return t;
+        }
+
         public static Sequence Append(this Sequence s, Tween t)
         {
             s.Add(t);
@@ -225,6 +273,50 @@ namespace DG.Tweening
                 t.GoTo(t.FullDuration);
                 t.onComplete?.Invoke();
             }
+        }
+    }
+
+    /// <summary>Tweens of a Transform target the Transform, so DOTween.Kill(transform) stops them.</summary>
+    public static class ShortcutExtensions
+    {
+        public static TweenerCore<Vector3, Vector3, VectorOptions> DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false)
+        {
+            float from = 0f;
+            return DOTween.To<Vector3, Vector3, VectorOptions>(target, duration, () => from = target.localPosition.y, t =>
+            {
+                Vector3 p = target.localPosition;
+                target.localPosition = new Vector3(p.x, Mathf.LerpUnclamped(from, endValue, t), p.z);
+            });
+        }
+
+        /// <summary>Fast: the shortest way round to the end angles.</summary>
+        public static TweenerCore<Quaternion, Vector3, QuaternionOptions> DOLocalRotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
+        {
+            Quaternion from = Quaternion.identity, to = Quaternion.Euler(endValue);
+            return DOTween.To<Quaternion, Vector3, QuaternionOptions>(target, duration, () => from = target.localRotation,
+                t => target.localRotation = Quaternion.Slerp(from, to, t));
+        }
+    }
+
+    public static class DOTweenModuleSprite
+    {
+        public static TweenerCore<Color, Color, ColorOptions> DOFade(this SpriteRenderer target, float endValue, float duration)
+        {
+            float from = 0f;
+            return DOTween.To<Color, Color, ColorOptions>(target, duration, () => from = target.color.a, t =>
+            {
+                Color c = target.color;
+                c.a = Mathf.LerpUnclamped(from, endValue, t);
+                target.color = c;
+            });
+        }
+
+        public static TweenerCore<Color, Color, ColorOptions> DOColor(this SpriteRenderer target, Color endValue, float duration)
+        {
+            Color from = Color.white;
+            return DOTween.To<Color, Color, ColorOptions>(target, duration, () => from = target.color, t => target.color = new Color(
+                Mathf.LerpUnclamped(from.r, endValue.r, t), Mathf.LerpUnclamped(from.g, endValue.g, t),
+                Mathf.LerpUnclamped(from.b, endValue.b, t), Mathf.LerpUnclamped(from.a, endValue.a, t)));
         }
     }
 
@@ -274,6 +366,10 @@ namespace DG.Tweening.Plugins.Options
     }
 
     public struct VectorOptions
+    {
+    }
+
+    public struct QuaternionOptions
     {
     }
 }

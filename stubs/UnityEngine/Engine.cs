@@ -227,8 +227,9 @@ namespace UnityEngine
         }
 
         /// <summary>Calls a message such as "Update" by name, whatever its access, on the most
-        /// derived class that declares it. Like Unity, an exception is logged and play goes on.</summary>
-        internal static void Send(Component c, string message, params object[] args)
+        /// derived class that declares it. Like Unity, an exception is logged and play goes on.
+        /// The host sends the trigger messages with it, as the physics engine would.</summary>
+        public static void Send(Component c, string message, params object[] args)
         {
             MethodInfo method = FindMethod(c.GetType(), message, args.Length);
             if (method == null)
@@ -451,6 +452,7 @@ namespace UnityEngine
         {
             GameObject copy = new GameObject(source.name, source.transform is RectTransform ? new[] { typeof(RectTransform) } : new Type[0]);
             copy._activeSelf = source._activeSelf;
+            copy.layer = source.layer;
             map[source] = copy;
             Transform from = source.transform, to = copy.transform;
             to.localPosition = from.localPosition;

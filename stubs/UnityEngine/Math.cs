@@ -86,6 +86,32 @@ namespace UnityEngine
             return a + (b - a) * t;
         }
 
+        public static float Distance(Vector3 a, Vector3 b)
+        {
+            return (a - b).magnitude;
+        }
+
+        // Turns a towards b, the length going from one's to the other's.
+        public static Vector3 Slerp(Vector3 a, Vector3 b, float t)
+        {
+            t = Mathf.Clamp01(t);
+            float ma = a.magnitude, mb = b.magnitude;
+            if (ma < 1E-05f || mb < 1E-05f)
+            {
+                return Lerp(a, b, t);
+            }
+            Vector3 from = a * (1f / ma), to = b * (1f / mb);
+            float dot = Mathf.Clamp(from.x * to.x + from.y * to.y + from.z * to.z, -1f, 1f);
+            double angle = Math.Acos(dot);
+            if (angle < 1E-04)
+            {
+                return Lerp(a, b, t);
+            }
+            double sin = Math.Sin(angle);
+            Vector3 dir = from * (float)(Math.Sin((1 - t) * angle) / sin) + to * (float)(Math.Sin(t * angle) / sin);
+            return dir * Mathf.LerpUnclamped(ma, mb, t);
+        }
+
         public static Vector3 Scale(Vector3 a, Vector3 b)
         {
             return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
@@ -192,6 +218,27 @@ namespace UnityEngine
             }
             float s2 = (float)Math.Sqrt(1f + f.z - r.x - u.y) * 2f;
             return new Quaternion((f.x + r.z) / s2, (f.y + u.z) / s2, 0.25f * s2, (r.y - u.x) / s2);
+        }
+
+        public static Quaternion Slerp(Quaternion a, Quaternion b, float t)
+        {
+            t = Mathf.Clamp01(t);
+            float dot = a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
+            if (dot < 0f)
+            {
+                b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
+                dot = -dot;
+            }
+            float wa = 1f - t, wb = t;
+            if (dot < 0.9995f)
+            {
+                double angle = Math.Acos(dot), sin = Math.Sin(angle);
+                wa = (float)(Math.Sin((1 - t) * angle) / sin);
+                wb = (float)(Math.Sin(t * angle) / sin);
+            }
+            Quaternion q = new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
+            float n = (float)Math.Sqrt(q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w);
+            return new Quaternion(q.x / n, q.y / n, q.z / n, q.w / n);
         }
 
         public static Quaternion Inverse(Quaternion q)

@@ -134,6 +134,8 @@ namespace UnityEngine
             get { return this; }
         }
 
+        public int layer { get; set; }
+
         public bool activeSelf
         {
             get { return _activeSelf; }
@@ -202,6 +204,22 @@ namespace UnityEngine
             return c;
         }
 
+        /// <summary>Calls the method by name on every script of this object and its parents,
+        /// as an animation event reaches its receiver.</summary>
+        public void SendMessageUpwards(string methodName)
+        {
+            for (Transform t = _transform; t != null; t = t._parent)
+            {
+                foreach (Component c in t.gameObject._components.ToArray())
+                {
+                    if (c is MonoBehaviour && !c._destroyed)
+                    {
+                        Engine.Send(c, methodName);
+                    }
+                }
+            }
+        }
+
         // Finds an active object by its name.
         public static GameObject Find(string name)
         {
@@ -245,6 +263,25 @@ namespace UnityEngine
         public Component GetComponent(Type type)
         {
             return _gameObject.GetComponent(type);
+        }
+
+        public T GetComponentInChildren<T>()
+        {
+            T[] all = GetComponentsInChildren<T>();
+            return all.Length > 0 ? all[0] : default(T);
+        }
+
+        public T GetComponentInParent<T>()
+        {
+            for (Transform t = transform; t != null; t = t._parent)
+            {
+                T found = t.gameObject.GetComponent<T>();
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return default(T);
         }
 
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)

@@ -7,7 +7,7 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-    /// <summary>time and deltaTime follow timeScale; unscaledTime does not.</summary>
+    /// <summary>time and deltaTime follow timeScale; unscaledTime and realtimeSinceStartup do not.</summary>
     public static class Time
     {
         public static float time { get; private set; }
@@ -15,18 +15,20 @@ namespace UnityEngine
         public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static float timeScale { get; set; } = 1f;
+        public static float realtimeSinceStartup { get; private set; }
 
         internal static void Advance(float seconds)
         {
             unscaledDeltaTime = seconds;
             unscaledTime += seconds;
+            realtimeSinceStartup += seconds;
             deltaTime = seconds * timeScale;
             time += deltaTime;
         }
 
         internal static void Reset()
         {
-            time = deltaTime = unscaledTime = unscaledDeltaTime = 0f;
+            time = deltaTime = unscaledTime = unscaledDeltaTime = realtimeSinceStartup = 0f;
             timeScale = 1f;
         }
     }
@@ -53,6 +55,12 @@ namespace UnityEngine
         {
             return maxExclusive <= minInclusive ? minInclusive : _random.Next(minInclusive, maxExclusive);
         }
+
+        /// <summary>The max is inclusive.</summary>
+        public static float Range(float minInclusive, float maxInclusive)
+        {
+            return minInclusive + (float)_random.NextDouble() * (maxInclusive - minInclusive);
+        }
     }
 
     /// <summary>A sprite is a blank placeholder: there is no art here.</summary>
@@ -74,6 +82,10 @@ namespace UnityEngine
             if (typeof(T) == typeof(Sprite))
             {
                 return (T)(Object)new Sprite { name = path };
+            }
+            if (typeof(T) == typeof(AudioClip))
+            {
+                return (T)(Object)new AudioClip { name = path };
             }
             if (typeof(T) == typeof(TextAsset))
             {
@@ -160,12 +172,14 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
+        public int sortingOrder { get; set; }
     }
 
     public sealed class SpriteRenderer : Renderer
     {
         public Sprite sprite { get; set; }
         public Color color { get; set; } = Color.white;
+        public Vector2 size { get; set; } = new Vector2(1f, 1f);
     }
 
     public class YieldInstruction

@@ -79,6 +79,12 @@ namespace UnityEngine
             set { rotation = Quaternion.Euler(value); }
         }
 
+        public Vector3 localEulerAngles
+        {
+            get { return localRotation.eulerAngles; }
+            set { localRotation = Quaternion.Euler(value); }
+        }
+
         public void Rotate(Vector3 eulers)
         {
             localRotation = localRotation * Quaternion.Euler(eulers);

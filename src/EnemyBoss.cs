@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Base of the bosses.
+/// </summary>
+public class EnemyBoss : Enemy
+{
+}
