@@ -33,6 +33,10 @@ public static partial class Scene
         uiCanvas.AchGotTipCtrl.TipTemplate.gameObject.SetActive(false);
         uiCanvas.UnlockTips.gameObject.SetActive(false);
         BuildHUD(canvas.transform);
+        BuildAds(uiCanvas);
+        BuildPanels(uiCanvas);
+        BuildEndless(gamePlayCtrl, uiCanvas);
+        BuildTutorial(uiCanvas);
         BuildEnemies(gamePlayCtrl, canvas.transform);
 
         Engine.EndScene();

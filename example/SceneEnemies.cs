@@ -24,8 +24,6 @@ public static partial class Scene
             Child(tip.transform, "Text").AddComponent<Text>().text = name;
             tip.gameObject.SetActive(false);
         }
-
-        Wire(new GameObject("GameBGMCtrl").AddComponent<GameBGMCtrl>());
     }
 
     private static void BuildEnemyList(Transform list)

@@ -1,22 +1,16 @@
 using UnityEngine;
 
 /// <summary>
-/// The background music: one piece at a time, loaded by name from Resources/BGM.
+/// The background music: one source, playing the clip named in Resources/Audio/BGM.
 /// </summary>
 public class GameBGMCtrl : MonoSingleton<GameBGMCtrl>
 {
-    public AudioSource Source;
+    public AudioSource BGMSource;
 
     public void PlayBGMByName(string name, bool loop)
     {
-        AudioClip clip = Resources.Load<AudioClip>("BGM/" + name);
-        if (clip == null)
-        {
-            Debug.LogError("no music " + name);
-            return;
-        }
-        Source.clip = clip;
-        Source.loop = loop;
-        Source.Play();
+        BGMSource.clip = Resources.Load<AudioClip>("Audio/BGM/" + name);
+        BGMSource.loop = loop;
+        BGMSource.Play();
     }
 }

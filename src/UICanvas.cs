@@ -9,4 +9,16 @@ public class UICanvas : MonoSingleton<UICanvas>
     public UICautionsCtrl CautionsCtrl;
 
     public UIPanelGamePlay PanelGamePlay;
+
+    public UITipAlert TipAlert;
+
+    public UIPanelGameOver PanelGameOver;
+
+    public UIPowerPurchaseCtrl PowerPurchaseCtrl;
+
+    public UIPanelRankLeaderboard PanelRankLeaderboard;
+
+    public UIPanelStory PanelStory;
+
+    public UIPanelPass PanelPass;
 }

@@ -12,21 +12,20 @@ namespace DG.Tweening
 {
     public delegate void TweenCallback();
 
-    public enum LoopType
-    {
-        Restart,
-        Yoyo
-    }
-
     public enum Ease
     {
-        OutQuad,
         Linear
     }
 
     public enum RotateMode
     {
         Fast
+    }
+
+    public enum LoopType
+    {
+        Restart,
+        Yoyo
     }
 
     public abstract class ABSSequentiable
@@ -39,8 +38,7 @@ namespace DG.Tweening
         internal float duration, delay, position;
         internal int loops = 1;
         internal LoopType loopType;
-        internal Ease ease = Ease.OutQuad;
-        internal bool independentUpdate, playing = true, active = true, started, completed;
+        internal bool independentUpdate, playing = true, active = true, started, completed, linear;
         internal TweenCallback onComplete;
         internal Action onStart;
         internal Action<float> apply;
@@ -75,8 +73,8 @@ namespace DG.Tweening
                     t = 1f - t;
                 }
             }
-            // DOTween's default ease is OutQuad.
-            apply(ease == Ease.Linear ? t : 1f - (1f - t) * (1f - t));
+            // DOTween's default ease, OutQuad, unless SetEase made it linear.
+            apply(linear ? t : 1f - (1f - t) * (1f - t));
             return done;
         }
     }
@@ -226,6 +224,12 @@ namespace DG.Tweening
             return t;
         }
 
+        public static T SetEase<T>(this T t, Ease ease) where T : Tween
+        {
+            t.linear = ease == Ease.Linear;
+            return t;
+        }
+
         public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween
         {
             t.loops = loops;
@@ -237,12 +241,6 @@ namespace DG.Tweening
         public static T SetLoops<T>(this T t, int loops) where T : Tween
         {
             return t.SetLoops(loops == 0 ? 1 : loops, LoopType.Restart);
-        }
-
-        public static T SetEase<T>(this T t, Ease ease) where T : Tween
-        {
-            t.ease = ease;
-            return t;
         }
 
         public static Sequence Append(this Sequence s, Tween t)
@@ -348,6 +346,13 @@ namespace DG.Tweening
             float from = 0f;
             return DOTween.To<Vector2, Vector2, VectorOptions>(target, duration, () => from = target.anchoredPosition.x,
                 t => target.anchoredPosition = new Vector2(Mathf.LerpUnclamped(from, endValue, t), target.anchoredPosition.y));
+        }
+
+        public static TweenerCore<Vector2, Vector2, VectorOptions> DOAnchorPosY(this RectTransform target, float endValue, float duration, bool snapping = false)
+        {
+            float from = 0f;
+            return DOTween.To<Vector2, Vector2, VectorOptions>(target, duration, () => from = target.anchoredPosition.y,
+                t => target.anchoredPosition = new Vector2(target.anchoredPosition.x, Mathf.LerpUnclamped(from, endValue, t)));
         }
     }
 }

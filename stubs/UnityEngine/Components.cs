@@ -1,6 +1,6 @@
-// Stand-in for Unity's 2D physics components (Collider2D, Rigidbody2D), its particle systems and
-// its audio (AudioSource, AudioClip). Physics is not simulated and nothing is drawn or heard:
-// these hold the state the scripts set, and the host delivers the trigger messages.
+// Stand-in for Unity's 2D physics components (Collider2D, Rigidbody2D) and its particle systems.
+// Physics is not simulated and nothing is drawn: these hold the state the scripts set, and the
+// host delivers the trigger messages.
 namespace UnityEngine
 {
     /// <summary>A trigger area. The host sends OnTriggerEnter2D/Stay2D/Exit2D with it.</summary>
@@ -36,36 +36,6 @@ namespace UnityEngine
         public void Stop()
         {
             isPlaying = false;
-        }
-    }
-
-    /// <summary>A sound or a piece of music, named by its resource path.</summary>
-    public sealed class AudioClip : Object
-    {
-    }
-
-    /// <summary>Plays clips without a sound: it keeps what it was asked to play.</summary>
-    public sealed class AudioSource : Behaviour
-    {
-        public AudioClip clip { get; set; }
-
-        public bool loop { get; set; }
-
-        public bool isPlaying { get; private set; }
-
-        public void Play()
-        {
-            isPlaying = clip != null;
-        }
-
-        public void Stop()
-        {
-            isPlaying = false;
-        }
-
-        /// <summary>A one-shot plays over the source's clip and leaves it as it is.</summary>
-        public void PlayOneShot(AudioClip oneShot)
-        {
         }
     }
 }
