@@ -18,6 +18,7 @@ public static partial class Scene
         gamePlayCtrl.Player = Child(gamePlay.transform, "Character").AddComponent<Player>();
         gamePlayCtrl.LightSector = Wire(Child(gamePlayCtrl.Player.transform, "LightSector").AddComponent<LightSector>());
         Child(gamePlay.transform, "Background").AddComponent<FollowMainCamera>();
+        gamePlayCtrl.GamePlay = gamePlay;
         Wire(gamePlayCtrl, "ArcadeLevelMode");
         BuildPools(gamePlayCtrl.PlayObjMgr.transform);
 
@@ -38,6 +39,7 @@ public static partial class Scene
         BuildPanels(uiCanvas);
         BuildEndless(gamePlayCtrl, uiCanvas);
         BuildTutorial(uiCanvas);
+        BuildEnemies(gamePlayCtrl, canvas.transform);
         BuildArcade(gamePlayCtrl, uiCanvas);
 
         Engine.EndScene();

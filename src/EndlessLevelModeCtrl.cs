@@ -1,9 +1,19 @@
 using System.Collections.Generic;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
+using CodeStage.AntiCheat.ObscuredTypes;
 
 public class EndlessLevelModeCtrl : MonoBehaviour
 {
+    public enum ENextToGoType
+    {
+        Normal,
+        BossP1Lv1,
+        BossP1Lv2,
+        BossP2Lv1,
+        BossP2Lv2
+    }
+
     public EndlessRuntimeExtra RuntimeExtra = new EndlessRuntimeExtra();
 
     public enum ESubMode
@@ -19,10 +29,6 @@ public class EndlessLevelModeCtrl : MonoBehaviour
     }
 
     public ArcadeLevelModeCtrl.ECharactor Charactor = ArcadeLevelModeCtrl.ECharactor.Soldier;
-
-    public ObscuredInt BonusScoreThisLevel = 0;
-
-    public ObscuredInt ScoreGotInRuntime = 0;
 
     private const string MAX_RANK_SCORE_KEY = "ENDLESS_MAX_RANK_SCORE";
 
@@ -218,4 +224,9 @@ public class EndlessLevelModeCtrl : MonoBehaviour
         }
         return items;
     }
+    public ObscuredInt BonusScoreThisLevel;
+
+    public ObscuredInt ScoreGotInRuntime;
+
+    public ENextToGoType NextToGoType;
 }

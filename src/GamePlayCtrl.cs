@@ -42,6 +42,15 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
     public bool ValidGamePlaying;
 
     protected int _voteStopCnt;
+    public GameObject GamePlay;
+
+    public GameObject EnemyParent;
+
+    public EnemyTypeList EnemyList;
+
+    public FXCtrl FXCtrlObj;
+
+    public SoundEffectObjMgr SoundEffectOM;
 
     /// <summary>
     /// Begins a run of the mode: its statistics cache starts empty, and its achievement manager
@@ -125,5 +134,13 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
     public void AddMoneyStar(int amt, bool isAward)
     {
         GameGlobalData.AddStars(amt);
+    }
+
+    /// <summary>
+    /// Something that casts shadows moved away at once (a hiding snake): the light is drawn anew.
+    /// </summary>
+    public void NeedUpdateLight()
+    {
+        LightSector.TheLight.Rebuild();
     }
 }

@@ -15,6 +15,9 @@ public class UICanvas : MonoSingleton<UICanvas>
     public UIPanelChooseItem PanelChooseItem;
 
     public UIPanelEndlessLevelComplete PanelEndlessLevelComplete;
+    public UICautionsCtrl CautionsCtrl;
+
+    public UIPanelGamePlay PanelGamePlay;
 
     public UITipAlert TipAlert;
 

@@ -16,5 +16,10 @@ namespace UnityEngine
         {
             isPlaying = clip != null;
         }
+
+        /// <summary>A one-shot plays over the source's clip and leaves it as it is.</summary>
+        public void PlayOneShot(AudioClip oneShot)
+        {
+        }
     }
 }
