@@ -141,6 +141,16 @@ public static partial class Scene
     {
         WaveCategory category = gamePlayCtrl.WaveCategory;
         category.ComputerWaveTemplate.gameObject.SetActive(false);
+        Transform list = gamePlayCtrl.EnemyList.transform;
+        category.WaveTemplates = new[]
+        {
+            WaveTemplate(category.transform, list, "Wave_Worms", "Enemy001_wrap", "Enemy004_wrap_Boomer"),
+            WaveTemplate(category.transform, list, "Wave_Wolves", "Enemy006_wrap_JumpWolf", "Enemy001_wrap"),
+        };
+        GameObject bossWrap = Child(category.transform, "BossWrap");
+        bossWrap.AddComponent<EnemyWrapBoss>().TheEnemy = NewEnemy(bossWrap.transform, "Enemy", typeof(EnemyBoss), 100, typeof(LinarMovement), "Move");
+        category.BossWaveTemplates = new[] { WaveTemplate(category.transform, category.transform, ArcadeLevelCtrl.BOSS_KEY, "BossWrap") };
+        UnityEngine.Object.DestroyImmediate(bossWrap);
         category.LevelRewardConfs = new[]
         {
             RewardConf(category.transform, "Level_Reg",
@@ -148,6 +158,23 @@ public static partial class Scene
                 new[] { "SIElectricFence", "SICircularSaw", "SIBackLight", "SIShadowGun", "SIFlashLight" },
                 new[] { "MaxHP", "Vision", "SkillCD", "LightningStrike", "DefenseBall", "Milk" }),
         };
+    }
+
+    // An inactive wave whose one step is a plain spawner holding a copy of each named wrap, its
+    // enemy at 30 HP.
+    private static WaveCtrl WaveTemplate(Transform parent, Transform wraps, string name, params string[] wrapNames)
+    {
+        WaveCtrl wave = Child(parent, name).AddComponent<WaveCtrl>();
+        GameObject spawner = Child(wave.transform, "Spawner");
+        foreach (string wrapName in wrapNames)
+        {
+            GameObject wrap = UnityEngine.Object.Instantiate(wraps.Find(wrapName).gameObject, spawner.transform);
+            wrap.name = wrapName;
+            wrap.GetComponent<EnemyWrapBase>().TheEnemy.HPMax = 30;
+        }
+        wave.Steps = new[] { new WaveStep { Spawner = spawner } };
+        wave.gameObject.SetActive(false);
+        return wave;
     }
 
     private static ArcadeLevelRewardConf RewardConf(Transform parent, string name, string[] guns, string[] skills, string[] abilities)

@@ -32,6 +32,7 @@ public class WaveCtrl : MonoBehaviour
             foreach (EnemyWrapBase wrap in spawner.GetComponentsInChildren<EnemyWrapBase>(true))
             {
                 wrap.transform.SetParent(enemyParent, true);
+                wrap.TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
                 wrap.gameObject.SetActive(true);
             }
             spawner.SetActive(false);

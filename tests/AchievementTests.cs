@@ -36,7 +36,6 @@ public class AchievementTests : Play
     public void ProgressIsSavedAndLastsBetweenRuns()
     {
         GamePlayCtrl.Instance.StartGame(GameDef.EGamePlayMode.Arcade);
-        GamePlayCtrl.Instance.RuntimeStat.AddToCache(GameStatistic.EItem.PlayTimes);
         Assert.Equal(0, new AchPlayLv1().GetProgressAmt());
         GamePlayCtrl.Instance.RuntimeStat.SaveCaches();
         GamePlayCtrl.Instance.RuntimeStat.SaveCaches();
