@@ -180,4 +180,22 @@ public class EnemyKindTests : EnemyPlay
         Engine.Run(3f);
         Assert.InRange(pumpkin.BodyMovement.GetMoveSpeedMulti(), 5f, 5.02f);
     }
+
+    [Fact]
+    public void TheGroundHoleSpawnsFromItsPlaceThroughOneSpawnerAndDiesBy6AndAHalfSeconds()
+    {
+        EnemyGroundHole hole = (EnemyGroundHole)Spawn("Enemy041_wrap_GroundHole");
+        hole.transform.parent.localRotation = Quaternion.Euler(new Vector3(0f, 0f, 90f));
+        Vector3 at = hole.transform.position;
+        Transform parent = GamePlayCtrl.Instance.EnemyParent.transform;
+        Engine.Run(2.9f);
+        Assert.Equal(1, parent.childCount);
+        Engine.Run(0.2f);
+        Assert.Equal(2, parent.childCount);
+        Enemy spawned = parent.GetChild(1).GetComponent<EnemyWrapBase>().TheEnemy;
+        Assert.True((spawned.transform.position - at).magnitude < 0.2f);
+        Assert.Single(System.Array.FindAll(hole.SpawnerTypes, s => s.gameObject.activeSelf));
+        Engine.Run(3.5f);
+        Assert.True(hole == null);
+    }
 }
