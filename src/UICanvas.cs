@@ -17,4 +17,6 @@ public class UICanvas : MonoSingleton<UICanvas>
     public UIPanelStory PanelStory;
 
     public UIPanelPass PanelPass;
+
+    public UITutorialCtrl TutorialCtrl;
 }

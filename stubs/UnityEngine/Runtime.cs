@@ -7,26 +7,28 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-    /// <summary>time and deltaTime follow timeScale; unscaledTime does not.</summary>
+    /// <summary>time and deltaTime follow timeScale; unscaledTime and realtimeSinceStartup do not.</summary>
     public static class Time
     {
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
         public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
+        public static float realtimeSinceStartup { get; private set; }
         public static float timeScale { get; set; } = 1f;
 
         internal static void Advance(float seconds)
         {
             unscaledDeltaTime = seconds;
             unscaledTime += seconds;
+            realtimeSinceStartup += seconds;
             deltaTime = seconds * timeScale;
             time += deltaTime;
         }
 
         internal static void Reset()
         {
-            time = deltaTime = unscaledTime = unscaledDeltaTime = 0f;
+            time = deltaTime = unscaledTime = unscaledDeltaTime = realtimeSinceStartup = 0f;
             timeScale = 1f;
         }
     }
