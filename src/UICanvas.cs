@@ -6,6 +6,10 @@ public class UICanvas : MonoSingleton<UICanvas>
 
     public UIUnlockTips UnlockTips;
 
+    public UICautionsCtrl CautionsCtrl;
+
+    public UIPanelGamePlay PanelGamePlay;
+
     public UITipAlert TipAlert;
 
     public UIPanelGameOver PanelGameOver;

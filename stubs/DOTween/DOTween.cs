@@ -12,6 +12,16 @@ namespace DG.Tweening
 {
     public delegate void TweenCallback();
 
+    public enum Ease
+    {
+        Linear
+    }
+
+    public enum RotateMode
+    {
+        Fast
+    }
+
     public enum LoopType
     {
         Restart,
@@ -28,7 +38,7 @@ namespace DG.Tweening
         internal float duration, delay, position;
         internal int loops = 1;
         internal LoopType loopType;
-        internal bool independentUpdate, playing = true, active = true, started, completed;
+        internal bool independentUpdate, playing = true, active = true, started, completed, linear;
         internal TweenCallback onComplete;
         internal Action onStart;
         internal Action<float> apply;
@@ -63,8 +73,8 @@ namespace DG.Tweening
                     t = 1f - t;
                 }
             }
-            // DOTween's default ease, OutQuad.
-            apply(1f - (1f - t) * (1f - t));
+            // DOTween's default ease, OutQuad, unless SetEase made it linear.
+            apply(linear ? t : 1f - (1f - t) * (1f - t));
             return done;
         }
     }
@@ -84,10 +94,35 @@ namespace DG.Tweening
             duration += t.FullDuration;
         }
 
+        private int _loop;
+
+        // Plays the items up to the point of the current loop; a new loop first ends the items
+        // of the last one, then starts them afresh.
         internal override bool GoTo(float to)
         {
             position = to;
             float local = to - delay;
+            if (local < 0f)
+            {
+                return false;
+            }
+            bool done = loops >= 0 && local >= duration * loops;
+            int loop = duration <= 0f ? 0 : (done ? Math.Max(loops - 1, 0) : (int)(local / duration));
+            if (loop != _loop)
+            {
+                PlayItems(duration);
+                foreach (KeyValuePair<float, Tween> item in _items)
+                {
+                    item.Value.completed = item.Value.started = false;
+                }
+                _loop = loop;
+            }
+            PlayItems(done ? duration : local - loop * duration);
+            return done;
+        }
+
+        private void PlayItems(float local)
+        {
             foreach (KeyValuePair<float, Tween> item in _items)
             {
                 Tween t = item.Value;
@@ -97,7 +132,6 @@ namespace DG.Tweening
                     t.onComplete?.Invoke();
                 }
             }
-            return local >= duration;
         }
     }
 
@@ -190,11 +224,23 @@ namespace DG.Tweening
             return t;
         }
 
+        public static T SetEase<T>(this T t, Ease ease) where T : Tween
+        {
+            t.linear = ease == Ease.Linear;
+            return t;
+        }
+
         public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween
         {
             t.loops = loops;
             t.loopType = loopType;
             return t;
+        }
+
+        /// <summary>Loops with Restart; -1 loops for ever, and 0 plays once, as 1 does.</summary>
+        public static T SetLoops<T>(this T t, int loops) where T : Tween
+        {
+            return t.SetLoops(loops == 0 ? 1 : loops, LoopType.Restart);
         }
 
         public static Sequence Append(this Sequence s, Tween t)
@@ -228,6 +274,50 @@ namespace DG.Tweening
         }
     }
 
+    /// <summary>Tweens of a Transform target the Transform, so DOTween.Kill(transform) stops them.</summary>
+    public static class ShortcutExtensions
+    {
+        public static TweenerCore<Vector3, Vector3, VectorOptions> DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false)
+        {
+            float from = 0f;
+            return DOTween.To<Vector3, Vector3, VectorOptions>(target, duration, () => from = target.localPosition.y, t =>
+            {
+                Vector3 p = target.localPosition;
+                target.localPosition = new Vector3(p.x, Mathf.LerpUnclamped(from, endValue, t), p.z);
+            });
+        }
+
+        /// <summary>Fast: the shortest way round to the end angles.</summary>
+        public static TweenerCore<Quaternion, Vector3, QuaternionOptions> DOLocalRotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
+        {
+            Quaternion from = Quaternion.identity, to = Quaternion.Euler(endValue);
+            return DOTween.To<Quaternion, Vector3, QuaternionOptions>(target, duration, () => from = target.localRotation,
+                t => target.localRotation = Quaternion.Slerp(from, to, t));
+        }
+    }
+
+    public static class DOTweenModuleSprite
+    {
+        public static TweenerCore<Color, Color, ColorOptions> DOFade(this SpriteRenderer target, float endValue, float duration)
+        {
+            float from = 0f;
+            return DOTween.To<Color, Color, ColorOptions>(target, duration, () => from = target.color.a, t =>
+            {
+                Color c = target.color;
+                c.a = Mathf.LerpUnclamped(from, endValue, t);
+                target.color = c;
+            });
+        }
+
+        public static TweenerCore<Color, Color, ColorOptions> DOColor(this SpriteRenderer target, Color endValue, float duration)
+        {
+            Color from = Color.white;
+            return DOTween.To<Color, Color, ColorOptions>(target, duration, () => from = target.color, t => target.color = new Color(
+                Mathf.LerpUnclamped(from.r, endValue.r, t), Mathf.LerpUnclamped(from.g, endValue.g, t),
+                Mathf.LerpUnclamped(from.b, endValue.b, t), Mathf.LerpUnclamped(from.a, endValue.a, t)));
+        }
+    }
+
     public static class DOTweenModuleUI
     {
         public static TweenerCore<Color, Color, ColorOptions> DOFade(this Image target, float endValue, float duration)
@@ -257,6 +347,13 @@ namespace DG.Tweening
             return DOTween.To<Vector2, Vector2, VectorOptions>(target, duration, () => from = target.anchoredPosition.x,
                 t => target.anchoredPosition = new Vector2(Mathf.LerpUnclamped(from, endValue, t), target.anchoredPosition.y));
         }
+
+        public static TweenerCore<Vector2, Vector2, VectorOptions> DOAnchorPosY(this RectTransform target, float endValue, float duration, bool snapping = false)
+        {
+            float from = 0f;
+            return DOTween.To<Vector2, Vector2, VectorOptions>(target, duration, () => from = target.anchoredPosition.y,
+                t => target.anchoredPosition = new Vector2(target.anchoredPosition.x, Mathf.LerpUnclamped(from, endValue, t)));
+        }
     }
 }
 
@@ -274,6 +371,10 @@ namespace DG.Tweening.Plugins.Options
     }
 
     public struct VectorOptions
+    {
+    }
+
+    public struct QuaternionOptions
     {
     }
 }

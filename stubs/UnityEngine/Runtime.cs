@@ -16,6 +16,7 @@ namespace UnityEngine
         public static float unscaledDeltaTime { get; private set; }
         public static float realtimeSinceStartup { get; private set; }
         public static float timeScale { get; set; } = 1f;
+        public static float realtimeSinceStartup { get; private set; }
 
         internal static void Advance(float seconds)
         {
@@ -55,6 +56,12 @@ namespace UnityEngine
         {
             return maxExclusive <= minInclusive ? minInclusive : _random.Next(minInclusive, maxExclusive);
         }
+
+        /// <summary>The max is inclusive.</summary>
+        public static float Range(float minInclusive, float maxInclusive)
+        {
+            return minInclusive + (float)_random.NextDouble() * (maxInclusive - minInclusive);
+        }
     }
 
     /// <summary>A sprite is a blank placeholder: there is no art here.</summary>
@@ -69,13 +76,17 @@ namespace UnityEngine
 
     public static class Resources
     {
-        /// <summary>Any sprite path gives a blank sprite; a text asset is read from the Resources
+        /// <summary>Any sprite or audio path gives a blank sprite or clip; a text asset is read from the Resources
         /// folder shipped beside the program.</summary>
         public static T Load<T>(string path) where T : Object
         {
             if (typeof(T) == typeof(Sprite))
             {
                 return (T)(Object)new Sprite { name = path };
+            }
+            if (typeof(T) == typeof(AudioClip))
+            {
+                return (T)(Object)new AudioClip { name = path };
             }
             if (typeof(T) == typeof(TextAsset))
             {
@@ -150,6 +161,17 @@ namespace UnityEngine
     {
         public static int width { get { return 1920; } }
         public static int height { get { return 1080; } }
+        /// <summary>A desktop monitor's dots per inch.</summary>
+        public static float dpi { get { return 96f; } }
+    }
+
+    public static class Application
+    {
+        /// <summary>The program's own version, as the player settings would give it.</summary>
+        public static string version
+        {
+            get { return typeof(Application).Assembly.GetName().Version.ToString(3); }
+        }
     }
 
     public class Camera : Behaviour
@@ -162,12 +184,14 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
+        public int sortingOrder { get; set; }
     }
 
     public sealed class SpriteRenderer : Renderer
     {
         public Sprite sprite { get; set; }
         public Color color { get; set; } = Color.white;
+        public Vector2 size { get; set; } = new Vector2(1f, 1f);
     }
 
     public class YieldInstruction
