@@ -21,4 +21,6 @@ public class UICanvas : MonoSingleton<UICanvas>
     public UIPanelStory PanelStory;
 
     public UIPanelPass PanelPass;
+
+    public UITutorialCtrl TutorialCtrl;
 }
