@@ -15,6 +15,7 @@ public class UICanvas : MonoSingleton<UICanvas>
     public UIPanelChooseItem PanelChooseItem;
 
     public UIPanelEndlessLevelComplete PanelEndlessLevelComplete;
+
     public UICautionsCtrl CautionsCtrl;
 
     public UIPanelGamePlay PanelGamePlay;
