@@ -7,6 +7,12 @@ public class EnemyKindTests : EnemyPlay
     public EnemyKindTests()
     {
         Host.Execute("click GamePlayCtrl StartGame Arcade");
+        // The run's first level goes with its wave, so each test meets only the enemies it spawns.
+        Object.DestroyImmediate(GamePlayCtrl.Instance.ArcadeLevelMode.CurrentLevelCtrl.gameObject);
+        foreach (EnemyWrapBase wrap in GamePlayCtrl.Instance.EnemyParent.GetComponentsInChildren<EnemyWrapBase>(true))
+        {
+            Object.DestroyImmediate(wrap.gameObject);
+        }
     }
 
     [Fact]
