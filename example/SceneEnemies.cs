@@ -34,8 +34,10 @@ public static partial class Scene
         Wrap(list, "Enemy007_wrap_JumpPink", typeof(EnemyJumpPink), 150, typeof(JumpMovement), "Jump", "Stand");
         Wrap(list, "Enemy008_wrap_SkullJelly", typeof(EnemyJumperJellyEX), 200, typeof(JumpMovement), "Jump", "Stand");
         Wrap(list, "Enemy_wrap_JumperEX", typeof(EnemyJumperEX), 200, typeof(JumpMovement), "Jump", "Stand");
-        Wrap(list, "Enemy_wrap_JumpDefencer", typeof(EnemyJumpDefencer), 150, typeof(JumpMovement), "Jump", "Stand");
-        Wrap(list, "Enemy_wrap_JumpDefencerEX", typeof(EnemyJumpDefencerEX), 200, typeof(JumpMovement), "Jump", "Stand");
+        ((EnemyJumpDefencer)Wrap(list, "Enemy_wrap_JumpDefencer", typeof(EnemyJumpDefencer), 150, typeof(JumpMovement), "Jump", "Stand"))
+            .Shell.gameObject.AddComponent<Collider2D>();
+        ((EnemyJumpDefencerEX)Wrap(list, "Enemy_wrap_JumpDefencerEX", typeof(EnemyJumpDefencerEX), 200, typeof(JumpMovement), "Jump", "Stand"))
+            .Shell.gameObject.AddComponent<Collider2D>();
         Wrap(list, "Enemy027_wrap_Gorilla", typeof(EnemyGorilla), 1000, typeof(JumpMovement), "Jump", "Stand", "Injured");
         Wrap(list, "Enemy_wrap_GorillaEX", typeof(EnemyGorillaEX), 1200, typeof(JumpMovement), "Jump", "Stand", "StandFast", "Injured");
         ((EnemyLightSensitive)Wrap(list, "Enemy019_wrap_EyeMonster", typeof(EnemyLightSensitive), 200, typeof(LinarMovement), "Move", "InTheLight"))

@@ -160,6 +160,21 @@ public class EnemyKindTests : EnemyPlay
     }
 
     [Fact]
+    public void TheDefencerHidesInItsShellOnLandingAndTheShellTakesTheBullets()
+    {
+        EnemyJumpDefencer defencer = (EnemyJumpDefencer)Spawn("Enemy_wrap_JumpDefencer");
+        Engine.Run(1.1f);
+        Hit(defencer);
+        Assert.Equal(10f / 150f, defencer.GetLoseHPPercent(), 4);
+        Engine.Run(0.6f);
+        Assert.True(defencer.Shell.gameObject.activeSelf);
+        Hit(defencer);
+        Hit(defencer.Shell);
+        Assert.Equal(10f / 150f, defencer.GetLoseHPPercent(), 4);
+        Assert.NotNull(FXParent.Find("BodyShellOnHit2"));
+    }
+
+    [Fact]
     public void TheInvisibleOneFadesOutAndInForEver()
     {
         Enemy ghost = Spawn("Enemy022_wrap_Invisible");
