@@ -31,7 +31,7 @@ public class Player : MonoBehaviour
 
     /// <summary>
     /// The player loses one HP and the run counts an injury. With dieEffect the enemy that hurt
-    /// it dies by it, if it is still alive.
+    /// it, if still alive, is spent on it: it vanishes in its death effect, with no kill counted.
     /// </summary>
     public void OnHit(Enemy enemy, bool dieEffect)
     {
@@ -46,7 +46,17 @@ public class Player : MonoBehaviour
         }
         if (dieEffect && enemy != null && !enemy.HasDead())
         {
-            enemy.OnDead(null);
+            enemy.State = Enemy.EState.Dead;
+            if (!string.IsNullOrEmpty(enemy.FXNameOnDead))
+            {
+                GamePlayCtrl gamePlayCtrl = MonoSingleton<GamePlayCtrl>.Instance;
+                SimpleAnimFX fx = gamePlayCtrl.PlayObjMgr.GetFXByFullName(enemy.FXNameOnDead, gamePlayCtrl.FXCtrlObj.FXPlayParent);
+                if (fx != null)
+                {
+                    fx.transform.position = enemy.transform.position;
+                }
+            }
+            enemy.DestroyMe();
         }
     }
 }

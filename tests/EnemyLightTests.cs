@@ -37,12 +37,14 @@ public class EnemyLightTests : EnemyPlay
     }
 
     [Fact]
-    public void AnEnemyReachingThePlayerHurtsItAndDies()
+    public void AnEnemyReachingThePlayerHurtsItAndVanishesUncounted()
     {
         Host.Execute("click GamePlayCtrl StartGame Arcade");
         Enemy enemy = Spawn("Enemy001_wrap");
         Touch(GamePlayCtrl.Instance.Player, enemy);
-        Assert.True(enemy.HasDead());
+        Assert.True(enemy == null);
+        Assert.NotNull(FXParent.Find("EnemyDeadSmoke"));
+        Assert.Equal(0, KillsInRun);
         Assert.Equal(2, (int)GamePlayCtrl.Instance.Player.CurrentHP);
         Assert.Equal(1, GamePlayCtrl.Instance.RuntimeStat.GetInCache(GameStatistic.EItem.InjuredCnt));
     }
