@@ -18,11 +18,18 @@ public static partial class Scene
 
         UICanvas uiCanvas = canvas.GetComponent<UICanvas>();
         uiCanvas.PanelGamePlay.OnCurseEffect.gameObject.SetActive(false);
+        // Each caution tip, inactive, with its OK button (DelayToShow) that closes it appearing a
+        // second after it opens.
         foreach (string name in new[] { "YeChui", "Shapeless", "BossPunk_Drill", "BossPunk_LaserProtect" })
         {
-            UICautionTips tip = Wire(Child(uiCanvas.CautionsCtrl.transform, name).AddComponent<UICautionTips>());
-            Child(tip.transform, "Text").AddComponent<Text>().text = name;
-            tip.gameObject.SetActive(false);
+            GameObject go = Child(uiCanvas.CautionsCtrl.transform, name);
+            go.SetActive(false);
+            UICautionTips tip = go.AddComponent<UICautionTips>();
+            Child(go.transform, "Text").AddComponent<Text>().text = name;
+            tip.DelayToShow = Child(go.transform, "BtnOK");
+            tip.DelayToShow.AddComponent<Button>().onClick.AddListener(tip.ClosePanel);
+            Child(tip.DelayToShow.transform, "Text").AddComponent<Text>().text = JsonLocalization.GetLanText("word_ok");
+            tip.DelayShowSec = 1f;
         }
     }
 

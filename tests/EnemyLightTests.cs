@@ -62,11 +62,14 @@ public class EnemyLightTests : EnemyPlay
         Engine.Run(0.15f);
         Assert.True(tip.activeSelf);
         Assert.False(joystick.enabled);
+        Assert.False(tip.transform.Find("BtnOK").gameObject.activeSelf);
+        Engine.Run(1f);
+        Assert.True(tip.transform.Find("BtnOK").gameObject.activeSelf);
 
-        Host.Execute("click UICanvas/CautionsCtrl/YeChui ClosePanel");
+        Host.Execute("click UICanvas/CautionsCtrl/YeChui/BtnOK OnPointerClick");
         Assert.False(tip.activeSelf);
         Assert.True(joystick.enabled);
-        Engine.Run(3.2f);
+        Engine.Run(2.2f);
         Assert.True(first == null);
         Assert.Equal(0, KillsInRun);
 
