@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// One level of an arcade run. The mode sizes Waves; the level fills each slot from WaveCategory's
-/// plain templates, or takes one boss wave when the boss room was chosen.
+/// plain templates in turn, or takes one boss wave when the boss room was chosen.
 /// </summary>
 public class ArcadeLevelCtrl : LevelCtrl
 {
@@ -42,7 +42,7 @@ public class ArcadeLevelCtrl : LevelCtrl
         {
             for (int i = 0; i < Waves.Length; i++)
             {
-                Waves[i] = category.GetWaveCtrlFromTemplate(transform);
+                Waves[i] = category.GetWaveCtrlFromTemplate(transform, Level - 1 + i);
             }
         }
         base.PrepareLevel();

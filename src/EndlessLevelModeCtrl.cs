@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
-using CodeStage.AntiCheat.ObscuredTypes;
 
 public class EndlessLevelModeCtrl : MonoBehaviour
 {

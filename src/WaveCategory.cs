@@ -69,11 +69,11 @@ public class WaveCategory : MonoBehaviour
     }
 
     /// <summary>
-    /// A copy of a random plain wave template.
+    /// A copy of the plain wave template idx, counted round the templates.
     /// </summary>
-    public WaveCtrl GetWaveCtrlFromTemplate(Transform parent)
+    public WaveCtrl GetWaveCtrlFromTemplate(Transform parent, int idx)
     {
-        return CloneWave(WaveTemplates[RandomUtil.RandomIdx(WaveTemplates.Length)], parent);
+        return CloneWave(WaveTemplates[idx % WaveTemplates.Length], parent);
     }
 
     private static WaveCtrl CloneWave(WaveCtrl template, Transform parent)

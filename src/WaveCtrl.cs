@@ -33,7 +33,9 @@ public class WaveCtrl : MonoBehaviour
             {
                 wrap.transform.SetParent(enemyParent, true);
                 wrap.TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
+                wrap.name = wrap.name + "(" + wrap.TheEnemy.Idx + ")";
                 wrap.gameObject.SetActive(true);
+                Debug.Log("Wave enemy: " + wrap.name);
             }
             spawner.SetActive(false);
         }
