@@ -18,4 +18,10 @@ public class UIAchGotItem : MonoBehaviour
         Name.text = ach.GetAchLocalDispName();
         Desc.text = ach.GetAchLocalDesc();
     }
+
+    /// <summary>The row's button: the achievement full screen.</summary>
+    public void OpenAchShow()
+    {
+        MonoSingleton<UICanvas>.Instance.PanelAchievement.OpenAchShow(AchItem);
+    }
 }

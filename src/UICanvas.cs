@@ -17,4 +17,30 @@ public class UICanvas : MonoSingleton<UICanvas>
     public UIPanelStory PanelStory;
 
     public UIPanelPass PanelPass;
+
+    public UIPanelAchievement PanelAchievement;
+
+    public UIPanelConfig PanelConfig;
+
+    public UIPanelCredit PanelCredit;
+
+    /// <summary>There is no share service here: the achievement shown stays on the screen.</summary>
+    public void ShareMe()
+    {
+        Debug.Log("Share: no share service");
+    }
+
+    /// <summary>From the credits back to the config panel.</summary>
+    public void EnterConfigPanel()
+    {
+        PanelCredit.ClosePanel();
+        PanelConfig.OpenPanel();
+    }
+
+    /// <summary>From the credits back to the main menu.</summary>
+    public void EnterMainPanel()
+    {
+        PanelCredit.ClosePanel();
+        MonoSingleton<GameMainCtrl>.Instance.MainState = GameMainCtrl.EMainState.MainMenu;
+    }
 }

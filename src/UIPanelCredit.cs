@@ -23,6 +23,7 @@ public class UIPanelCredit : UIPanel
     public override void ClosePanel()
     {
         base.ClosePanel();
+        CancelInvoke();
         if (_playingTweener != null)
         {
             // Killing without completing skips OnComplete, so a manual close never triggers

@@ -109,10 +109,15 @@ namespace UnityEngine.Advertisements
             public static void Show(string placementId)
             {
                 IsShown = isInitialized;
+                Debug.Log("Ad: banner " + (IsShown ? "shown" : "not ready"));
             }
 
             public static void Hide()
             {
+                if (IsShown)
+                {
+                    Debug.Log("Ad: banner hidden");
+                }
                 IsShown = false;
             }
         }

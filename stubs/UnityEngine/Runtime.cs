@@ -46,7 +46,13 @@ namespace UnityEngine
 
     public static class Random
     {
-        private static readonly System.Random _random = new System.Random();
+        private static System.Random _random = new System.Random();
+
+        /// <summary>From here on the draws are those of System.Random with this seed.</summary>
+        public static void InitState(int seed)
+        {
+            _random = new System.Random(seed);
+        }
 
         /// <summary>The max is exclusive.</summary>
         public static int Range(int minInclusive, int maxExclusive)
