@@ -18,6 +18,7 @@ public static partial class Scene
         gamePlayCtrl.Player = Child(gamePlay.transform, "Character").AddComponent<Player>();
         gamePlayCtrl.LightSector = Wire(Child(gamePlayCtrl.Player.transform, "LightSector").AddComponent<LightSector>());
         Child(gamePlay.transform, "Background").AddComponent<FollowMainCamera>();
+        gamePlayCtrl.GamePlay = gamePlay;
         Wire(gamePlayCtrl);
         BuildPools(gamePlayCtrl.PlayObjMgr.transform);
 
@@ -36,6 +37,7 @@ public static partial class Scene
         BuildPanels(uiCanvas);
         BuildEndless(gamePlayCtrl, uiCanvas);
         BuildTutorial(uiCanvas);
+        BuildEnemies(gamePlayCtrl, canvas.transform);
 
         Engine.EndScene();
     }

@@ -1,8 +1,18 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
+using CodeStage.AntiCheat.ObscuredTypes;
 
 public class EndlessLevelModeCtrl : MonoBehaviour
 {
+    public enum ENextToGoType
+    {
+        Normal,
+        BossP1Lv1,
+        BossP1Lv2,
+        BossP2Lv1,
+        BossP2Lv2
+    }
+
     public EndlessRuntimeExtra RuntimeExtra = new EndlessRuntimeExtra();
 
     public enum ESubMode
@@ -118,4 +128,10 @@ public class EndlessLevelModeCtrl : MonoBehaviour
     {
         _needEnterBossRoom = false;
     }
+
+    public ObscuredInt BonusScoreThisLevel;
+
+    public ObscuredInt ScoreGotInRuntime;
+
+    public ENextToGoType NextToGoType;
 }

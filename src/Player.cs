@@ -1,8 +1,62 @@
 using UnityEngine;
+using CodeStage.AntiCheat.ObscuredTypes;
 
 public class Player : MonoBehaviour
 {
     public GunPackage GunPackage = new GunPackage();
 
     public Gun CurrGun;
+
+    public ObscuredInt MaxHP = 3;
+
+    public ObscuredInt CurrentHP = 3;
+
+    /// <summary>
+    /// An enemy that reaches the player hurts it and dies there; an enemy's bullet hurts it.
+    /// </summary>
+    protected void OnTriggerEnter2D(Collider2D collision)
+    {
+        Enemy enemy = collision.GetComponent<Enemy>();
+        if (enemy != null && !enemy.HasDead())
+        {
+            OnHit(enemy, dieEffect: true);
+            return;
+        }
+        EnemyBullet enemyBullet = collision.GetComponent<EnemyBullet>();
+        if (enemyBullet != null)
+        {
+            OnHit(enemyBullet.GetComponentInParent<Enemy>(), dieEffect: false);
+        }
+    }
+
+    /// <summary>
+    /// The player loses one HP and the run counts an injury. With dieEffect the enemy that hurt
+    /// it, if still alive, is spent on it: it vanishes in its death effect, with no kill counted.
+    /// </summary>
+    public void OnHit(Enemy enemy, bool dieEffect)
+    {
+        if (CurrentHP > 0)
+        {
+            CurrentHP = CurrentHP - 1;
+        }
+        RuntimeStatistic runtimeStat = MonoSingleton<GamePlayCtrl>.Instance.RuntimeStat;
+        if (runtimeStat != null)
+        {
+            runtimeStat.AddToCache(GameStatistic.EItem.InjuredCnt);
+        }
+        if (dieEffect && enemy != null && !enemy.HasDead())
+        {
+            enemy.State = Enemy.EState.Dead;
+            if (!string.IsNullOrEmpty(enemy.FXNameOnDead))
+            {
+                GamePlayCtrl gamePlayCtrl = MonoSingleton<GamePlayCtrl>.Instance;
+                SimpleAnimFX fx = gamePlayCtrl.PlayObjMgr.GetFXByFullName(enemy.FXNameOnDead, gamePlayCtrl.FXCtrlObj.FXPlayParent);
+                if (fx != null)
+                {
+                    fx.transform.position = enemy.transform.position;
+                }
+            }
+            enemy.DestroyMe();
+        }
+    }
 }

@@ -6,6 +6,10 @@ public class UICanvas : MonoSingleton<UICanvas>
 
     public UIUnlockTips UnlockTips;
 
+    public UICautionsCtrl CautionsCtrl;
+
+    public UIPanelGamePlay PanelGamePlay;
+
     public UITipAlert TipAlert;
 
     public UIPanelGameOver PanelGameOver;
@@ -17,6 +21,8 @@ public class UICanvas : MonoSingleton<UICanvas>
     public UIPanelStory PanelStory;
 
     public UIPanelPass PanelPass;
+
+    public UITutorialCtrl TutorialCtrl;
 
     public UIPanelAchievement PanelAchievement;
 

@@ -7,7 +7,7 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-    /// <summary>time and deltaTime follow timeScale; unscaledTime does not.</summary>
+    /// <summary>time and deltaTime follow timeScale; unscaledTime and realtimeSinceStartup do not.</summary>
     public static class Time
     {
         public static float time { get; private set; }
@@ -15,18 +15,20 @@ namespace UnityEngine
         public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static float timeScale { get; set; } = 1f;
+        public static float realtimeSinceStartup { get; private set; }
 
         internal static void Advance(float seconds)
         {
             unscaledDeltaTime = seconds;
             unscaledTime += seconds;
+            realtimeSinceStartup += seconds;
             deltaTime = seconds * timeScale;
             time += deltaTime;
         }
 
         internal static void Reset()
         {
-            time = deltaTime = unscaledTime = unscaledDeltaTime = 0f;
+            time = deltaTime = unscaledTime = unscaledDeltaTime = realtimeSinceStartup = 0f;
             timeScale = 1f;
         }
     }
@@ -58,6 +60,12 @@ namespace UnityEngine
         public static int Range(int minInclusive, int maxExclusive)
         {
             return maxExclusive <= minInclusive ? minInclusive : _random.Next(minInclusive, maxExclusive);
+        }
+
+        /// <summary>The max is inclusive.</summary>
+        public static float Range(float minInclusive, float maxInclusive)
+        {
+            return minInclusive + (float)_random.NextDouble() * (maxInclusive - minInclusive);
         }
     }
 
@@ -181,12 +189,14 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
+        public int sortingOrder { get; set; }
     }
 
     public sealed class SpriteRenderer : Renderer
     {
         public Sprite sprite { get; set; }
         public Color color { get; set; } = Color.white;
+        public Vector2 size { get; set; } = new Vector2(1f, 1f);
     }
 
     public class YieldInstruction
