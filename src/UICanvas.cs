@@ -6,6 +6,15 @@ public class UICanvas : MonoSingleton<UICanvas>
 
     public UIUnlockTips UnlockTips;
 
+    public UITipLevelStart TipLevelStart;
+
+    public UITipWaveStart TipWaveStart;
+
+    public UIPanelGuardSubMode PanelGuardSubMode;
+
+    public UIPanelChooseItem PanelChooseItem;
+
+    public UIPanelEndlessLevelComplete PanelEndlessLevelComplete;
     public UICautionsCtrl CautionsCtrl;
 
     public UIPanelGamePlay PanelGamePlay;
