@@ -31,16 +31,17 @@ public static partial class Scene
         GameObject canvas = new GameObject("UICanvas", typeof(RectTransform));
         UICanvas uiCanvas = canvas.AddComponent<UICanvas>();
         BuildArcadeUI(uiCanvas);
+        BuildEndlessUI(uiCanvas);
         Wire(uiCanvas);
         uiCanvas.AchGotTipCtrl.TipTemplate.gameObject.SetActive(false);
         uiCanvas.UnlockTips.gameObject.SetActive(false);
         BuildHUD(canvas.transform);
         BuildAds(uiCanvas);
         BuildPanels(uiCanvas);
-        BuildEndless(gamePlayCtrl, uiCanvas);
         BuildTutorial(uiCanvas);
         BuildEnemies(gamePlayCtrl, canvas.transform);
         BuildArcade(gamePlayCtrl, uiCanvas);
+        BuildEndless(gamePlayCtrl, uiCanvas);
 
         Engine.EndScene();
     }

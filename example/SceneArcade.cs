@@ -128,7 +128,7 @@ public static partial class Scene
         return button;
     }
 
-    private static T SwitchPanel<T>(Transform parent, string name) where T : UIPanel
+    private static T SwitchPanel<T>(Transform parent, string name) where T : MonoBehaviour
     {
         T panel = Child(parent, name).AddComponent<T>();
         UITabCtrl tabCtrl = Child(panel.transform, "TabCtrl").AddComponent<UITabCtrl>();

@@ -16,6 +16,7 @@ public class AbilityPackage
     public AbilityBackLightDamageLv1 BackLightDamageLv1 = new AbilityBackLightDamageLv1();
     public AbilityShadowAutoAimLv1 ShadowAutoAimLv1 = new AbilityShadowAutoAimLv1();
     public AbilityGunFireLv1 GunFireLv1 = new AbilityGunFireLv1();
+    public AbilityWaveRestoreLv1 WaveRestoreLv1 = new AbilityWaveRestoreLv1();
 
     protected List<Ability> _all;
 
@@ -25,6 +26,7 @@ public class AbilityPackage
         {
             MilkLv1, SilverBulletLv1, RifleXCmpntLv1, MachinegunCmpntLv1, TriCrossbowLv1,
             CrazyMissZLv1, FlareShockLv1, BackLightDamageLv1, ShadowAutoAimLv1, GunFireLv1,
+            WaveRestoreLv1,
             new AbilityMaxHPLv1(), new AbilityMaxHPLv2(), new AbilityMaxHPLv3(),
             new AbilityVisionLv1(), new AbilityVisionLv2(), new AbilitySkillCDLv1(),
             new AbilityLightningStrikeLv1(), new AbilityLightningStrikeLv2(),

@@ -29,6 +29,7 @@ public static class AbilityRelationMgr
         Add("BackLightDamage", 1);
         Add("ShadowAutoAim", 1);
         Add("GunFire", 1);
+        Add("WaveRestore", 1);
     }
 
     private static void Add(string abilityName, int levelCount)

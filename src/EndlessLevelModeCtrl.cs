@@ -123,11 +123,6 @@ public class EndlessLevelModeCtrl : MonoBehaviour
         return _restoreCanUseRuntime;
     }
 
-    public bool IsBossLevel(int level)
-    {
-        return level >= FirstBossLevel && (level - FirstBossLevel) % BossEveryLevels == 0;
-    }
-
     public bool ShouldEnterBossRoom()
     {
         return _needEnterBossRoom;
@@ -136,6 +131,216 @@ public class EndlessLevelModeCtrl : MonoBehaviour
     public void SetHasEnteredBossRoom()
     {
         _needEnterBossRoom = false;
+    }
+
+    /// <summary>
+    /// The options of the next run, chosen on the option screen.
+    /// </summary>
+    protected static ESubMode _nextSubMode = ESubMode.Arcade;
+    protected static EIllumination _nextIllumination = EIllumination.Normal;
+    protected static ArcadeLevelModeCtrl.ECharactor _nextCharactor = ArcadeLevelModeCtrl.ECharactor.Soldier;
+
+    public EIllumination Illumination = EIllumination.Normal;
+
+    /// <summary>
+    /// The level in play; its waves go with it.
+    /// </summary>
+    public EndlessLevelCtrl CurrentLevelCtrl { get; protected set; }
+
+    /// <summary>
+    /// Base score per level number (level 4 gives 40), and per level of the no-damage combo (a
+    /// third level in a row without injury gives 15).
+    /// </summary>
+    public const int BASE_SCORE_PER_LEVEL = 10;
+    public const int NO_DAMAGE_COMBO_SCORE = 5;
+    public const int DEFAULT_RESTORE_CNT = 2;
+
+    protected int _noDamageCombo;
+    protected bool _hasStartEndless;
+
+    /// <summary>
+    /// The character's perks are the arcade's (SetCharactor has the endless cases), applied
+    /// through a holder of this mode's own.
+    /// </summary>
+    protected ArcadeLevelModeCtrl _charactorRules;
+
+    public static void SetNextToGoOptions(ESubMode subMode, EIllumination illumination, ArcadeLevelModeCtrl.ECharactor charactor)
+    {
+        _nextSubMode = subMode;
+        _nextIllumination = illumination;
+        _nextCharactor = charactor;
+    }
+
+    /// <summary>
+    /// Starts a run with the options SetNextToGoOptions stored and the quick-start loadout bought
+    /// for it: level 1 at once, each next level when the level-complete panel confirms.
+    /// </summary>
+    public void StartEndless()
+    {
+        MonoSingleton<GamePlayCtrl>.Instance.Player.ResetForRun();
+        MonoSingleton<UICanvas>.Instance.PanelGuardSubMode.ClosePanel();
+        MonoSingleton<UICanvas>.Instance.PanelGamePlay.OpenPanel();
+        SubMode = _nextSubMode;
+        Illumination = _nextIllumination;
+        LevelNumber = 0;
+        ScoreGotInRuntime = 0;
+        StarGotInRuntime = 0;
+        ChooseAgainLeft = 1;
+        _noDamageCombo = 0;
+        SetRestoreCnt(DEFAULT_RESTORE_CNT);
+        WaveStartRestoreHPRate = 0;
+        RuntimeExtra = new EndlessRuntimeExtra();
+        NotCalculateThingCtrl = new NotCalculateThingCtrl();
+        _needEnterBossRoom = false;
+
+        Charactor = _nextCharactor;
+        if (_charactorRules == null)
+        {
+            _charactorRules = gameObject.AddComponent<ArcadeLevelModeCtrl>();
+        }
+        _charactorRules.SetCharactor(Charactor);
+        UseQuickStartItems();
+
+        MonoSingleton<GamePlayCtrl>.Instance.RuntimeStat.AddToCache(GameStatistic.EItem.PlayTimes, 1);
+        MonoSingleton<GamePlayCtrl>.Instance.ValidGamePlaying = true;
+        Time.timeScale = 1f;
+        if (!_hasStartEndless)
+        {
+            MonoSingleton<UICanvas>.Instance.PanelEndlessLevelComplete.OnConfirmAction += GoNextLevel;
+            _hasStartEndless = true;
+        }
+        GoNextLevel();
+    }
+
+    /// <summary>
+    /// The loadout EndlessQuickStartCtrl sold serves one run: it is equipped, then cleared.
+    /// </summary>
+    protected void UseQuickStartItems()
+    {
+        EndlessQuickStartCtrl quickStart = MonoSingleton<UICanvas>.Instance.PanelGuardSubMode.EndlessModeCtrl.QuickStartCtrl;
+        Item[] items = quickStart.GetQuickStartItem();
+        if (items == null)
+        {
+            return;
+        }
+        for (int i = 0; i < items.Length; i++)
+        {
+            if (items[i] != null)
+            {
+                items[i].RunEffect();
+            }
+        }
+        quickStart.ClearQuickItems();
+    }
+
+    /// <summary>
+    /// Leaves the level played and starts the next. The modifiers picked up for it are used by
+    /// its build, then cleared.
+    /// </summary>
+    public void GoNextLevel()
+    {
+        if (CurrentLevelCtrl != null)
+        {
+            DestroyImmediate(CurrentLevelCtrl.gameObject);
+        }
+        LevelNumber++;
+        BaseScoreThisLevel = 0;
+        BonusScoreThisLevel = 0;
+        NoDamageComboScoreThisLevel = 0;
+        NextToGoType = GetNextToGoTypeByLevel(LevelNumber);
+        _needEnterBossRoom = NextToGoType != ENextToGoType.Normal;
+        NotCalculateThingCtrl.PlanLevel(LevelNumber, _needEnterBossRoom);
+
+        CurrentLevelCtrl = CreateLevel(LevelNumber);
+        CurrentLevelCtrl.StartLevel();
+        RuntimeExtra.ClearNextLevelModifiers();
+
+        if (NotCalculateThingCtrl.ShouldReleaseSekiro())
+        {
+            Transform sekiro = MonoSingleton<GamePlayCtrl>.Instance.EnemyList.transform.Find(NotCalculateThingCtrl.SEKIRO_WRAP_NAME);
+            if (sekiro != null)
+            {
+                EnemySpawnerComputerStyle01.Spawn(sekiro.gameObject);
+            }
+        }
+        if (NotCalculateThingCtrl.ShouldCreateChest())
+        {
+            MonoSingleton<UICanvas>.Instance.ForceReplaceTip.ShowAndDoReplace();
+        }
+    }
+
+    public EndlessLevelCtrl CreateLevel(int levelNumber)
+    {
+        GameObject levelObj = new GameObject("EndlessLevelCtrl");
+        levelObj.transform.SetParent(transform);
+        EndlessLevelCtrl levelCtrl = levelObj.AddComponent<EndlessLevelCtrl>();
+        levelCtrl.Level = levelNumber;
+        levelCtrl.Waves = new WaveCtrl[GetWaveCntByLevelNumber(levelNumber)];
+        return levelCtrl;
+    }
+
+    /// <summary>
+    /// Every fifth level is a huge wave of three; the others have one.
+    /// </summary>
+    public int GetWaveCntByLevelNumber(int levelNumber)
+    {
+        if (levelNumber % 5 == 0)
+        {
+            return 3;
+        }
+        return 1;
+    }
+
+    /// <summary>
+    /// The boss levels take turns: the first boss (8), Punk (13), then both at their second
+    /// strength (18, 23, 28, ...).
+    /// </summary>
+    public ENextToGoType GetNextToGoTypeByLevel(int level)
+    {
+        if (level < FirstBossLevel || (level - FirstBossLevel) % BossEveryLevels != 0)
+        {
+            return ENextToGoType.Normal;
+        }
+        int bossIdx = (level - FirstBossLevel) / BossEveryLevels;
+        bool isPunk = bossIdx % 2 == 1;
+        if (bossIdx < 2)
+        {
+            return isPunk ? ENextToGoType.BossP2Lv1 : ENextToGoType.BossP1Lv1;
+        }
+        return isPunk ? ENextToGoType.BossP2Lv2 : ENextToGoType.BossP1Lv2;
+    }
+
+    /// <summary>
+    /// The level is cleared: its scores are counted (a level without injury raises the no-damage
+    /// combo, one with an injury ends it), the run's statistics saved, and the level-complete
+    /// panel opens.
+    /// </summary>
+    public void CurrentLevelFinishDo()
+    {
+        RuntimeStatistic stat = MonoSingleton<GamePlayCtrl>.Instance.RuntimeStat;
+        if (stat.GetInCache(GameStatistic.EItem.InjuredCnt) > 0)
+        {
+            _noDamageCombo = 0;
+        }
+        else
+        {
+            _noDamageCombo++;
+        }
+        stat.SaveCaches();
+
+        BaseScoreThisLevel = LevelNumber * BASE_SCORE_PER_LEVEL;
+        NoDamageComboScoreThisLevel = _noDamageCombo * NO_DAMAGE_COMBO_SCORE;
+        ScoreGotInRuntime = ScoreGotInRuntime + BaseScoreThisLevel + NoDamageComboScoreThisLevel;
+
+        MonoSingleton<UICanvas>.Instance.PanelEndlessLevelComplete.OpenAdapt();
+    }
+
+    /// <summary>
+    /// The run is over: its score becomes the best when it beats the saved one.
+    /// </summary>
+    public void EndEndless()
+    {
+        SaveMaxRankScore(ScoreGotInRuntime);
     }
 
     /// <summary>

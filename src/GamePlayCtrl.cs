@@ -66,6 +66,10 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
         {
             StartArcadeRun();
         }
+        else if (mode == GameDef.EGamePlayMode.Endless)
+        {
+            EndlessLevelMode.StartEndless();
+        }
     }
 
     /// <summary>
@@ -103,6 +107,15 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
             ValidGamePlaying = false;
             RuntimeStat.SaveCaches();
             MonoSingleton<UICanvas>.Instance.PanelGameOver.SavedGot = ArcadeLevelMode.StarGotInRuntime;
+            MonoSingleton<UICanvas>.Instance.PanelGameOver.OpenPanel();
+        }
+        // The endless run ends the same way; its score is kept as the best when it beats it.
+        if (ValidGamePlaying && GamePlayMode == GameDef.EGamePlayMode.Endless && Player.CurrentHP <= 0)
+        {
+            ValidGamePlaying = false;
+            RuntimeStat.SaveCaches();
+            EndlessLevelMode.EndEndless();
+            MonoSingleton<UICanvas>.Instance.PanelGameOver.EndlessSavedGot = EndlessLevelMode.StarGotInRuntime;
             MonoSingleton<UICanvas>.Instance.PanelGameOver.OpenPanel();
         }
     }

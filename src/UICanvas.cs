@@ -27,6 +27,8 @@ public class UICanvas : MonoSingleton<UICanvas>
 
     public UIPanelRankLeaderboard PanelRankLeaderboard;
 
+    public UIForceReplaceTip ForceReplaceTip;
+
     public UIPanelStory PanelStory;
 
     public UIPanelPass PanelPass;

@@ -1,7 +1,9 @@
 /// <summary>
-/// The choice of play mode; holds the arcade option screen.
+/// The choice of play mode; holds the arcade and endless option screens.
 /// </summary>
 public class UIPanelGuardSubMode : UIPanel
 {
     public UIArcadeModeOptionCtrl ArcadeModeCtrl;
+
+    public UIEndlessModeCtrl EndlessModeCtrl;
 }

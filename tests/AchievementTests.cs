@@ -42,9 +42,10 @@ public class AchievementTests : Play
 
         Engine.Reset(PrefsPath);
         Scene.Build();
+        Engine.Tick(1f / 60f);
         Assert.Equal(1, new AchPlayLv1().GetProgressAmt());
         GamePlayCtrl.Instance.StartGame(GameDef.EGamePlayMode.Endless);
-        Assert.Equal(0, GamePlayCtrl.Instance.RuntimeStat.GetInCache(GameStatistic.EItem.PlayTimes));
+        Assert.Equal(1, GamePlayCtrl.Instance.RuntimeStat.GetInCache(GameStatistic.EItem.PlayTimes));
     }
 
     [Fact]
