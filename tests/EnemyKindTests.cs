@@ -7,6 +7,12 @@ public class EnemyKindTests : EnemyPlay
     public EnemyKindTests()
     {
         Host.Execute("click GamePlayCtrl StartGame Arcade");
+        // The run's first level goes with its wave, so each test meets only the enemies it spawns.
+        Object.DestroyImmediate(GamePlayCtrl.Instance.ArcadeLevelMode.CurrentLevelCtrl.gameObject);
+        foreach (EnemyWrapBase wrap in GamePlayCtrl.Instance.EnemyParent.GetComponentsInChildren<EnemyWrapBase>(true))
+        {
+            Object.DestroyImmediate(wrap.gameObject);
+        }
     }
 
     [Fact]
@@ -157,6 +163,21 @@ public class EnemyKindTests : EnemyPlay
         Assert.Equal(JumpMovement.EState.Stand, jumper.JumpMovement.State);
         Assert.StartsWith("Sprites/FX/Stand", jumper.SR.sprite.name);
         Assert.Equal(5f, jumper.transform.localPosition.y, 3);
+    }
+
+    [Fact]
+    public void TheDefencerHidesInItsShellOnLandingAndTheShellTakesTheBullets()
+    {
+        EnemyJumpDefencer defencer = (EnemyJumpDefencer)Spawn("Enemy_wrap_JumpDefencer");
+        Engine.Run(1.1f);
+        Hit(defencer);
+        Assert.Equal(10f / 150f, defencer.GetLoseHPPercent(), 4);
+        Engine.Run(0.6f);
+        Assert.True(defencer.Shell.gameObject.activeSelf);
+        Hit(defencer);
+        Hit(defencer.Shell);
+        Assert.Equal(10f / 150f, defencer.GetLoseHPPercent(), 4);
+        Assert.NotNull(FXParent.Find("BodyShellOnHit2"));
     }
 
     [Fact]
