@@ -36,13 +36,15 @@ public class EnemySpawnerComputerStyle01 : MonoBehaviour
     }
 
     /// <summary>
-    /// A copy of the wrap, active, under the enemy parent, its enemy with a new index.
+    /// A copy of the wrap, active, under the enemy parent, its enemy with a new index that the
+    /// copy's name carries, e.g. Enemy001_wrap(12).
     /// </summary>
     public static GameObject Spawn(GameObject wrap)
     {
         GameObject spawned = Instantiate(wrap, MonoSingleton<GamePlayCtrl>.Instance.EnemyParent.transform);
-        spawned.name = wrap.name;
-        spawned.GetComponent<EnemyWrapBase>().TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
+        Enemy enemy = spawned.GetComponent<EnemyWrapBase>().TheEnemy;
+        enemy.Idx = IdxMgr.GetNextMonsterIdx();
+        spawned.name = wrap.name + "(" + enemy.Idx + ")";
         spawned.SetActive(true);
         return spawned;
     }
