@@ -243,11 +243,11 @@ public static class Host
     private static void Touch(string path, string otherPath, string phase)
     {
         GameObject go = Find(path), other = Find(otherPath);
-        Collider2D collider = other == null ? null : other.GetComponent<Collider2D>();
+        Collider2D collider = other == null || !other.activeInHierarchy ? null : other.GetComponent<Collider2D>();
         string message = phase == "stay" ? "OnTriggerStay2D" : phase == "exit" ? "OnTriggerExit2D" : "OnTriggerEnter2D";
-        if (go == null || collider == null)
+        if (go == null || collider == null || !collider.enabled)
         {
-            Console.WriteLine(go == null ? "no object at " + path : "no collider on " + otherPath);
+            Console.WriteLine(go == null ? "no object at " + path : "no active collider on " + otherPath);
             return;
         }
         SendTrigger(go, message, collider);

@@ -52,7 +52,7 @@ public static partial class Scene
         EnemyLightSensitiveEX lightEX = (EnemyLightSensitiveEX)Wrap(list, "Enemy020_wrap_DarkHidden", typeof(EnemyLightSensitiveEX), 250, typeof(LinarMovement), "Move", "InTheLight");
         lightEX.PowerUpDisp.gameObject.SetActive(false);
         lightEX.Laser.AnimDefList = new List<Simple2DAnimDef> { Anim("Boom", false, "OnLaserShootEnd") };
-        Child(lightEX.Laser.transform, "EnemyBullet").AddComponent<EnemyBullet>();
+        Child(lightEX.Laser.transform, "EnemyBullet").AddComponent<EnemyBullet>().gameObject.AddComponent<Collider2D>();
         lightEX.Laser.gameObject.SetActive(false);
         Wrap(list, "Enemy_wrap_LightSensitiveDead", typeof(EnemyLightSensitiveDead), 200, typeof(LinarMovement), "Move");
         Wrap(list, "Enemy047_wrap_Shapeless", typeof(EnemyLightSensitiveReverse), 300, typeof(LinarMovement), "Move", "ComeOut")
@@ -64,7 +64,9 @@ public static partial class Scene
         laserBoy.BulletGO.gameObject.SetActive(false);
         Wrap(list, "Enemy021_wrap_StarAward", typeof(EnemyMoneyStar), 60, typeof(LinarMovement), "Move");
         Wrap(list, "Enemy022_wrap_Invisible", typeof(EnemyInvisible), 150, typeof(LinarMovement), "Move");
-        Wrap(list, "Enemy023_wrap_Moth", typeof(EnemyMoth), 150, typeof(LinarMovement), "Move");
+        // The moth's Rotater turns its wrap, so it circles the player as it comes.
+        EnemyMoth moth = (EnemyMoth)Wrap(list, "Enemy023_wrap_Moth", typeof(EnemyMoth), 150, typeof(LinarMovement), "Move");
+        moth.Rt = moth.transform.parent.gameObject.AddComponent<Rotater>();
         Wrap(list, "Enemy042_wrap_Pumpkin", typeof(EnemyPumpkin), 200, typeof(LinarMovement), "Move");
         Wrap(list, "Enemy030_wrap_BubbleBig", typeof(EnemySizeChanger), 100, typeof(LinarMovement), "Move")
             .transform.localScale = new Vector3(0.3f, 0.3f, 1f);
@@ -135,7 +137,11 @@ public static partial class Scene
         {
             enemy.BodyMovement = (EnemyMovement)go.AddComponent(movement);
         }
-        Wire(enemy, "BodyMovement", "JumpMovement", "TheWrap", "SourceWrap");
+        Wire(enemy, "BodyMovement", "JumpMovement", "TheWrap", "SourceWrap", "Rt");
+        foreach (EnemyBullet hurting in go.GetComponentsInChildren<EnemyBullet>(true))
+        {
+            hurting.gameObject.AddComponent<Collider2D>();
+        }
         return enemy;
     }
 

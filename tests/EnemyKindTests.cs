@@ -19,6 +19,9 @@ public class EnemyKindTests : EnemyPlay
         Engine.Run(3.1f);
         Assert.Equal(EnemyLaserBoy.EActions.LaserAttack, boy.Action);
         Assert.True(boy.LaserGO.activeSelf);
+        Touch(GamePlayCtrl.Instance.Player, boy.BulletGO);
+        Assert.Equal(2, (int)GamePlayCtrl.Instance.Player.CurrentHP);
+        Assert.False(boy.HasDead());
         Engine.Run(3.1f);
         Assert.Equal(EnemyLaserBoy.EActions.FlyOut, boy.Action);
         Assert.True(boy != null);
