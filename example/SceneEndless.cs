@@ -113,7 +113,8 @@ public static partial class Scene
     }
 
     // GamePlayCtrl's part, once the enemy list and the wave category are built: the heart FX pool,
-    // the pick confs by level band, the reward conf, the computer wave and the boss waves.
+    // the Sekiro wrap, the pick confs by level band, the reward conf, the computer wave and the
+    // boss waves.
     private static void BuildEndless(GamePlayCtrl gamePlayCtrl, UICanvas uiCanvas)
     {
         uiCanvas.PanelRankLeaderboard.gameObject.SetActive(false);
@@ -122,6 +123,8 @@ public static partial class Scene
 
         Transform confs = gamePlayCtrl.EndlessLevelConf.transform;
         Transform list = gamePlayCtrl.EnemyList.transform;
+        // The mini boss that every sixth level releases beside its waves.
+        Wrap(list, NotCalculateThingCtrl.SEKIRO_WRAP_NAME, typeof(Enemy), 500, typeof(LinarMovement), "Move");
         Transform arcade = Child(confs, "EndlessArcadePickConf").transform;
         PickConf(arcade, "Level_0", list, "Enemy001_wrap");
         PickConf(arcade, "Level_1", list, "Enemy001_wrap", "Enemy006_wrap_JumpWolf");

@@ -46,6 +46,7 @@ public class EnemySpawnerComputerStyle01 : MonoBehaviour
         enemy.Idx = IdxMgr.GetNextMonsterIdx();
         spawned.name = wrap.name + "(" + enemy.Idx + ")";
         spawned.SetActive(true);
+        Debug.Log("spawned " + spawned.name);
         return spawned;
     }
 }
