@@ -6,6 +6,16 @@ public class UICanvas : MonoSingleton<UICanvas>
 
     public UIUnlockTips UnlockTips;
 
+    public UITipLevelStart TipLevelStart;
+
+    public UITipWaveStart TipWaveStart;
+
+    public UIPanelGuardSubMode PanelGuardSubMode;
+
+    public UIPanelChooseItem PanelChooseItem;
+
+    public UIPanelEndlessLevelComplete PanelEndlessLevelComplete;
+
     public UICautionsCtrl CautionsCtrl;
 
     public UIPanelGamePlay PanelGamePlay;
@@ -17,6 +27,8 @@ public class UICanvas : MonoSingleton<UICanvas>
     public UIPowerPurchaseCtrl PowerPurchaseCtrl;
 
     public UIPanelRankLeaderboard PanelRankLeaderboard;
+
+    public UIForceReplaceTip ForceReplaceTip;
 
     public UIPanelStory PanelStory;
 

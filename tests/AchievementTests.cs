@@ -36,16 +36,16 @@ public class AchievementTests : Play
     public void ProgressIsSavedAndLastsBetweenRuns()
     {
         GamePlayCtrl.Instance.StartGame(GameDef.EGamePlayMode.Arcade);
-        GamePlayCtrl.Instance.RuntimeStat.AddToCache(GameStatistic.EItem.PlayTimes);
         Assert.Equal(0, new AchPlayLv1().GetProgressAmt());
         GamePlayCtrl.Instance.RuntimeStat.SaveCaches();
         GamePlayCtrl.Instance.RuntimeStat.SaveCaches();
 
         Engine.Reset(PrefsPath);
         Scene.Build();
+        Engine.Tick(1f / 60f);
         Assert.Equal(1, new AchPlayLv1().GetProgressAmt());
         GamePlayCtrl.Instance.StartGame(GameDef.EGamePlayMode.Endless);
-        Assert.Equal(0, GamePlayCtrl.Instance.RuntimeStat.GetInCache(GameStatistic.EItem.PlayTimes));
+        Assert.Equal(1, GamePlayCtrl.Instance.RuntimeStat.GetInCache(GameStatistic.EItem.PlayTimes));
     }
 
     [Fact]

@@ -7,6 +7,12 @@ public class EnemyKindTests : EnemyPlay
     public EnemyKindTests()
     {
         Host.Execute("click GamePlayCtrl StartGame Arcade");
+        // The run's first level goes with its wave, so each test meets only the enemies it spawns.
+        Object.DestroyImmediate(GamePlayCtrl.Instance.ArcadeLevelMode.CurrentLevelCtrl.gameObject);
+        foreach (EnemyWrapBase wrap in GamePlayCtrl.Instance.EnemyParent.GetComponentsInChildren<EnemyWrapBase>(true))
+        {
+            Object.DestroyImmediate(wrap.gameObject);
+        }
     }
 
     [Fact]
@@ -19,6 +25,9 @@ public class EnemyKindTests : EnemyPlay
         Engine.Run(3.1f);
         Assert.Equal(EnemyLaserBoy.EActions.LaserAttack, boy.Action);
         Assert.True(boy.LaserGO.activeSelf);
+        Touch(GamePlayCtrl.Instance.Player, boy.BulletGO);
+        Assert.Equal(2, (int)GamePlayCtrl.Instance.Player.CurrentHP);
+        Assert.False(boy.HasDead());
         Engine.Run(3.1f);
         Assert.Equal(EnemyLaserBoy.EActions.FlyOut, boy.Action);
         Assert.True(boy != null);
