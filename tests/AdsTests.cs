@@ -26,17 +26,18 @@ public class AdsTests : Play
     [Fact]
     public void TheTimedGiftComesAfter120SecondsAndIsClaimedOnce()
     {
+        Host.Execute("click UICanvas/PanelGuardSubMode OpenPanel");
+        ButtonTGift button = Find<ButtonTGift>(GiftButtonPath);
         Assert.False(ADUtil.Instance.IsGiftReady());
         Engine.Tick(119.9f);
         Assert.Equal(0, Gift());
+        Assert.False(button.gameObject.activeSelf);
         Engine.Tick(0.2f);
         int amount = Gift();
         Assert.Contains(amount, new[] { 900, 1000, 1500, 1800, 2000 });
-        Assert.True(ADUtil.Instance.IsGiftReady());
-
-        ButtonTGift button = Find<ButtonTGift>(GiftButtonPath);
-        button.gameObject.SetActive(true);
+        Assert.True(button.gameObject.activeSelf);
         Assert.Equal("+" + amount, button.TxtAwardAmt.text);
+
         ClickGift();
         WatchVideo();
         ClickGift();

@@ -115,6 +115,13 @@ public class PanelsTests : Play
         Assert.NotNull(NotGotRow("Hunter"));
     }
 
+    // While a sub-panel is open, the config panel's hotkeys are off.
+    private static void AssertSubPanel(UIPanelConfig config, GameObject subPanel, bool open)
+    {
+        Assert.Equal(open, subPanel.activeSelf);
+        Assert.Equal(!open, config.PCHotKeyDealer.IsHotKeyUsable);
+    }
+
     [Fact]
     public void TheConfigPanelShowsTheScreenAndOpensAndClosesItsSubPanels()
     {
@@ -126,17 +133,13 @@ public class PanelsTests : Play
         Assert.StartsWith("1920x1080, DPI 96, 22.9", config.ScreenInfo.text);
 
         config.OpenPCControlDisp();
-        Assert.True(config.PCControlDisp.activeSelf);
-        Assert.False(config.PCHotKeyDealer.IsHotKeyUsable);
+        AssertSubPanel(config, config.PCControlDisp, true);
         config.ClosePCControlDisp();
-        Assert.False(config.PCControlDisp.activeSelf);
-        Assert.True(config.PCHotKeyDealer.IsHotKeyUsable);
+        AssertSubPanel(config, config.PCControlDisp, false);
         config.OpenResolutionOptions();
-        Assert.True(config.ResolutionOptionsGO.activeSelf);
-        Assert.False(config.PCHotKeyDealer.IsHotKeyUsable);
+        AssertSubPanel(config, config.ResolutionOptionsGO, true);
         config.CloseResolutionOptions();
-        Assert.False(config.ResolutionOptionsGO.activeSelf);
-        Assert.True(config.PCHotKeyDealer.IsHotKeyUsable);
+        AssertSubPanel(config, config.ResolutionOptionsGO, false);
 
         GameGlobalData.AddStars(500);
         config.CleanAllGameSave();
