@@ -23,6 +23,7 @@ public static partial class Scene
     private static UIEndlessModeCtrl EndlessOptionScreen(Transform parent)
     {
         UIEndlessModeCtrl option = Child(parent, "EndlessModeCtrl").AddComponent<UIEndlessModeCtrl>();
+        option.gameObject.AddComponent<UIHotKeyDealer>().IsHotKeyUsable = true;
         option.SubmodeFocus = Focus(option.transform, "SubmodeFocus");
         foreach (EndlessLevelModeCtrl.ESubMode subMode in Enum.GetValues(typeof(EndlessLevelModeCtrl.ESubMode)))
         {

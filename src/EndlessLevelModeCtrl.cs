@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using CodeStage.AntiCheat.ObscuredTypes;
@@ -177,6 +178,16 @@ public class EndlessLevelModeCtrl : MonoBehaviour
     /// </summary>
     public void StartEndless()
     {
+        // The run before it is gone first: an arcade run's mode and the enemies left in play.
+        GamePlayCtrl gamePlayCtrl = MonoSingleton<GamePlayCtrl>.Instance;
+        if (gamePlayCtrl.ArcadeLevelMode != null)
+        {
+            DestroyImmediate(gamePlayCtrl.ArcadeLevelMode.gameObject);
+        }
+        foreach (Transform leftEnemy in gamePlayCtrl.EnemyParent.transform.Cast<Transform>().ToArray())
+        {
+            DestroyImmediate(leftEnemy.gameObject);
+        }
         MonoSingleton<GamePlayCtrl>.Instance.Player.ResetForRun();
         MonoSingleton<UICanvas>.Instance.PanelGuardSubMode.ClosePanel();
         MonoSingleton<UICanvas>.Instance.PanelGamePlay.OpenPanel();
@@ -336,11 +347,16 @@ public class EndlessLevelModeCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// The run is over: its score becomes the best when it beats the saved one.
+    /// The run is over: its score becomes the best when it beats the saved one, and its level
+    /// goes with its waves.
     /// </summary>
     public void EndEndless()
     {
         SaveMaxRankScore(ScoreGotInRuntime);
+        if (CurrentLevelCtrl != null)
+        {
+            DestroyImmediate(CurrentLevelCtrl.gameObject);
+        }
     }
 
     /// <summary>

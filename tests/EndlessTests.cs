@@ -272,6 +272,11 @@ public class EndlessTests : EnemyPlay
         Assert.Equal("Millipede", boss());
         Mode.NextToGoType = EndlessLevelModeCtrl.ENextToGoType.BossP2Lv2;
         Assert.Equal("Punk", boss());
+        Mode.LevelNumber = 7;
+        Mode.GoNextLevel();
+        Assert.Equal(EndlessLevelModeCtrl.ENextToGoType.BossP1Lv1, Mode.NextToGoType);
+        Assert.Equal("Millipede", Assert.Single(Mode.CurrentLevelCtrl.Waves).name.Replace("(Clone)", ""));
+        Assert.False(Mode.ShouldEnterBossRoom());
         Assert.Equal(EndlessLevelModeCtrl.ENextToGoType.BossP1Lv1, Mode.GetNextToGoTypeByLevel(8));
         Assert.Equal(EndlessLevelModeCtrl.ENextToGoType.BossP2Lv1, Mode.GetNextToGoTypeByLevel(13));
         Assert.Equal(EndlessLevelModeCtrl.ENextToGoType.BossP1Lv2, Mode.GetNextToGoTypeByLevel(18));
