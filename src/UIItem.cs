@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// A head that shows an item: its icon and, with NeedShowName, its name. The callers set theItem
-/// right after Instantiate, so the head draws itself on Start.
+/// A head that shows an item: its icon, with NeedShowName its name, and a gun's upgrade level. The
+/// callers set theItem right after Instantiate, so the head draws itself on Start.
 /// </summary>
 public class UIItem : UITabHead
 {
@@ -12,6 +12,7 @@ public class UIItem : UITabHead
 
     public Image ItemIcon;
     public Text ItemName;
+    public Text UpgradeLv;
 
     protected virtual void Start()
     {
@@ -27,5 +28,11 @@ public class UIItem : UITabHead
         ItemIcon.sprite = Resources.Load<Sprite>(theItem.GetIconPath());
         ItemName.text = theItem.GetLocalizedName();
         ItemName.gameObject.SetActive(NeedShowName);
+        WeaponItem weapon = theItem as WeaponItem;
+        UpgradeLv.gameObject.SetActive(weapon != null && weapon.GetUpgradeLv() > 0);
+        if (weapon != null)
+        {
+            UpgradeLv.text = "+" + weapon.GetUpgradeLv();
+        }
     }
 }

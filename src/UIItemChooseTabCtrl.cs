@@ -7,6 +7,7 @@ using UnityEngine.UI;
 public class UIItemChooseTabCtrl : UITabCtrl
 {
     public Text TxtDescTitle;
+    public Text TxtDescribe;
 
     public override void OnHeadSelectedDo(UITabHead tabHead)
     {
@@ -16,10 +17,12 @@ public class UIItemChooseTabCtrl : UITabCtrl
             return;
         }
         TxtDescTitle.text = head.theItem.GetLocalizedName();
+        TxtDescribe.text = head.theItem.GetLocalizedDescribeWithExplanation();
     }
 
     public void CleanDesc()
     {
         TxtDescTitle.text = "";
+        TxtDescribe.text = "";
     }
 }

@@ -37,7 +37,7 @@ public class TutorialTests : Play
         Assert.False(Open("ChooseAbility"));
 
         Tutorial.ShowTutorial("NoSuchMask");
-        Assert.Equal(0, Tutorial.GetComponentsInChildren<TutorialMask>().Length);
+        Assert.Empty(Tutorial.GetComponentsInChildren<TutorialMask>());
     }
 
     [Fact]

@@ -1,0 +1,34 @@
+using UnityEngine;
+using Xunit;
+
+public class ChooseTests : Play
+{
+    [Fact]
+    public void ItemHeadsTellTheirItemAndTheGunsTheirUpgradeLevel()
+    {
+        GamePlayCtrl.Instance.StartGame(GameDef.EGamePlayMode.Arcade);
+        UIPanelChooseItem panel = UICanvas.Instance.PanelChooseItem;
+        panel.OpenAsCategorySelect();
+        panel.ShowGunItems();
+        Engine.Tick(1f / 60f);
+        UIItem offer = panel.TabCtrl.HeadItemParent.GetComponentsInChildren<UIItem>()[0];
+        Assert.False(offer.ItemName.gameObject.activeSelf);
+        offer.ButtProp.OnPointerClick(null);
+        Assert.Equal(offer.theItem.GetLocalizedName(), panel.TabCtrl.TxtDescTitle.text);
+        Assert.Equal(offer.theItem.GetLocalizedDescribeWithExplanation(), panel.TabCtrl.TxtDescribe.text);
+        panel.ShowGunItems();
+        Assert.Equal("", panel.TabCtrl.TxtDescribe.text);
+
+        WeaponItem upgraded = new WIFlameGun();
+        upgraded.SetUpgradeLv(2);
+        upgraded.RunEffect();
+        panel.PanelChooseItemGunUpgrade.RefreshSwitchThings();
+        Engine.Tick(1f / 60f);
+        UIItem[] slots = panel.PanelChooseItemGunUpgrade.TabCtrl.HeadItemParent.GetComponentsInChildren<UIItem>();
+        Assert.Equal(2, slots.Length);
+        Assert.True(slots[1].ItemName.gameObject.activeSelf);
+        Assert.Equal("+2", slots[1].UpgradeLv.text);
+        Assert.True(slots[1].UpgradeLv.gameObject.activeSelf);
+        Assert.False(slots[0].UpgradeLv.gameObject.activeSelf);
+    }
+}
