@@ -23,6 +23,7 @@ public static partial class Scene
     private static UIEndlessModeCtrl EndlessOptionScreen(Transform parent)
     {
         UIEndlessModeCtrl option = Child(parent, "EndlessModeCtrl").AddComponent<UIEndlessModeCtrl>();
+        option.gameObject.AddComponent<UIHotKeyDealer>().IsHotKeyUsable = true;
         option.SubmodeFocus = Focus(option.transform, "SubmodeFocus");
         foreach (EndlessLevelModeCtrl.ESubMode subMode in Enum.GetValues(typeof(EndlessLevelModeCtrl.ESubMode)))
         {
@@ -113,7 +114,8 @@ public static partial class Scene
     }
 
     // GamePlayCtrl's part, once the enemy list and the wave category are built: the heart FX pool,
-    // the pick confs by level band, the reward conf, the computer wave and the boss waves.
+    // the Sekiro wrap, the pick confs by level band, the reward conf, the computer wave and the
+    // boss waves.
     private static void BuildEndless(GamePlayCtrl gamePlayCtrl, UICanvas uiCanvas)
     {
         uiCanvas.PanelRankLeaderboard.gameObject.SetActive(false);
@@ -122,6 +124,8 @@ public static partial class Scene
 
         Transform confs = gamePlayCtrl.EndlessLevelConf.transform;
         Transform list = gamePlayCtrl.EnemyList.transform;
+        // The mini boss that every sixth level releases beside its waves.
+        Wrap(list, NotCalculateThingCtrl.SEKIRO_WRAP_NAME, typeof(Enemy), 500, typeof(LinarMovement), "Move");
         Transform arcade = Child(confs, "EndlessArcadePickConf").transform;
         PickConf(arcade, "Level_0", list, "Enemy001_wrap");
         PickConf(arcade, "Level_1", list, "Enemy001_wrap", "Enemy006_wrap_JumpWolf");
