@@ -305,6 +305,25 @@ public class EndlessTests : EnemyPlay
     }
 
     [Fact]
+    public void TheWaveRestoreAbilityHealsAHurtPlayerAtWaveStarts()
+    {
+        Play();
+        Player player = GamePlayCtrl.Instance.Player;
+        DevCtrl.GetAbilityItemByNameString("AIWaveRestoreLv1").RunEffect();
+        Assert.Equal(AbilityWaveRestoreLv1.RESTORE_HP_RATE, Mode.WaveStartRestoreHPRate);
+        Mode.CurrentLevelCtrl.RunNextWaveOther();
+        Assert.Empty(player.GetComponentsInChildren<SimpleAnimFX>());
+        player.OnHit(null, false);
+        player.OnHit(null, false);
+        for (int i = 0; i < 60 && player.CurrentHP < player.MaxHP; i++)
+        {
+            Mode.CurrentLevelCtrl.RunNextWaveOther();
+        }
+        Assert.Equal(player.MaxHP, player.CurrentHP);
+        Assert.NotEmpty(player.GetComponentsInChildren<SimpleAnimFX>());
+    }
+
+    [Fact]
     public void TheQuickStartChargesOnlyWhatTheStarsCover()
     {
         GameGlobalData.AddStars(3999);
