@@ -42,6 +42,7 @@ public static partial class Scene
         BuildEnemies(gamePlayCtrl, canvas.transform);
         BuildArcade(gamePlayCtrl, uiCanvas);
         BuildEndless(gamePlayCtrl, uiCanvas);
+        BuildBoss(gamePlayCtrl);
 
         Engine.EndScene();
     }

@@ -305,6 +305,36 @@ namespace DG.Tweening
         }
     }
 
+    /// <summary>Camera shakes: the camera's Transform is the target.</summary>
+    public static class ShortcutExtensionsCamera
+    {
+        /// <summary>
+        /// Moves the camera off its start by up to strength, vibrato times a second in random
+        /// directions (less as it ends with fadeOut), and puts it back at its start at the end.
+        /// </summary>
+        public static Tweener DOShakePosition(this Camera target, float duration, float strength = 3f, int vibrato = 10, float randomness = 90f, bool fadeOut = true)
+        {
+            Transform transform = target.transform;
+            Vector3 start = Vector3.zero;
+            int lastStep = -1;
+            return DOTween.To<Vector3, Vector3, VectorOptions>(transform, duration, () => start = transform.localPosition, t =>
+            {
+                int step = (int)(t * duration * vibrato);
+                if (t >= 1f)
+                {
+                    transform.localPosition = start;
+                }
+                else if (step != lastStep)
+                {
+                    lastStep = step;
+                    float reach = strength * (fadeOut ? 1f - t : 1f);
+                    Vector2 dir = Quaternion.Euler(new Vector3(0f, 0f, UnityEngine.Random.Range(0f, 360f))) * new Vector3(reach, 0f, 0f);
+                    transform.localPosition = start + (Vector3)dir;
+                }
+            }).SetEase(Ease.Linear);
+        }
+    }
+
     public static class DOTweenModuleSprite
     {
         public static TweenerCore<Color, Color, ColorOptions> DOFade(this SpriteRenderer target, float endValue, float duration)
