@@ -31,4 +31,19 @@ public class ChooseTests : Play
         Assert.True(slots[1].UpgradeLv.gameObject.activeSelf);
         Assert.False(slots[0].UpgradeLv.gameObject.activeSelf);
     }
+
+    [Fact]
+    public void TheBackpackListsTheAbilitiesHeldOnce()
+    {
+        GamePlayCtrl.Instance.StartGame(GameDef.EGamePlayMode.Arcade);
+        new AIVisionLv1().RunEffect();
+        new AIMaxHPLv1().RunEffect();
+        UIPanelChooseItem panel = UICanvas.Instance.PanelChooseItem;
+        panel.OpenAsCategorySelect();
+        panel.Backpack.RefreshBackpack();
+        Transform icons = panel.Backpack.AbilityList.IconParent;
+        Assert.Equal(2, icons.childCount);
+        Assert.Equal("Sprites/UI/Icons/Items/AIMaxHPLv1", icons.GetChild(0).GetComponent<UnityEngine.UI.Image>().sprite.name);
+        Assert.True(icons.GetChild(1).gameObject.activeSelf);
+    }
 }
