@@ -71,6 +71,11 @@ public static partial class Scene
             new Simple2DAnimDef { Name = "Over", Frames = Frames("BossPunkLaserOver", 4), FrameTime = 0.1f, MessageOnEnd = "LaserCannonRollBackSuccess" },
         };
 
+        // The hit flash on the protect group hides itself at its end, and the stage change's show
+        // ends in ActionStateChange, as their animation events do.
+        ShownAnim(boss.LaserProtectOnHitPEGO, "OnHit", 8, "HideProtectOnHitPEGO");
+        ShownAnim(boss.StateChangeGO, "StateChange", 10, "ActionStateChange");
+
         boss.MissileLauchLeftPoints = LaunchPoints(boss.MissileGuns.transform, "Left", -1f);
         boss.MissileLauchRightPoints = LaunchPoints(boss.MissileGuns.transform, "Right", 1f);
 
@@ -87,6 +92,18 @@ public static partial class Scene
         Summoner(boss.AngrySpawner, 0.5f);
         boss.AngrySpawner.SpawnStartDelay = 0f;
         boss.AngrySpawner.gameObject.AddComponent<SelfDestruct>().selfdestruct_in = 1.9f;
+    }
+
+    // An animation that plays each time its object is shown, sending its message at its end.
+    private static void ShownAnim(GameObject go, string name, int frames, string messageOnEnd)
+    {
+        Simple2DAnimator animator = go.AddComponent<Simple2DAnimator>();
+        animator.SR = go.AddComponent<SpriteRenderer>();
+        animator.PlayOnEnable = true;
+        animator.AnimDefList = new List<Simple2DAnimDef>
+        {
+            new Simple2DAnimDef { Name = name, Frames = Frames("BossPunk" + name, frames), FrameTime = 0.1f, MessageOnEnd = messageOnEnd },
+        };
     }
 
     // Three tubes on one side of the missile guns, each sending missiles of the boss's pool.

@@ -2,13 +2,16 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Plays frame animations on a sprite renderer, over game time.
+/// Plays frame animations on a sprite renderer, over game time. With PlayOnEnable it plays its
+/// first animation each time it is enabled, as an Animator starts its default state.
 /// </summary>
 public class Simple2DAnimator : MonoBehaviour
 {
     public List<Simple2DAnimDef> AnimDefList;
 
     public SpriteRenderer SR;
+
+    public bool PlayOnEnable;
 
     protected Simple2DAnimDef _playing;
 
@@ -33,6 +36,14 @@ public class Simple2DAnimator : MonoBehaviour
             return;
         }
         PlayAnim(def);
+    }
+
+    protected void OnEnable()
+    {
+        if (PlayOnEnable && AnimDefList != null && AnimDefList.Count > 0)
+        {
+            PlayAnim(AnimDefList[0]);
+        }
     }
 
     protected void Update()

@@ -44,6 +44,8 @@ public class BossTests : EnemyPlay
         Assert.InRange(boss.transform.localPosition.y, 3.85f, 4.05f);
         Assert.NotNull(GamePlayCtrl.Instance.EnemyParent.transform.Find("BossPunkMissile"));
 
+        // Its entry volley's next action is dropped, so that only the cannon's end can bring one.
+        Host.Execute("click " + PathOf(boss.transform) + " CancelInvoke");
         Host.Execute("click " + PathOf(boss.transform) + " ActionLaserCannon");
         Engine.Run(1.1f);
         Assert.True(CautionOpen("BossPunk_LaserProtect"));
@@ -51,12 +53,18 @@ public class BossTests : EnemyPlay
         Hit(group, 12);
         Assert.True(boss.LaserProtectOnHitPEGO.activeSelf);
         Engine.Run(1.7f);
+        Assert.False(boss.LaserProtectOnHitPEGO.activeSelf);
         Assert.True(boss.LaserCannonBullet.gameObject.activeSelf);
         Assert.False(group.gameObject.activeSelf);
         Engine.Run(1.7f);
         Assert.False(boss.LaserCannonGun.activeSelf);
+        Assert.Equal(BossPunk.EActState.LaserCannon, boss.ActState);
         Engine.Run(2.5f);
         Assert.True(boss.ActState != BossPunk.EActState.LaserCannon || boss.LaserCannonGun.activeSelf);
+
+        Host.Execute("click " + PathOf(boss.transform) + " ActionLaserBoySummon");
+        Engine.Run(1.5f);
+        Assert.NotEmpty(GamePlayCtrl.Instance.EnemyParent.GetComponentsInChildren<EnemyLaserBoy>());
 
         HitFor(boss, 8800);
         Assert.True(boss.HasDead());
