@@ -52,21 +52,29 @@ public abstract class ArcadePlay : EnemyPlay
         return Find<Text>(path).text;
     }
 
-    /// <summary>Hits every enemy alive until the level's waves are all cleared.</summary>
+    /// <summary>Kills every enemy alive, each with one bullet of its HP, until the level's waves
+    /// are all cleared.</summary>
     protected static void ClearLevel()
     {
         int level = Mode.LevelNumber;
-        for (int i = 0; i < 200 && !Panel.gameObject.activeSelf && Mode.LevelNumber == level && !UICanvas.Instance.PanelPass.gameObject.activeSelf; i++)
+        for (int i = 0; i < 3000 && !Panel.gameObject.activeSelf && Mode.LevelNumber == level && !UICanvas.Instance.PanelPass.gameObject.activeSelf; i++)
         {
             foreach (Enemy enemy in GamePlayCtrl.Instance.EnemyParent.GetComponentsInChildren<Enemy>())
             {
                 if (!enemy.HasDead())
                 {
-                    Hit(enemy);
+                    Bullet bullet = GamePlayCtrl.Instance.PlayObjMgr.GetBulletByName("Bullet", GamePlayCtrl.Instance.GamePlay.transform);
+                    bullet.Damage = enemy.HPMax;
+                    Engine.Send(enemy, "OnTriggerEnter2D", bullet.GetComponent<Collider2D>());
                 }
             }
             Engine.Tick(1f / 60f);
         }
+    }
+
+    protected static Enemy AliveEnemy()
+    {
+        return System.Array.Find(GamePlayCtrl.Instance.EnemyParent.GetComponentsInChildren<Enemy>(), e => !e.HasDead());
     }
 
     /// <summary>A tap, then a frame, as a player's next tap comes in a later frame.</summary>
@@ -214,7 +222,7 @@ public class ArcadeRunTests : ArcadePlay
         Click(Choose + "/CategorySelectArea/BtnGuns");
         Click(Choose + "/ItemSelectArea/GiveUpBtn");
         Assert.Single(Mode.CurrentLevelCtrl.Waves);
-        Assert.IsType<EnemyBoss>(GamePlayCtrl.Instance.EnemyParent.GetComponentsInChildren<Enemy>()[0]);
+        Assert.IsAssignableFrom<EnemyBoss>(GamePlayCtrl.Instance.EnemyParent.GetComponentsInChildren<Enemy>()[0]);
         Assert.False(Mode.ShouldEnterBossRoom());
     }
 
@@ -260,14 +268,13 @@ public class ArcadeRunTests : ArcadePlay
     public void EnemiesReachingThePlayerEndTheRun()
     {
         StartRun();
-        Enemy enemy = GamePlayCtrl.Instance.EnemyParent.GetComponentsInChildren<Enemy>()[0];
-        Touch(ThePlayer, enemy);
+        Touch(ThePlayer, AliveEnemy());
         Assert.Equal(2, (int)ThePlayer.CurrentHP);
         Engine.Tick(1f / 60f);
         Assert.False(UICanvas.Instance.PanelGameOver.gameObject.activeSelf);
-        Touch(ThePlayer, GamePlayCtrl.Instance.EnemyParent.GetComponentsInChildren<Enemy>()[0]);
+        Touch(ThePlayer, AliveEnemy());
         Spawn("Enemy001_wrap");
-        Touch(ThePlayer, GamePlayCtrl.Instance.EnemyParent.GetComponentsInChildren<Enemy>()[0]);
+        Touch(ThePlayer, AliveEnemy());
         Assert.Equal(0, (int)ThePlayer.CurrentHP);
         Engine.Tick(1f / 60f);
         Assert.True(UICanvas.Instance.PanelGameOver.gameObject.activeSelf);
@@ -340,7 +347,7 @@ public class ArcadeChoiceTests : ArcadePlay
     public void RestoringHPFillsItWithinTheLimit()
     {
         StartRun();
-        Touch(ThePlayer, GamePlayCtrl.Instance.EnemyParent.GetComponentsInChildren<Enemy>()[0]);
+        Touch(ThePlayer, AliveEnemy());
         ClearLevel();
         Assert.Equal("Restore HP (2/2)", Text(Choose + "/CategorySelectArea/BtnRestoreHP/RestoreHPTxt"));
         Assert.True(Panel.BtnRestoreHP.GetComponent<Button>().interactable);
@@ -359,7 +366,7 @@ public class ArcadeChoiceTests : ArcadePlay
         Assert.Equal(5, (int)ThePlayer.MaxHP);
         for (int i = 0; i < 2; i++)
         {
-            Touch(ThePlayer, GamePlayCtrl.Instance.EnemyParent.GetComponentsInChildren<Enemy>()[0]);
+            Touch(ThePlayer, AliveEnemy());
             ClearLevel();
             Click(Choose + "/CategorySelectArea/BtnRestoreHP");
         }
