@@ -47,7 +47,6 @@ public static partial class Scene
         EnemyWrapBoss wrap = Child(parent, "BossPunk_wrap").AddComponent<EnemyWrapBoss>();
         BossPunk boss = (BossPunk)NewEnemy(wrap.transform, "BossPunk", typeof(BossPunk), 10000, null);
         wrap.TheEnemy = boss;
-        boss.SkinType = Enemy.ESkinType.Metal;
         boss.HitEffectSRs = new SpriteRenderer[0];
         boss.RT.State = Rotater.EState.Idle;
         boss.HeadUp.AddComponent<Rigidbody2D>();

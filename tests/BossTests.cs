@@ -68,6 +68,8 @@ public class BossTests : EnemyPlay
 
         HitFor(boss, 8800);
         Assert.True(boss.HasDead());
+        Assert.NotNull(FXParent.Find("EnemyDeadSmoke"));
+        Assert.Equal("Sounds/Common/BossPunkDead", GamePlayCtrl.Instance.SoundEffectOM.Source.clip.name);
         Engine.Run(10f);
         Assert.Equal(1, GameStatistic.GetStatNumber(GameStatistic.EItem.BossPunkNormalKillCnt));
         Assert.True(UICanvas.Instance.PanelChooseItem.gameObject.activeSelf);
