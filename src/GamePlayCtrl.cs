@@ -42,6 +42,11 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
     public bool ValidGamePlaying;
 
     protected int _voteStopCnt;
+
+    /// <summary>
+    /// The stars the run in play has got (awards and money stars); they are in the balance already.
+    /// </summary>
+    protected int _starGotInRun;
     public GameObject GamePlay;
 
     public GameObject EnemyParent;
@@ -59,6 +64,7 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
     public void StartGame(GameDef.EGamePlayMode mode)
     {
         GamePlayMode = mode;
+        _starGotInRun = 0;
         RuntimeStat = new RuntimeStatistic();
         RuntimeAchMgr = new GameRuntimeAchMgr();
         MonoSingleton<GameMainCtrl>.Instance.MainState = GameMainCtrl.EMainState.GamePlaying;
@@ -106,7 +112,8 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
         {
             ValidGamePlaying = false;
             RuntimeStat.SaveCaches();
-            MonoSingleton<UICanvas>.Instance.PanelGameOver.SavedGot = ArcadeLevelMode.StarGotInRuntime;
+            MonoSingleton<UICanvas>.Instance.PanelGameOver.SavedGot = _starGotInRun;
+            MonoSingleton<UICanvas>.Instance.PanelGameOver.TxtGot.text = _starGotInRun.ToString();
             MonoSingleton<UICanvas>.Instance.PanelGameOver.OpenPanel();
         }
         // The endless run ends the same way; its score is kept as the best when it beats it.
@@ -147,6 +154,7 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
     public void AddMoneyStar(int amt, bool isAward)
     {
         GameGlobalData.AddStars(amt);
+        _starGotInRun += amt;
     }
 
     /// <summary>

@@ -267,6 +267,7 @@ public class ArcadeRunTests : ArcadePlay
     [Fact]
     public void EnemiesReachingThePlayerEndTheRun()
     {
+        SaveInts("\"STAT_PlayTimes\":9");
         StartRun();
         Touch(ThePlayer, AliveEnemy());
         Assert.Equal(2, (int)ThePlayer.CurrentHP);
@@ -278,6 +279,7 @@ public class ArcadeRunTests : ArcadePlay
         Assert.Equal(0, (int)ThePlayer.CurrentHP);
         Engine.Tick(1f / 60f);
         Assert.True(UICanvas.Instance.PanelGameOver.gameObject.activeSelf);
+        Assert.Equal(new AchPlayLv1().GetAwardMoneyAmt().ToString(), Text("UICanvas/PanelGameOver/TxtGot"));
         Assert.False(GamePlayCtrl.Instance.ValidGamePlaying);
         Assert.Equal(3, GameStatistic.GetStatNumber(GameStatistic.EItem.InjuredCnt));
     }
