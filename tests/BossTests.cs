@@ -81,6 +81,13 @@ public class BossTests : EnemyPlay
         Assert.Equal(11500, BossRoom("Hard").HPMax);
         GameSave.SetInt("STAT_BossPunkNormalKillCnt", 1);
         Assert.Equal(10000, BossRoom("Normal").HPMax);
+
+        // Endless: the second round of Punk (level 23) is raised as Hard is.
+        Host.Execute("click GamePlayCtrl StartGame Endless");
+        GamePlayCtrl.Instance.EndlessLevelMode.LevelNumber = 22;
+        GamePlayCtrl.Instance.EndlessLevelMode.GoNextLevel();
+        Engine.Tick(1f / 60f);
+        Assert.Equal(11500, GamePlayCtrl.Instance.EnemyParent.GetComponentsInChildren<BossPunk>().Single().HPMax);
     }
 
     [Fact]
