@@ -29,7 +29,7 @@ public class AbilityPackage
             WaveRestoreLv1,
             new AbilityMaxHPLv1(), new AbilityMaxHPLv2(), new AbilityMaxHPLv3(),
             new AbilityVisionLv1(), new AbilityVisionLv2(), new AbilitySkillCDLv1(),
-            new AbilityLightningStrikeLv1(), new AbilityLightningStrikeLv2(),
+            new AbilityLightningStrikeLv1(), new AbilityLightningStrikeLv2(), new AbilityDefenseBallLv1(),
         };
     }
 

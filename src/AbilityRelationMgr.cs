@@ -19,6 +19,7 @@ public static class AbilityRelationMgr
         Add("Vision", 2);
         Add("SkillCD", 1);
         Add("LightningStrike", 2);
+        Add("DefenseBall", 1);
         Add("Milk", 1);
         Add("SilverBullet", 1);
         Add("RifleXCmpnt", 1);

@@ -99,6 +99,7 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
         ArcadeLevelMode.SetCharactor(ArcadeCharactor);
         ValidGamePlaying = true;
         ArcadeLevelMode.StartArcade();
+        MonoSingleton<UICanvas>.Instance.PanelGamePlay.RefreshPanel();
     }
 
     /// <summary>

@@ -156,6 +156,26 @@ public class ArcadeOptionTests : ArcadePlay
     }
 
     [Fact]
+    public void CharactersStartWithTheirPerks()
+    {
+        SaveInts("\"StarAmount\":20000");
+        StartRun(1);
+        Assert.Equal(5, (int)ThePlayer.MaxHP);
+        Assert.Equal(1, Mode.GetCanRestoreCnt());
+        StartRun(3);
+        Assert.Equal(2, (int)ThePlayer.MaxHP);
+        Assert.Equal(2, Mode.GetCanRestoreCnt());
+        StartRun(4);
+        Assert.Equal(1, (int)ThePlayer.CurrentHP);
+        StartRun(5);
+        Assert.Equal(3, ThePlayer.AbilityPacakge.GetAllUsing().Count);
+        StartRun(9);
+        Assert.Single(ThePlayer.AbilityPacakge.GetAllUsing());
+        Assert.True(ThePlayer.AbilityPacakge.GetByClassName("AbilityLightningStrikeLv1").IsUsing());
+        Assert.Equal("3/3", Text("UICanvas/PanelGamePlay/TxtHP"));
+    }
+
+    [Fact]
     public void PricesWithAds()
     {
         int[] prices = { 0, 0, 800, 3000, 1, 800, 2000, 4000, 0, 1000 };
