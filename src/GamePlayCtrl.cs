@@ -47,6 +47,7 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
     /// The stars the run in play has got (awards and money stars); they are in the balance already.
     /// </summary>
     protected int _starGotInRun;
+
     public GameObject GamePlay;
 
     public GameObject EnemyParent;
@@ -103,8 +104,8 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
     }
 
     /// <summary>
-    /// Ends the arcade run once the player has no HP left: its statistics are saved and the game
-    /// over panel shows the stars it got.
+    /// Ends the arcade run once the player has no HP left: its level stops, its statistics are
+    /// saved and the game over panel shows the stars it got.
     /// </summary>
     protected void Update()
     {
@@ -112,6 +113,7 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
             && Player.CurrentHP <= 0)
         {
             ValidGamePlaying = false;
+            DestroyImmediate(ArcadeLevelMode.CurrentLevelCtrl);
             RuntimeStat.SaveCaches();
             MonoSingleton<UICanvas>.Instance.PanelGameOver.SavedGot = _starGotInRun;
             MonoSingleton<UICanvas>.Instance.PanelGameOver.TxtGot.text = _starGotInRun.ToString();

@@ -301,6 +301,7 @@ public class ArcadeRunTests : ArcadePlay
         Assert.True(UICanvas.Instance.PanelGameOver.gameObject.activeSelf);
         Assert.Equal(new AchPlayLv1().GetAwardMoneyAmt().ToString(), Text("UICanvas/PanelGameOver/TxtGot"));
         Assert.False(GamePlayCtrl.Instance.ValidGamePlaying);
+        Assert.True(Mode.CurrentLevelCtrl == null);
         Assert.Equal(3, GameStatistic.GetStatNumber(GameStatistic.EItem.InjuredCnt));
     }
 
