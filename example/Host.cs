@@ -122,7 +122,7 @@ public static class Host
                 ParameterInfo[] ps = m.GetParameters();
                 int required = Array.FindAll(ps, p => !p.IsOptional).Length;
                 bool fits = (arg == null && required == 0) || (ps.Length > 0 && required <= 1 && CanTake(ps[0].ParameterType, arg));
-                if (m.Name != method || !fits)
+                if (m.Name != method || m.ContainsGenericParameters || !fits)
                 {
                     continue;
                 }
@@ -223,8 +223,6 @@ public static class Host
         return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name;
     }
 
-    private static int _spawned;
-
     // Physics is not simulated: the host delivers what the spawners and the physics engine would.
     private static void Spawn(string wrapName)
     {
@@ -236,10 +234,12 @@ public static class Host
             return;
         }
         GameObject wrap = UnityEngine.Object.Instantiate(template.gameObject, gamePlayCtrl.EnemyParent.transform);
-        wrap.name = wrapName + "(" + ++_spawned + ")";
-        wrap.GetComponent<EnemyWrapBase>().TheEnemy.Idx = IdxMgr.GetNextMonsterIdx();
+        Enemy enemy = wrap.GetComponent<EnemyWrapBase>().TheEnemy;
+        enemy.Idx = IdxMgr.GetNextMonsterIdx();
+        // Named by the enemy's index, as a wave names the wraps it brings, so no two share a name.
+        wrap.name = wrapName + "(" + enemy.Idx + ")";
         wrap.SetActive(true);
-        Console.WriteLine("spawned " + PathOf(wrap.GetComponent<EnemyWrapBase>().TheEnemy.transform));
+        Console.WriteLine("spawned " + PathOf(enemy.transform));
     }
 
     private static void Hit(string path)
