@@ -16,6 +16,8 @@ public class EndlessLevelModeCtrl : MonoBehaviour
 
     public EndlessRuntimeExtra RuntimeExtra = new EndlessRuntimeExtra();
 
+    public ENextToGoType NextToGoType;
+
     public enum ESubMode
     {
         Arcade,
@@ -45,6 +47,9 @@ public class EndlessLevelModeCtrl : MonoBehaviour
     /// </summary>
     public ObscuredInt BaseScoreThisLevel = 0;
     public ObscuredInt NoDamageComboScoreThisLevel = 0;
+    public ObscuredInt BonusScoreThisLevel;
+
+    public ObscuredInt ScoreGotInRuntime;
 
     public ObscuredInt StarGotInRuntime = 0;
 
@@ -444,9 +449,4 @@ public class EndlessLevelModeCtrl : MonoBehaviour
         }
         return items;
     }
-    public ObscuredInt BonusScoreThisLevel;
-
-    public ObscuredInt ScoreGotInRuntime;
-
-    public ENextToGoType NextToGoType;
 }

@@ -11,6 +11,10 @@ public class Player : MonoBehaviour
 
     public AbilityPackage AbilityPacakge = new AbilityPackage();
 
+    public ObscuredInt MaxHP = 3;
+
+    public ObscuredInt CurrentHP = 3;
+
     /// <summary>
     /// The maximum HP a run starts with, before the character's perks.
     /// </summary>
@@ -64,10 +68,6 @@ public class Player : MonoBehaviour
     public void StopFire()
     {
     }
-
-    public ObscuredInt MaxHP = 3;
-
-    public ObscuredInt CurrentHP = 3;
 
     /// <summary>
     /// An enemy that reaches the player hurts it and dies there; an enemy's bullet hurts it.
