@@ -12,6 +12,7 @@ public static partial class Scene
         new GameObject("FreeCharactorPlayLimitMgr").AddComponent<FreeCharactorPlayLimitMgr>();
 
         uiCanvas.TipAlert.gameObject.SetActive(false);
+        uiCanvas.PanelGameOver.AwardMulti = 3;
         uiCanvas.PanelGameOver.gameObject.SetActive(false);
         uiCanvas.PowerPurchaseCtrl.gameObject.SetActive(false);
         GiftButton(uiCanvas.PanelGuardSubMode.ArcadeModeCtrl.ADGiftButton);

@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class AbilityItem : Item
 {
-    public bool HasUnlocked()
-    {
-        return GetLock() == null || GetLock().HasUnlocked();
-    }
-
     /// <summary>
     /// An ability is in play once unlocked; none is switched off here.
     /// </summary>

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 
@@ -182,19 +181,6 @@ public class EndlessLevelModeCtrl : MonoBehaviour
     /// </summary>
     public void StartEndless()
     {
-        // The run before it is gone first: an arcade run's mode and the enemies left in play.
-        GamePlayCtrl gamePlayCtrl = MonoSingleton<GamePlayCtrl>.Instance;
-        if (gamePlayCtrl.ArcadeLevelMode != null)
-        {
-            DestroyImmediate(gamePlayCtrl.ArcadeLevelMode.gameObject);
-        }
-        foreach (Transform leftEnemy in gamePlayCtrl.EnemyParent.transform.Cast<Transform>().ToArray())
-        {
-            DestroyImmediate(leftEnemy.gameObject);
-        }
-        MonoSingleton<GamePlayCtrl>.Instance.Player.ResetForRun();
-        MonoSingleton<UICanvas>.Instance.PanelGuardSubMode.ClosePanel();
-        MonoSingleton<UICanvas>.Instance.PanelGamePlay.OpenPanel();
         SubMode = _nextSubMode;
         Illumination = _nextIllumination;
         LevelNumber = 0;
@@ -217,7 +203,6 @@ public class EndlessLevelModeCtrl : MonoBehaviour
         UseQuickStartItems();
 
         MonoSingleton<GamePlayCtrl>.Instance.RuntimeStat.AddToCache(GameStatistic.EItem.PlayTimes, 1);
-        MonoSingleton<GamePlayCtrl>.Instance.ValidGamePlaying = true;
         Time.timeScale = 1f;
         if (!_hasStartEndless)
         {
@@ -364,16 +349,11 @@ public class EndlessLevelModeCtrl : MonoBehaviour
     }
 
     /// <summary>
-    /// The re-pick price of the arcade's Normal difficulty: 500, times 1.6 with ads.
+    /// The re-pick price of the arcade's Normal difficulty.
     /// </summary>
     public int GetChooseAgainCost()
     {
-        int cost = 500;
-        if (ADUtil.IsUsingAD())
-        {
-            cost = (int)(cost * 1.6f);
-        }
-        return cost;
+        return _charactorRules.GetChooseAgainCost();
     }
 
     public Item[] GetGunCategoryItems(int cnt)

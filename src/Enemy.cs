@@ -216,15 +216,28 @@ public class Enemy : MonoBehaviour
         {
             gamePlayCtrl.RuntimeStat.AddToCache(GameStatistic.EItem.KillNum);
         }
-        if (bullet == null && !string.IsNullOrEmpty(FXNameOnDead))
+        if (bullet == null)
         {
-            SimpleAnimFX fx = gamePlayCtrl.PlayObjMgr.GetFXByFullName(FXNameOnDead, gamePlayCtrl.FXCtrlObj.FXPlayParent);
-            if (fx != null)
-            {
-                fx.transform.position = transform.position;
-            }
+            PlayFXOnDead();
         }
         StartCoroutine(DestroyNextFrame());
+    }
+
+    /// <summary>
+    /// Its death effect (FXNameOnDead) where it stands.
+    /// </summary>
+    public void PlayFXOnDead()
+    {
+        if (string.IsNullOrEmpty(FXNameOnDead))
+        {
+            return;
+        }
+        GamePlayCtrl gamePlayCtrl = MonoSingleton<GamePlayCtrl>.Instance;
+        SimpleAnimFX fx = gamePlayCtrl.PlayObjMgr.GetFXByFullName(FXNameOnDead, gamePlayCtrl.FXCtrlObj.FXPlayParent);
+        if (fx != null)
+        {
+            fx.transform.position = transform.position;
+        }
     }
 
     private IEnumerator DestroyNextFrame()

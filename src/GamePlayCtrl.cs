@@ -60,7 +60,8 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
 
     /// <summary>
     /// Begins a run of the mode: its statistics cache starts empty, and its achievement manager
-    /// tracks the achievements not earned yet.
+    /// tracks the achievements not earned yet. The run before it is gone first (an arcade run's
+    /// mode, so its handlers are let go, and the enemies left in play), and the player is fresh.
     /// </summary>
     public void StartGame(GameDef.EGamePlayMode mode)
     {
@@ -69,6 +70,18 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
         RuntimeStat = new RuntimeStatistic();
         RuntimeAchMgr = new GameRuntimeAchMgr();
         MonoSingleton<GameMainCtrl>.Instance.MainState = GameMainCtrl.EMainState.GamePlaying;
+        if (ArcadeLevelMode != null)
+        {
+            DestroyImmediate(ArcadeLevelMode.gameObject);
+        }
+        while (EnemyParent.transform.childCount > 0)
+        {
+            DestroyImmediate(EnemyParent.transform.GetChild(0).gameObject);
+        }
+        Player.ResetForRun();
+        MonoSingleton<UICanvas>.Instance.PanelGuardSubMode.ClosePanel();
+        MonoSingleton<UICanvas>.Instance.PanelGamePlay.OpenPanel();
+        ValidGamePlaying = true;
         if (mode == GameDef.EGamePlayMode.Arcade)
         {
             StartArcadeRun();
@@ -80,25 +93,16 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
     }
 
     /// <summary>
-    /// A fresh player and a new ArcadeLevelModeCtrl with the chosen options; the run before it is
-    /// gone first, so its handlers are let go.
+    /// A new ArcadeLevelModeCtrl with the chosen options.
     /// </summary>
     protected void StartArcadeRun()
     {
-        if (ArcadeLevelMode != null)
-        {
-            DestroyImmediate(ArcadeLevelMode.gameObject);
-        }
-        Player.ResetForRun();
-        MonoSingleton<UICanvas>.Instance.PanelGuardSubMode.ClosePanel();
-        MonoSingleton<UICanvas>.Instance.PanelGamePlay.OpenPanel();
         GameObject modeObj = new GameObject("ArcadeLevelMode");
         modeObj.transform.SetParent(transform, false);
         ArcadeLevelMode = modeObj.AddComponent<ArcadeLevelModeCtrl>();
         ArcadeLevelMode.IsTutorial = ArcadeShouldGoTutorial;
         ArcadeLevelMode.SetDifficulty(ArcadeDifficulty);
         ArcadeLevelMode.SetCharactor(ArcadeCharactor);
-        ValidGamePlaying = true;
         ArcadeLevelMode.StartArcade();
         MonoSingleton<UICanvas>.Instance.PanelGamePlay.RefreshPanel();
     }
@@ -126,6 +130,7 @@ public class GamePlayCtrl : MonoSingleton<GamePlayCtrl>
             RuntimeStat.SaveCaches();
             EndlessLevelMode.EndEndless();
             MonoSingleton<UICanvas>.Instance.PanelGameOver.EndlessSavedGot = EndlessLevelMode.StarGotInRuntime;
+            MonoSingleton<UICanvas>.Instance.PanelGameOver.TxtGot.text = EndlessLevelMode.StarGotInRuntime.ToString();
             MonoSingleton<UICanvas>.Instance.PanelGameOver.OpenPanel();
         }
     }

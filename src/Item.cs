@@ -39,4 +39,9 @@ public class Item
     {
         return null;
     }
+
+    public bool HasUnlocked()
+    {
+        return GetLock() == null || GetLock().HasUnlocked();
+    }
 }

@@ -105,15 +105,7 @@ public class Player : MonoBehaviour
         if (dieEffect && enemy != null && !enemy.HasDead())
         {
             enemy.State = Enemy.EState.Dead;
-            if (!string.IsNullOrEmpty(enemy.FXNameOnDead))
-            {
-                GamePlayCtrl gamePlayCtrl = MonoSingleton<GamePlayCtrl>.Instance;
-                SimpleAnimFX fx = gamePlayCtrl.PlayObjMgr.GetFXByFullName(enemy.FXNameOnDead, gamePlayCtrl.FXCtrlObj.FXPlayParent);
-                if (fx != null)
-                {
-                    fx.transform.position = enemy.transform.position;
-                }
-            }
+            enemy.PlayFXOnDead();
             enemy.DestroyMe();
         }
     }

@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class SkillItem : Item
 {
-    public bool HasUnlocked()
-    {
-        return GetLock() == null || GetLock().HasUnlocked();
-    }
-
     /// <summary>
     /// A skill is in play once unlocked; none is switched off here.
     /// </summary>

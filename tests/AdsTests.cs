@@ -101,7 +101,6 @@ public class AdsTests : Play
         UIPanelGameOver panel = UICanvas.Instance.PanelGameOver;
         panel.OpenPanel();
         panel.SavedGot = 100;
-        panel.AwardMulti = 3;
         ADUtil.Instance.ShowMultiAwardVideoAD();
         Assert.Equal(0, GameGlobalData.StarAmount);
         WatchVideo();
