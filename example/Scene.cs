@@ -16,6 +16,7 @@ public static partial class Scene
         GamePlayCtrl gamePlayCtrl = new GameObject("GamePlayCtrl").AddComponent<GamePlayCtrl>();
         GameObject gamePlay = Child(gamePlayCtrl.transform, "GamePlay");
         gamePlayCtrl.Player = Child(gamePlay.transform, "Character").AddComponent<Player>();
+        gamePlayCtrl.Player.CurrGun = Child(gamePlayCtrl.Player.transform, "MachineGun").AddComponent<Gun>();
         gamePlayCtrl.LightSector = Wire(Child(gamePlayCtrl.Player.transform, "LightSector").AddComponent<LightSector>());
         Child(gamePlay.transform, "Background").AddComponent<FollowMainCamera>();
         gamePlayCtrl.GamePlay = gamePlay;

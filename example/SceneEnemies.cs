@@ -61,6 +61,7 @@ public static partial class Scene
         EnemyLaserBoy laserBoy = (EnemyLaserBoy)Wrap(list, "Enemy_wrap_LaserBoy", typeof(EnemyLaserBoy), 300, null);
         laserBoy.LaserFocusGO.SetActive(false);
         laserBoy.LaserGO.SetActive(false);
+        laserBoy.BulletGO.transform.SetParent(laserBoy.LaserGO.transform, false);
         laserBoy.BulletGO.gameObject.SetActive(false);
         Wrap(list, "Enemy021_wrap_StarAward", typeof(EnemyMoneyStar), 60, typeof(LinarMovement), "Move");
         Wrap(list, "Enemy022_wrap_Invisible", typeof(EnemyInvisible), 150, typeof(LinarMovement), "Move");

@@ -56,7 +56,7 @@ public class GunPackage
 
     /// <summary>
     /// Empties the item's slot; the gun goes back to its pool, and when it was in hand the other
-    /// gun takes its place.
+    /// gun, or else the player's own, takes its place.
     /// </summary>
     public void TakeOffGun(WeaponItem item)
     {
@@ -80,7 +80,7 @@ public class GunPackage
         Player player = MonoSingleton<GamePlayCtrl>.Instance.Player;
         if (player.CurrGun == gun)
         {
-            player.CurrGun = Slot0 != null ? Slot0 : Slot1;
+            player.CurrGun = Slot0 != null ? Slot0 : Slot1 != null ? Slot1 : player.OwnGun;
         }
         MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.RecycleCommon(gun.gameObject, "GunsPools");
     }

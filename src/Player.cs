@@ -5,7 +5,15 @@ public class Player : MonoBehaviour
 {
     public GunPackage GunPackage = new GunPackage();
 
+    /// <summary>
+    /// The gun in hand. The scene gives the player its own gun here; the package holds the backups.
+    /// </summary>
     public Gun CurrGun;
+
+    /// <summary>
+    /// The player's own gun, the one CurrGun holds as the scene gives it.
+    /// </summary>
+    public Gun OwnGun { get; private set; }
 
     public SkillPackage SkillPackage = new SkillPackage();
 
@@ -20,8 +28,14 @@ public class Player : MonoBehaviour
     /// </summary>
     public int StartMaxHP = 3;
 
+    protected void Awake()
+    {
+        OwnGun = CurrGun;
+    }
+
     /// <summary>
-    /// A run starts with empty packages and full HP at StartMaxHP; guns in hand go back to their pool.
+    /// A run starts with empty packages, the own gun in hand at upgrade level 0 and full HP at
+    /// StartMaxHP; the backup guns go back to their pool.
     /// </summary>
     public void ResetForRun()
     {
@@ -33,6 +47,8 @@ public class Player : MonoBehaviour
         {
             GunPackage.TakeOffGun(GunPackage.Slot1Item);
         }
+        CurrGun = OwnGun;
+        CurrGun.UpgradeLevel = 0;
         SkillPackage = new SkillPackage();
         AbilityPacakge = new AbilityPackage();
         MaxHP = StartMaxHP;
@@ -97,6 +113,7 @@ public class Player : MonoBehaviour
         {
             CurrentHP = CurrentHP - 1;
         }
+        MonoSingleton<UICanvas>.Instance.PanelGamePlay.RefreshHPAsGameStart();
         RuntimeStatistic runtimeStat = MonoSingleton<GamePlayCtrl>.Instance.RuntimeStat;
         if (runtimeStat != null)
         {

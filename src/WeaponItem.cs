@@ -47,8 +47,8 @@ public class WeaponItem : Item
     }
 
     /// <summary>
-    /// Equips the gun, at the item's upgrade level, into the first free slot; with nothing in
-    /// hand it becomes the current gun.
+    /// Equips the gun, at the item's upgrade level, into the first free slot, beside the gun in
+    /// hand.
     /// </summary>
     public override void RunEffect()
     {
@@ -70,10 +70,6 @@ public class WeaponItem : Item
         {
             player.GunPackage.Slot1 = gun;
             player.GunPackage.Slot1Item = this;
-        }
-        if (player.CurrGun == null)
-        {
-            player.CurrGun = gun;
         }
         MonoSingleton<UICanvas>.Instance.PanelGamePlay.RefreshFireAndSwitch();
     }

@@ -291,6 +291,7 @@ public class ArcadeRunTests : ArcadePlay
         StartRun();
         Touch(ThePlayer, AliveEnemy());
         Assert.Equal(2, (int)ThePlayer.CurrentHP);
+        Assert.Equal("2/3", Text("UICanvas/PanelGamePlay/TxtHP"));
         Engine.Tick(1f / 60f);
         Assert.False(UICanvas.Instance.PanelGameOver.gameObject.activeSelf);
         Touch(ThePlayer, AliveEnemy());
@@ -344,7 +345,6 @@ public class ArcadeChoiceTests : ArcadePlay
         Assert.Equal(offers[1].theItem.GetLocalizedName(), Text(Choose + "/TxtDescTitle"));
         Click(Heads + "UIItem(Clone)#2");
         Assert.Same(offers[1].theItem, ThePlayer.GunPackage.Slot0Item);
-        Assert.Same(ThePlayer.GunPackage.Slot0, ThePlayer.CurrGun);
         Assert.Equal(2, (int)Mode.LevelNumber);
 
         ClearLevel();
@@ -455,8 +455,6 @@ public class ArcadeChoiceTests : ArcadePlay
         StartRun(0, 1);
         ClearLevel();
         Assert.False(Panel.BtnGunUpgrade.activeSelf);
-        Click(Choose + "/CategorySelectArea/BtnGuns");
-        TakeHead(1);
         PlayToLevel(4);
         ClearLevel();
         Assert.True(Panel.BtnGunUpgrade.activeSelf);
@@ -464,6 +462,8 @@ public class ArcadeChoiceTests : ArcadePlay
         Assert.Equal(1, ThePlayer.CurrGun.UpgradeLevel);
         Assert.Equal(5, (int)Mode.LevelNumber);
         Assert.Equal(1, GamePlayCtrl.Instance.RuntimeStat.GetInCache(GameStatistic.EItem.UseGunUpgradeCnt));
+        Host.Execute("click GamePlayCtrl StartGame Arcade");
+        Assert.Equal(0, ThePlayer.CurrGun.UpgradeLevel);
     }
 
     [Fact]

@@ -153,6 +153,11 @@ public class EndlessTests : EnemyPlay
         GameGlobalData.AddStars(1000);
         Play();
         ClearLevel();
+        Host.Execute("click UICanvas/PanelEndlessLevelComplete/CategorySelectArea/BtnGunUpgrade OnPointerClick");
+        Assert.Equal(1, GamePlayCtrl.Instance.Player.CurrGun.UpgradeLevel);
+        Assert.Equal(2, (int)Mode.LevelNumber);
+
+        ClearLevel();
         Host.Execute("click UICanvas/PanelEndlessLevelComplete/CategorySelectArea/BtnGuns OnPointerClick");
         Engine.Tick(1f / 60f);
         UIItem[] heads = Panel.TabCtrl.HeadItemParent.GetComponentsInChildren<UIItem>();
@@ -168,11 +173,6 @@ public class EndlessTests : EnemyPlay
         offer.ButtProp.onClick.Invoke();
         Host.Execute("click UICanvas/PanelEndlessLevelComplete/ItemSelectArea/BtnConfirm OnPointerClick");
         Assert.Same(offer.theItem, GamePlayCtrl.Instance.Player.GunPackage.Slot0Item);
-        Assert.Equal(2, (int)Mode.LevelNumber);
-
-        ClearLevel();
-        Host.Execute("click UICanvas/PanelEndlessLevelComplete/CategorySelectArea/BtnGunUpgrade OnPointerClick");
-        Assert.Equal(1, GamePlayCtrl.Instance.Player.CurrGun.UpgradeLevel);
         Assert.Equal(3, (int)Mode.LevelNumber);
     }
 

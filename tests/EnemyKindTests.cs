@@ -30,6 +30,8 @@ public class EnemyKindTests : EnemyPlay
         Assert.False(boy.HasDead());
         Engine.Run(3.1f);
         Assert.Equal(EnemyLaserBoy.EActions.FlyOut, boy.Action);
+        Touch(GamePlayCtrl.Instance.Player, boy.BulletGO);
+        Assert.Equal(2, (int)GamePlayCtrl.Instance.Player.CurrentHP);
         Assert.True(boy != null);
         Engine.Run(0.4f);
         Assert.True(boy == null);
