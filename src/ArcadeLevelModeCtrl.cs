@@ -179,7 +179,7 @@ public class ArcadeLevelModeCtrl : MonoBehaviour
             {
                 lastLevelWaveCnt = CurrentLevelCtrl.Waves.Length;
             }
-            DestroyImmediate(CurrentLevelCtrl);
+            DestroyImmediate(CurrentLevelCtrl.gameObject);
         }
 
         // LevelNumber starts at 0 and is raised before the level is created, so the first level is
@@ -1163,7 +1163,8 @@ public class ArcadeLevelModeCtrl : MonoBehaviour
         // 枪炎
         tmpAbilityItem = DevCtrl.GetAbilityItemByNameString("AIGunFireLv1");
         // Gun fire needs both gun slots filled and neither gun of the skill-turret fire type.
-        if ((LevelNumber >= 6)
+        if ((null != tmpAbilityItem)
+            && tmpAbilityItem.HasUnlocked() && tmpAbilityItem.IsEnabled() && (LevelNumber >= 6)
             && !MonoSingleton<GamePlayCtrl>.Instance.Player.AbilityPacakge.GunFireLv1.IsUsing())
         {
             bool abilityGunFireValid = true;

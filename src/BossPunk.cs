@@ -125,7 +125,7 @@ public class BossPunk : EnemyBoss
 							_currentSummon;
 	//== /BoySummon
 
-	protected int			_lastRecPlayerHP = 0;
+	protected int			_lastRecPlayerHP = -1;
 
 	private bool			_hasShowedDrillCaution = false;
 	private bool			_hasShowedLPCaution = false;
@@ -998,8 +998,8 @@ public class BossPunk : EnemyBoss
 
 	protected void CheckPlayerHPInUpdate()
 	{
-		// 0 means nothing has been recorded yet, so the first check seeds it from max HP.
-		if( _lastRecPlayerHP == 0)
+		// -1 means nothing has been recorded yet, so the first check seeds it from max HP.
+		if( _lastRecPlayerHP == -1)
 			_lastRecPlayerHP = (int)MonoSingleton<GamePlayCtrl>.Instance.Player.MaxHP;
 
 		// Any change in the player's whole-number HP plays a sound, a rise included.

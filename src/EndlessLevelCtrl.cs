@@ -291,10 +291,12 @@ public class EndlessLevelCtrl : LevelCtrl
 			}
 			// Fixed at 100, so freeTime is always 22 percent of the duration.
 			int difficultyLevel = 100;
+			// The shared config gets this value back once the wave is built, so the adjustments
+			// below never build on the previous wave's.
+			float confGuessDPS = pickConf.GuessDPS;
 			if (MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.SubMode == EndlessLevelModeCtrl.ESubMode.Arcade && this.Level >= 4)
 			{
-				// From level 4, arcade resets GuessDPS from the table. Otherwise the adjustments
-				// below build on the value the shared config kept from the previous wave.
+				// From level 4, arcade takes GuessDPS from the table.
 				pickConf.GuessDPS = (float)this.GetGuessDpsInArcade();
 			}
 			float freeTime = this.GetFreeTimePercentByDifficulty(difficultyLevel) * levelDuration;
@@ -440,6 +442,7 @@ public class EndlessLevelCtrl : LevelCtrl
 				waveCtrl.Steps[0].Spawner.GetComponent<EnemySpawnerComputerStyle01>().InitSetFromLevelCtrl(picks);
 				this.Waves[i] = waveCtrl;
 			}
+			pickConf.GuessDPS = confGuessDPS;
 		}
 	}
 
@@ -604,7 +607,7 @@ public class EndlessLevelCtrl : LevelCtrl
 		{
 			return max;
 		}
-		return max - (max - min) * ((100f - (float)difficulty) / 100f);
+		return min + (max - min) * ((100f - (float)difficulty) / 100f);
 	}
 
 	public override void PrepareLevel()

@@ -120,12 +120,12 @@ public class EnemyGorillaEX : Enemy
     protected override void OnBulletForceHitDo(Bullet bullet)
     {
         // Protect bullets are recognised by GameObject name. They stall the enemy for 1 s without
-        // touching _lastInjuredTime or _lastInjuredPercent, so the HP-based injury timing is
-        // unaffected.
+        // touching _lastInjuredTime or _lastInjuredPercent, and not while it is already injured,
+        // so the HP-based injury timing is unaffected.
         if (bullet.name == "BulletProtect" ||
             bullet.name == "AlwaysBulletProtect")
         {
-            if (_jumpMovement != null)
+            if (_jumpMovement != null && GorillaMoveState != EGorillaMoveState.Injured)
             {
                 // Marked Injured so that landing during the stall does not replace the Stand
                 // animation.

@@ -27,8 +27,8 @@ public class EnemyInvisible : Enemy
         base.OnDead(bullet);
         if (_seq != null)
         {
-            // Stops the fading on a dead enemy.
-            _seq.Pause();
+            // Ends the fading on a dead enemy.
+            _seq.Kill();
         }
     }
 }

@@ -28,7 +28,7 @@ public class SkillFlareLock : GameLock
 
 	public override string GetUnlockTip()
 	{
-		return "lcktip_machine_gun";
+		return "lcktip_skill_flare";
 	}
 }
 

@@ -21,6 +21,11 @@ public class TutorialMaskSkillButtons : TutorialMask {
 		_longestToHide = Time.time + 8f;
 	}
 
+	protected override void OnDisable()
+	{
+		// Nothing to undo: OnEnable stopped no joystick and skipped the base.
+	}
+
 	public override void Update()
 	{
 		base.Update ();

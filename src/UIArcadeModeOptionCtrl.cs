@@ -45,6 +45,8 @@ public class UIArcadeModeOptionCtrl : MonoBehaviour
 
     public void OnEnable()
     {
+        // Drops the polls of an earlier opening, so only one of each runs.
+        CancelInvoke();
         if (ADUtil.IsUsingAD())
         {
             FreePlayArea.SetActive(false);
@@ -133,6 +135,7 @@ public class UIArcadeModeOptionCtrl : MonoBehaviour
         {
             NoCostPlay.SetActive(false);
             HasCostPlay.SetActive(true);
+            FreePlayArea.SetActive(false);
             if (_isUsingFreeAdPlay)
             {
                 HasCostPlay.SetActive(false);
@@ -303,10 +306,15 @@ public class UIArcadeModeOptionCtrl : MonoBehaviour
         }
 
 
-        // Removing ads, or reaching 50 plays, turns the free offer off and hides its timer.
+        // Removing ads, or reaching 50 plays, turns the free offer off, with the cost area rebuilt,
+        // and hides its timer.
         if (ADUtil.IsNoAdsPurchased())
         {
-            _isUsingFreeAdPlay = false;
+            if (_isUsingFreeAdPlay)
+            {
+                _isUsingFreeAdPlay = false;
+                OnCharactorFocusChanged();
+            }
             TxtFreeCharactorPowerRegenTimer.gameObject.SetActive(false);
 
             return;
@@ -314,7 +322,11 @@ public class UIArcadeModeOptionCtrl : MonoBehaviour
 
         if (GameStatistic.GetStatNumber(GameStatistic.EItem.PlayTimes) - 1 >= 50)
         {
-            _isUsingFreeAdPlay = false;
+            if (_isUsingFreeAdPlay)
+            {
+                _isUsingFreeAdPlay = false;
+                OnCharactorFocusChanged();
+            }
             TxtFreeCharactorPowerRegenTimer.gameObject.SetActive(false);
 
             return;
@@ -329,7 +341,7 @@ public class UIArcadeModeOptionCtrl : MonoBehaviour
             info.LeftPL > 0
             )
         {
-            // Rebuilds the cost area only on the switch to free, not on every 0.3 s poll.
+            // Rebuilds the cost area only on a switch of the offer, not on every 0.3 s poll.
             if (!_isUsingFreeAdPlay)
             {
                 _isUsingFreeAdPlay = true;
@@ -339,6 +351,11 @@ public class UIArcadeModeOptionCtrl : MonoBehaviour
         }
         else
         {
+            if (_isUsingFreeAdPlay)
+            {
+                _isUsingFreeAdPlay = false;
+                OnCharactorFocusChanged();
+            }
             // Shows the wait until the next free-play charge.
             TxtFreeCharactorPowerRegenTimer.gameObject.SetActive(true);
 

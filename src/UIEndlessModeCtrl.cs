@@ -36,6 +36,8 @@ public class UIEndlessModeCtrl : MonoBehaviour
 
     protected void OnEnable()
     {
+        // Drops the poll of an earlier opening, so only one runs.
+        CancelInvoke();
         if (ADUtil.IsUsingAD())
         {
             // Polled every second. It also catches a star balance changed by a claimed gift.

@@ -584,6 +584,10 @@ public class UIPanelChooseItem : UIPanel
 
 	public void ConfirmUseGunUpgrade()
 	{
+		if (!this.ConfirmAble)
+		{
+			return;
+		}
 		// With a full gun package the upgrade panel decides. Otherwise the current gun is upgraded
 		// at once.
 		if (MonoSingleton<GamePlayCtrl>.Instance.Player.GunPackage.GetFreeSlotIdx() == -1)
@@ -663,8 +667,8 @@ public class UIPanelChooseItem : UIPanel
 			return;
 		}
 		// Stars earned in this run are spent first. Global stars are charged only for the
-		// shortfall. Example: cost 5 with 3 run stars calls CostStars(2); with 7 run stars, 2 run
-		// stars remain and global stars are untouched.
+		// shortfall. Example: cost 5 with 3 run stars calls CostStars(2) and leaves no run stars;
+		// with 7 run stars, 2 run stars remain and global stars are untouched.
 		if ((int)MonoSingleton<GamePlayCtrl>.Instance.ArcadeLevelMode.StarGotInRuntime >= chooseAgainCost)
 		{
 			ArcadeLevelModeCtrl arcadeLevelMode = MonoSingleton<GamePlayCtrl>.Instance.ArcadeLevelMode;
@@ -673,6 +677,7 @@ public class UIPanelChooseItem : UIPanel
 		else
 		{
 			GameGlobalData.CostStars(chooseAgainCost - (int)MonoSingleton<GamePlayCtrl>.Instance.ArcadeLevelMode.StarGotInRuntime);
+			MonoSingleton<GamePlayCtrl>.Instance.ArcadeLevelMode.StarGotInRuntime = 0;
 		}
 		this.CategorySelectArea.SetActive(true);
 		this.ItemSelectArea.SetActive(false);

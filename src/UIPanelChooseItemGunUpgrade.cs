@@ -106,13 +106,15 @@ public class UIPanelChooseItemGunUpgrade : UIPanel
     {
         if (IsUseForEndless)
         {
-            // Only the category controller is paused here; the item controller keeps running, and
-            // nothing re-stops it each frame.
+            // The owning panel's item and category controllers are paused while this panel is
+            // open and resumed in OnDisable.
             MonoSingleton<UICanvas>.Instance.PanelEndlessLevelComplete.StopCategoryChooseSeqCtrl();
+            MonoSingleton<UICanvas>.Instance.PanelEndlessLevelComplete.StopItemChooseSeqCtrl();
         }
         else
         {
             MonoSingleton<UICanvas>.Instance.PanelChooseItem.StopCategoryChooseSeqCtrl();
+            MonoSingleton<UICanvas>.Instance.PanelChooseItem.StopItemChooseSeqCtrl();
         }
         base.OnEnable();
     }
@@ -121,10 +123,12 @@ public class UIPanelChooseItemGunUpgrade : UIPanel
         if (IsUseForEndless)
         {
             MonoSingleton<UICanvas>.Instance.PanelEndlessLevelComplete.ResumeCategoryChooseSeqCtrl();
+            MonoSingleton<UICanvas>.Instance.PanelEndlessLevelComplete.ResumeItemChooseSeqCtrl();
         }
         else
         {
             MonoSingleton<UICanvas>.Instance.PanelChooseItem.ResumeCategoryChooseSeqCtrl();
+            MonoSingleton<UICanvas>.Instance.PanelChooseItem.ResumeItemChooseSeqCtrl();
         }
         base.OnDisable();
     }

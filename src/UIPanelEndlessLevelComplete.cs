@@ -479,6 +479,10 @@ public class UIPanelEndlessLevelComplete : UIPanel
 
     public void ConfirmUseGunUpgrade()
     {
+        if (!ConfirmAble)
+        {
+            return;
+        }
         // With every gun slot full, the upgrade panel opens to pick the gun. Otherwise the current
         // gun is upgraded directly.
         if (GamePlayCtrl.Instance.Player.GunPackage.GetFreeSlotIdx() == -1)
@@ -575,7 +579,7 @@ public class UIPanelEndlessLevelComplete : UIPanel
             return;
         }
         // Run stars are spent first. If they fall short, the saved total is charged the remainder,
-        // for example cost 5 with 3 run stars charges 2 saved stars.
+        // for example cost 5 with 3 run stars charges 2 saved stars and leaves no run stars.
         if ((int)GamePlayCtrl.Instance.EndlessLevelMode.StarGotInRuntime >= cost)
         {
             GamePlayCtrl.Instance.EndlessLevelMode.StarGotInRuntime -= cost;
@@ -583,6 +587,7 @@ public class UIPanelEndlessLevelComplete : UIPanel
         else
         {
             GameGlobalData.CostStars(cost - GamePlayCtrl.Instance.EndlessLevelMode.StarGotInRuntime);
+            GamePlayCtrl.Instance.EndlessLevelMode.StarGotInRuntime = 0;
         }
         CategorySelectArea.SetActive(true);
         ItemSelectArea.SetActive(false);

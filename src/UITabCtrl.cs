@@ -44,8 +44,9 @@ public class UITabCtrl : MonoBehaviour {
 
 	public virtual void DestroyAllHeadsNow()
 	{
-		foreach (Transform child in HeadItemParent) {
-			GameObject.DestroyImmediate (child.gameObject);
+		// From the last child down, as each destroy takes a child out of the list at once.
+		for (int i = HeadItemParent.childCount - 1; i >= 0; i--) {
+			GameObject.DestroyImmediate (HeadItemParent.GetChild (i).gameObject);
 		}
 		TabHeads = null;
 		CurrentSelected = null;

@@ -432,6 +432,13 @@ public class ArcadeChoiceTests : ArcadePlay
         Click(Choose + "/ItemSelectArea/RechooseBtn/BackToChooseAgainBtn");
         Assert.Equal(500, GameGlobalData.StarAmount);
         Assert.Equal(100, (int)Mode.StarGotInRuntime);
+        // Run stars short of the cost are all spent, and the saved stars pay the rest.
+        Mode.StarGotInRuntime = 300;
+        Mode.ChooseAgainLeft = 1;
+        Click(Choose + "/CategorySelectArea/BtnGuns");
+        Click(Choose + "/ItemSelectArea/RechooseBtn/BackToChooseAgainBtn");
+        Assert.Equal(0, GameGlobalData.StarAmount);
+        Assert.Equal(0, (int)Mode.StarGotInRuntime);
     }
 
     [Fact]

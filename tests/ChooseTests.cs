@@ -30,6 +30,19 @@ public class ChooseTests : Play
         Assert.Equal("+2", slots[1].UpgradeLv.text);
         Assert.True(slots[1].UpgradeLv.gameObject.activeSelf);
         Assert.False(slots[0].UpgradeLv.gameObject.activeSelf);
+
+        // The upgrade panel holds the item chooser's keys until it closes, and its heads go at once.
+        UIHotKeyDealer itemKeys = panel.ItemSeqController.GetComponent<UIHotKeyDealer>();
+        panel.PanelChooseItemGunUpgrade.ClosePanel();
+        Engine.Tick(1f / 60f);
+        itemKeys.IsHotKeyUsable = true;
+        panel.PanelChooseItemGunUpgrade.RefreshSwitchThings();
+        Assert.False(itemKeys.IsHotKeyUsable);
+        panel.PanelChooseItemGunUpgrade.ClosePanel();
+        Engine.Tick(1f / 60f);
+        Assert.True(itemKeys.IsHotKeyUsable);
+        panel.PanelChooseItemGunUpgrade.TabCtrl.DestroyAllHeadsNow();
+        Assert.Equal(0, panel.PanelChooseItemGunUpgrade.TabCtrl.HeadItemParent.childCount);
     }
 
     [Fact]

@@ -145,6 +145,8 @@ public class EndlessTests : EnemyPlay
         Assert.Equal(2, (int)Mode.LevelNumber);
         Assert.Equal("Level 2", TextAt("UICanvas/TipLevelStart/LevelText"));
         Assert.Equal(1, Mode.GetCanRestoreCnt());
+        // The waves are built on the shared pick conf, which keeps its guessed DPS.
+        Assert.Equal(20f, conf.GuessDPS);
     }
 
     [Fact]
@@ -166,6 +168,14 @@ public class EndlessTests : EnemyPlay
         Assert.Equal(200, GameGlobalData.StarAmount);
         Assert.Equal(0, (int)Mode.ChooseAgainLeft);
         Assert.True(Panel.CategorySelectArea.activeSelf);
+        // A re-pick that the run's stars only part pay spends them all and the rest of the saved.
+        Mode.StarGotInRuntime = 700;
+        Mode.ChooseAgainLeft = 1;
+        Host.Execute("click UICanvas/PanelEndlessLevelComplete/CategorySelectArea/BtnGuns OnPointerClick");
+        Engine.Tick(1f / 60f);
+        Host.Execute("click UICanvas/PanelEndlessLevelComplete/ItemSelectArea/BackToChooseAgainBtn OnPointerClick");
+        Assert.Equal(100, GameGlobalData.StarAmount);
+        Assert.Equal(0, (int)Mode.StarGotInRuntime);
 
         Host.Execute("click UICanvas/PanelEndlessLevelComplete/CategorySelectArea/BtnGuns OnPointerClick");
         Engine.Tick(1f / 60f);
@@ -242,8 +252,8 @@ public class EndlessTests : EnemyPlay
         Mode.GoNextLevel();
         Engine.Run(101f);
         // Level 21 lasts 4 x 21 + 18..40 s, capped at 100, 22 % of it free: 78 s of gorillas that
-        // die in 1300 / (1050 x 0.9) s each.
-        Assert.Equal(945f, conf.GuessDPS, 1);
+        // die in 1300 / (1050 x 0.9) s each; the conf keeps its own guessed DPS.
+        Assert.Equal(20f, conf.GuessDPS);
         Assert.Equal(56, GamePlayCtrl.Instance.EnemyParent.GetComponentsInChildren<EnemyGorilla>().Length);
     }
 
