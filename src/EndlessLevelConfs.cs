@@ -38,14 +38,14 @@ public class EndlessLevelConfs : MonoBehaviour
 				levelName = "Level_High";
 			}
 		}
-		Transform transform = base.transform.Find(confName).Find(levelName);
+		Transform levelTrans = base.transform.Find(confName).Find(levelName);
 		// Returns null when the level child or its component is absent.
-		if (transform != null)
+		if (levelTrans != null)
 		{
-			ArcadeLevelPickConf component = transform.GetComponent<ArcadeLevelPickConf>();
-			if (component != null)
+			ArcadeLevelPickConf pickConf = levelTrans.GetComponent<ArcadeLevelPickConf>();
+			if (pickConf != null)
 			{
-				return component;
+				return pickConf;
 			}
 		}
 		return null;
@@ -59,13 +59,13 @@ public class EndlessLevelConfs : MonoBehaviour
 		string loadPath = "ArcadeLevelRewardConf";
 		Transform recordsTrans = base.transform.Find(loadPath);
 		string key = "Level_Reg";
-		Transform transform = recordsTrans.Find(key);
-		if (transform != null)
+		Transform levelTrans = recordsTrans.Find(key);
+		if (levelTrans != null)
 		{
-			ArcadeLevelRewardConf component = transform.GetComponent<ArcadeLevelRewardConf>();
-			if (component != null)
+			ArcadeLevelRewardConf rewardConf = levelTrans.GetComponent<ArcadeLevelRewardConf>();
+			if (rewardConf != null)
 			{
-				return component;
+				return rewardConf;
 			}
 		}
 		return null;

@@ -274,13 +274,13 @@ public class EndlessLevelCtrl : LevelCtrl
 			EnemyTypeList.EnemyRuntimeData[] runtimeDatas = new EnemyTypeList.EnemyRuntimeData[typeCount];
 			for (int k = 0; k < pickedRows.Length; k++)
 			{
-				EnemyTypeList.EnemyRuntimeData runtimeDataByWrapName = MonoSingleton<GamePlayCtrl>.Instance.EnemyList.GetRuntimeDataByWrapName(pickedRows[k].EnemyWrap.gameObject.name);
-				if (runtimeDataByWrapName == null)
+				EnemyTypeList.EnemyRuntimeData runtimeData = MonoSingleton<GamePlayCtrl>.Instance.EnemyList.GetRuntimeDataByWrapName(pickedRows[k].EnemyWrap.gameObject.name);
+				if (runtimeData == null)
 				{
 					Debug.LogError("can not find enemy runtime data:" + pickedRows[k].EnemyWrap.gameObject.name);
 					break;
 				}
-				runtimeDatas[k] = runtimeDataByWrapName;
+				runtimeDatas[k] = runtimeData;
 			}
 			// Level 5 gives 20 plus 18 to 40, so 38 to 60 seconds. From level 21 on it is always
 			// the 100 cap.
@@ -359,10 +359,10 @@ public class EndlessLevelCtrl : LevelCtrl
 				{
 					if (usedTime + runtimeDatas[k].GetDeathDuration(pickConf.GuessDPS) + freeTime <= levelDuration)
 					{
-						ArcadeLevelCtrl.ComputerEnemyPick computerEnemyPick = new ArcadeLevelCtrl.ComputerEnemyPick();
-						computerEnemyPick.RuntimeData = runtimeDatas[k];
-						computerEnemyPick.PickRow = pickedRows[k];
-						fitPicks.Add(computerEnemyPick);
+						ArcadeLevelCtrl.ComputerEnemyPick fitPick = new ArcadeLevelCtrl.ComputerEnemyPick();
+						fitPick.RuntimeData = runtimeDatas[k];
+						fitPick.PickRow = pickedRows[k];
+						fitPicks.Add(fitPick);
 					}
 				}
 				// Nothing else fits, so the budget is spent.

@@ -211,7 +211,7 @@ public class EndlessQuickStartCtrl : MonoBehaviour
             gunConfs[i] = RewardConf.Guns[i].Clone();
         }
 
-        List<ArcadeLevelRewardConf.ItemRewardConf> list = new List<ArcadeLevelRewardConf.ItemRewardConf>();
+        List<ArcadeLevelRewardConf.ItemRewardConf> pool = new List<ArcadeLevelRewardConf.ItemRewardConf>();
 
         for (int i = 0; i < gunConfs.Length; i++)
         {
@@ -220,7 +220,7 @@ public class EndlessQuickStartCtrl : MonoBehaviour
                 continue;
             }
 
-            list.Add(gunConfs[i]);
+            pool.Add(gunConfs[i]);
         }
 
 
@@ -228,16 +228,16 @@ public class EndlessQuickStartCtrl : MonoBehaviour
         string[] itemClassNames = new string[useAmount];
         for (int k = 0; k < useAmount; k++)
         {
-            int[] weights = new int[list.Count];
-            for (int idx = 0; idx < list.Count; idx++)
+            int[] weights = new int[pool.Count];
+            for (int idx = 0; idx < pool.Count; idx++)
             {
-                weights[idx] = list[idx].RandomWeight;
+                weights[idx] = pool[idx].RandomWeight;
             }
 
             int selIdx = RandomUtil.RandomIdxUseWeight(weights);
-            itemClassNames[k] = list[selIdx].ItemClassName;
+            itemClassNames[k] = pool[selIdx].ItemClassName;
             // Removing the pick keeps later draws distinct.
-            list.RemoveAt(selIdx);
+            pool.RemoveAt(selIdx);
         }
 
 
@@ -280,10 +280,10 @@ public class EndlessQuickStartCtrl : MonoBehaviour
         {
             if (!returnAll[i].HasUnlocked())
             {
-                string qwe = returnAll[i].GetType().Name;
+                string lockedName = returnAll[i].GetType().Name;
                 for (int j = 0; j < skillConfs.Length; j++)
                 {
-                    if (skillConfs[j].ItemClassName == qwe)
+                    if (skillConfs[j].ItemClassName == lockedName)
                     { //qu xiao
                         skillConfs[j].ItemClassName = "";
                         break;
@@ -296,7 +296,7 @@ public class EndlessQuickStartCtrl : MonoBehaviour
 
 
 
-        List<ArcadeLevelRewardConf.ItemRewardConf> list = new List<ArcadeLevelRewardConf.ItemRewardConf>();
+        List<ArcadeLevelRewardConf.ItemRewardConf> pool = new List<ArcadeLevelRewardConf.ItemRewardConf>();
 
         for (int i = 0; i < skillConfs.Length; i++)
         {
@@ -305,7 +305,7 @@ public class EndlessQuickStartCtrl : MonoBehaviour
                 continue;
             }
 
-            list.Add(skillConfs[i]);
+            pool.Add(skillConfs[i]);
         }
 
 
@@ -314,15 +314,15 @@ public class EndlessQuickStartCtrl : MonoBehaviour
         string[] itemClassNames = new string[useAmount];
         for (int k = 0; k < useAmount; k++)
         {
-            int[] weights = new int[list.Count];
-            for (int idx = 0; idx < list.Count; idx++)
+            int[] weights = new int[pool.Count];
+            for (int idx = 0; idx < pool.Count; idx++)
             {
-                weights[idx] = list[idx].RandomWeight;
+                weights[idx] = pool[idx].RandomWeight;
             }
 
             int selIdx = RandomUtil.RandomIdxUseWeight(weights);
-            itemClassNames[k] = list[selIdx].ItemClassName;
-            list.RemoveAt(selIdx);
+            itemClassNames[k] = pool[selIdx].ItemClassName;
+            pool.RemoveAt(selIdx);
         }
 
 
