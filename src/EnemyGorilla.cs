@@ -76,11 +76,11 @@ public class EnemyGorilla : Enemy
                 }
                 if (!string.IsNullOrEmpty(ParticleOnLand))
                 {
-                    SimpleParticleItem particleByFullName = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName(ParticleOnLand, MonoSingleton<GamePlayCtrl>.Instance.GamePlay.transform);
-                    if (particleByFullName != null)
+                    SimpleParticleItem landParticle = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName(ParticleOnLand, MonoSingleton<GamePlayCtrl>.Instance.GamePlay.transform);
+                    if (landParticle != null)
                     {
-                        particleByFullName.transform.position = transform.position;
-                        particleByFullName.PlayParticle();
+                        landParticle.transform.position = transform.position;
+                        landParticle.PlayParticle();
                     }
                 }
             }

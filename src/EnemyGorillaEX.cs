@@ -72,11 +72,11 @@ public class EnemyGorillaEX : Enemy
                 }
                 if (!string.IsNullOrEmpty(ParticleOnLand))
                 {
-                    SimpleParticleItem particleByFullName = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName(ParticleOnLand, MonoSingleton<GamePlayCtrl>.Instance.GamePlay.transform);
-                    if (particleByFullName != null)
+                    SimpleParticleItem landParticle = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName(ParticleOnLand, MonoSingleton<GamePlayCtrl>.Instance.GamePlay.transform);
+                    if (landParticle != null)
                     {
-                        particleByFullName.transform.position = transform.position;
-                        particleByFullName.PlayParticle();
+                        landParticle.transform.position = transform.position;
+                        landParticle.PlayParticle();
                     }
                 }
                 // Alternates on normal landings: a landing with the count at 0 sets it to 1, and
