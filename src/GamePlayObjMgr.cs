@@ -51,7 +51,7 @@ public class GamePlayObjMgr : MonoBehaviour
 			return null;
 		}
 		Bullet component = pool.Fetch(parent).GetComponent<Bullet>();
-		if (!(component != null))
+		if (component == null)
 		{
 			return null;
 		}
@@ -82,7 +82,7 @@ public class GamePlayObjMgr : MonoBehaviour
 			return null;
 		}
 		SimpleAnimFX component = pool.Fetch(parent).GetComponent<SimpleAnimFX>();
-		if (!(component != null))
+		if (component == null)
 		{
 			return null;
 		}
@@ -111,7 +111,7 @@ public class GamePlayObjMgr : MonoBehaviour
 			return null;
 		}
 		SimpleAnimFX component = pool.Fetch(parent).GetComponent<SimpleAnimFX>();
-		if (!(component != null))
+		if (component == null)
 		{
 			return null;
 		}
@@ -150,7 +150,7 @@ public class GamePlayObjMgr : MonoBehaviour
 			return null;
 		}
 		Gun component = pool.Fetch(parent).GetComponent<Gun>();
-		if (!(component != null))
+		if (component == null)
 		{
 			return null;
 		}
@@ -176,7 +176,7 @@ public class GamePlayObjMgr : MonoBehaviour
 			return null;
 		}
 		SimpleParticleItem component = pool.Fetch(parent).GetComponent<SimpleParticleItem>();
-		if (!(component != null))
+		if (component == null)
 		{
 			return null;
 		}

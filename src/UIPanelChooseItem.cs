@@ -734,7 +734,7 @@ public class UIPanelChooseItem : UIPanel
 		for (int i = 0; i < notCurrentItems.Count; i++)
 		{
 			UIItem component = notCurrentItems[i].GetComponent<UIItem>();
-			if (!(component == null) && component.OnSelectImage != null)
+			if (component != null && component.OnSelectImage != null)
 			{
 				component.OnSelectImage.gameObject.SetActive(false);
 			}
