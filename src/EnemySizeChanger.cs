@@ -15,7 +15,7 @@ public class EnemySizeChanger : Enemy {
     protected override void OnHitNotDieDo(Bullet bullet) {
         // Scale follows HP lost and reaches FinalSize once ToFinalHPLosePercent of HP is gone.
         // Example: start 0.3, final 1, 35 of 100 lost gives 0.35 / 0.7 = 0.5, so size 0.65.
-        float lostTotalHpPercent = (float)(HPMax - _hpCurrent) / 1f / HPMax;
+        float lostTotalHpPercent = (HPMax - _hpCurrent) / 1f / HPMax;
         lostTotalHpPercent = lostTotalHpPercent / ToFinalHPLosePercent;
         if (lostTotalHpPercent > 1f)
             lostTotalHpPercent = 1f;

@@ -13,7 +13,7 @@ public class EnemySizeChangerEX: Enemy {
     }
 
     protected override void OnHitNotDieDo(Bullet bullet) {
-        float lostTotalHpPercent = (float)(HPMax - _hpCurrent) / 1f / HPMax;
+        float lostTotalHpPercent = (HPMax - _hpCurrent) / 1f / HPMax;
         lostTotalHpPercent = lostTotalHpPercent / ToFinalHPLosePercent;
         if (lostTotalHpPercent > 1f)
             lostTotalHpPercent = 1f;

@@ -145,7 +145,7 @@ public class EnemySnakeEX : EnemyMotherAndChildren
         base.transform.localPosition = new Vector3(base.transform.localPosition.x, 99f, base.transform.localPosition.z);
         MonoSingleton<GamePlayCtrl>.Instance.NeedUpdateLight();
         // Sets the escape baseline to the damage taken so far. HPMax must be nonzero.
-        float num = (float)(this.HPMax - this._hpCurrent) / (float)this.HPMax;
+        float num = (float)(this.HPMax - this._hpCurrent) / this.HPMax;
         this._lastOnDamagePercent = num;
         float time = UnityEngine.Random.Range(this.HideTimeSecMin, this.HideTimeSecMax);
         base.Invoke("ShowSelfAct", time);
@@ -169,7 +169,7 @@ public class EnemySnakeEX : EnemyMotherAndChildren
         // Hits taken while hidden never trigger an escape.
         if (this.ActState != EnemySnakeEX.EActState.Hidden)
         {
-            float num = (float)(this.HPMax - this._hpCurrent) / (float)this.HPMax;
+            float num = (float)(this.HPMax - this._hpCurrent) / this.HPMax;
             // With 0.34 and a baseline of 0.10, hiding happens once lost HP reaches 0.44.
             if (num - this._lastOnDamagePercent >= this.EscapeDamagePercent)
             {

@@ -22,7 +22,7 @@ public class UIAchGotTipItem : MonoBehaviour {
         float offsetX44inch = 0;
         // A screen wider than 2.05:1 moves the resting X by 120. For example, 2436 / 1125 ≈ 2.17
         // rests at 120, while 1920 / 1080 ≈ 1.78 rests at 0.
-        if ((float)Screen.width / (float)Screen.height > 2.05f) {
+        if ((float)Screen.width / Screen.height > 2.05f) {
             offsetX44inch = 120;
         }
         BG.DOFade(1.0f, 0.2f).SetLoops(-1, LoopType.Yoyo);
