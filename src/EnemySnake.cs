@@ -49,8 +49,7 @@ public class EnemySnake : EnemyMotherAndChildren
             }
             else
             {
-                float num2 = UnityEngine.Random.Range(this.AttackIntervoleMin, this.AttackIntervoleMax);
-                num += num2;
+                num += UnityEngine.Random.Range(this.AttackIntervoleMin, this.AttackIntervoleMax);
                 base.Invoke("DoAttack", this.WaitAfterShowSelf + num);
             }
         }
@@ -113,8 +112,7 @@ public class EnemySnake : EnemyMotherAndChildren
         base.transform.localPosition = new Vector3(base.transform.localPosition.x, 99f, base.transform.localPosition.z);
         MonoSingleton<GamePlayCtrl>.Instance.NeedUpdateLight();
         // Sets the escape baseline to the damage taken so far. HPMax must be nonzero.
-        float num = (float)(this.HPMax - this._hpCurrent) / this.HPMax;
-        this._lastOnDamagePercent = num;
+        this._lastOnDamagePercent = (float)(this.HPMax - this._hpCurrent) / this.HPMax;
         float time = UnityEngine.Random.Range(this.HideTimeSecMin, this.HideTimeSecMax);
         base.Invoke("ShowSelfAct", time);
     }

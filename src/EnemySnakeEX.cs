@@ -46,15 +46,13 @@ public class EnemySnakeEX : EnemyMotherAndChildren
             }
             else if (i == this.AttackAmount - 1)
             {
-                float num2 = UnityEngine.Random.Range(this.AttackIntervoleMin, this.AttackIntervoleMax);
-                num += num2;
+                num += UnityEngine.Random.Range(this.AttackIntervoleMin, this.AttackIntervoleMax);
                 num += this.FocusDelayTime;
                 base.Invoke("DoAttackShootFocus", this.WaitAfterShowSelf + num);
             }
             else
             {
-                float num3 = UnityEngine.Random.Range(this.AttackIntervoleMin, this.AttackIntervoleMax);
-                num += num3;
+                num += UnityEngine.Random.Range(this.AttackIntervoleMin, this.AttackIntervoleMax);
                 base.Invoke("DoAttack", this.WaitAfterShowSelf + num);
             }
         }
@@ -145,8 +143,7 @@ public class EnemySnakeEX : EnemyMotherAndChildren
         base.transform.localPosition = new Vector3(base.transform.localPosition.x, 99f, base.transform.localPosition.z);
         MonoSingleton<GamePlayCtrl>.Instance.NeedUpdateLight();
         // Sets the escape baseline to the damage taken so far. HPMax must be nonzero.
-        float num = (float)(this.HPMax - this._hpCurrent) / this.HPMax;
-        this._lastOnDamagePercent = num;
+        this._lastOnDamagePercent = (float)(this.HPMax - this._hpCurrent) / this.HPMax;
         float time = UnityEngine.Random.Range(this.HideTimeSecMin, this.HideTimeSecMax);
         base.Invoke("ShowSelfAct", time);
         // CancelInvoke dropped StopShootBeam, so a beam or charge in progress must be switched off
