@@ -11,8 +11,8 @@ public class EnemySnake : EnemyMotherAndChildren
         base.Start();
         // The first appearance uses the start height range, and ShowSelf(false) keeps it rather
         // than picking from the act area.
-        float localYMin = UnityEngine.Random.Range(this.StartLocalYMin, this.StartLocalYMax);
-        base.transform.localPosition = new Vector3(base.transform.localPosition.x, localYMin, base.transform.localPosition.z);
+        float localY = UnityEngine.Random.Range(this.StartLocalYMin, this.StartLocalYMax);
+        base.transform.localPosition = new Vector3(base.transform.localPosition.x, localY, base.transform.localPosition.z);
         this.ShowSelf(false);
     }
 
@@ -21,8 +21,8 @@ public class EnemySnake : EnemyMotherAndChildren
         this.ActState = EnemySnake.EActState.Idle;
         if (useRandomPosition)
         {
-            float localYMin = UnityEngine.Random.Range(this.ActAreaLocalYMin, this.ActAreaLocalYMax);
-            base.transform.localPosition = new Vector3(base.transform.localPosition.x, localYMin, base.transform.localPosition.z);
+            float localY = UnityEngine.Random.Range(this.ActAreaLocalYMin, this.ActAreaLocalYMax);
+            base.transform.localPosition = new Vector3(base.transform.localPosition.x, localY, base.transform.localPosition.z);
         }
         if (!string.IsNullOrEmpty(this.ShowSelfPE))
         {
@@ -37,10 +37,10 @@ public class EnemySnake : EnemyMotherAndChildren
         {
             MonoSingleton<GamePlayCtrl>.Instance.SoundEffectOM.PlayCommonSoundEffect(this.ShowSelfSound, false);
         }
-        // num adds up the random gaps between attacks. With the defaults and gaps of 0.8 and 1.0,
+        // delaySum adds up the random gaps between attacks. With the defaults and gaps of 0.8 and 1.0,
         // attacks run at 2, 2.8 and 3.8 and hiding happens at 6.8. With AttackAmount 0 there are
         // no attacks and hiding happens at WaitAfterShowSelf + GoHideDelay.
-        float num = 0f;
+        float delaySum = 0f;
         for (int i = 0; i < this.AttackAmount; i++)
         {
             if (i == 0)
@@ -49,11 +49,11 @@ public class EnemySnake : EnemyMotherAndChildren
             }
             else
             {
-                num += UnityEngine.Random.Range(this.AttackIntervoleMin, this.AttackIntervoleMax);
-                base.Invoke("DoAttack", this.WaitAfterShowSelf + num);
+                delaySum += UnityEngine.Random.Range(this.AttackIntervoleMin, this.AttackIntervoleMax);
+                base.Invoke("DoAttack", this.WaitAfterShowSelf + delaySum);
             }
         }
-        base.Invoke("HideSelf", this.WaitAfterShowSelf + num + this.GoHideDelay);
+        base.Invoke("HideSelf", this.WaitAfterShowSelf + delaySum + this.GoHideDelay);
     }
 
     public void ShowSelfAct()
@@ -130,11 +130,11 @@ public class EnemySnake : EnemyMotherAndChildren
         // Hits taken while hidden never trigger an escape.
         if (this.ActState != EnemySnake.EActState.Hidden)
         {
-            float num = (float)(this.HPMax - this._hpCurrent) / this.HPMax;
+            float lostHpPercent = (float)(this.HPMax - this._hpCurrent) / this.HPMax;
             // With 0.34 and a baseline of 0.10, hiding happens once lost HP reaches 0.44.
-            if (num - this._lastOnDamagePercent >= this.EscapeDamagePercent)
+            if (lostHpPercent - this._lastOnDamagePercent >= this.EscapeDamagePercent)
             {
-                this._lastOnDamagePercent = num;
+                this._lastOnDamagePercent = lostHpPercent;
                 if (!string.IsNullOrEmpty(this.EscapeSound))
                 {
                     MonoSingleton<GamePlayCtrl>.Instance.SoundEffectOM.PlayCommonSoundEffect(this.EscapeSound, false);

@@ -9,8 +9,8 @@ public class EnemySnakeEX : EnemyMotherAndChildren
     protected override void Start()
     {
         base.Start();
-        float localYMin = UnityEngine.Random.Range(this.StartLocalYMin, this.StartLocalYMax);
-        base.transform.localPosition = new Vector3(base.transform.localPosition.x, localYMin, base.transform.localPosition.z);
+        float localY = UnityEngine.Random.Range(this.StartLocalYMin, this.StartLocalYMax);
+        base.transform.localPosition = new Vector3(base.transform.localPosition.x, localY, base.transform.localPosition.z);
         this.ShowSelf(false);
     }
 
@@ -19,8 +19,8 @@ public class EnemySnakeEX : EnemyMotherAndChildren
         this.ActState = EnemySnakeEX.EActState.Idle;
         if (useRandomPosition)
         {
-            float localYMin = UnityEngine.Random.Range(this.ActAreaLocalYMin, this.ActAreaLocalYMax);
-            base.transform.localPosition = new Vector3(base.transform.localPosition.x, localYMin, base.transform.localPosition.z);
+            float localY = UnityEngine.Random.Range(this.ActAreaLocalYMin, this.ActAreaLocalYMax);
+            base.transform.localPosition = new Vector3(base.transform.localPosition.x, localY, base.transform.localPosition.z);
         }
         if (!string.IsNullOrEmpty(this.ShowSelfPE))
         {
@@ -37,7 +37,7 @@ public class EnemySnakeEX : EnemyMotherAndChildren
         }
         // The last attack adds FocusDelayTime on top of its gap. With the defaults and gaps of 0.8
         // and 1.0: attacks at 2 and 2.8, focus at 5.3, beam at 8.3 until 9.5, hide at 11.3.
-        float num = 0f;
+        float delaySum = 0f;
         for (int i = 0; i < this.AttackAmount; i++)
         {
             if (i == 0)
@@ -46,18 +46,18 @@ public class EnemySnakeEX : EnemyMotherAndChildren
             }
             else if (i == this.AttackAmount - 1)
             {
-                num += UnityEngine.Random.Range(this.AttackIntervoleMin, this.AttackIntervoleMax);
-                num += this.FocusDelayTime;
-                base.Invoke("DoAttackShootFocus", this.WaitAfterShowSelf + num);
+                delaySum += UnityEngine.Random.Range(this.AttackIntervoleMin, this.AttackIntervoleMax);
+                delaySum += this.FocusDelayTime;
+                base.Invoke("DoAttackShootFocus", this.WaitAfterShowSelf + delaySum);
             }
             else
             {
-                num += UnityEngine.Random.Range(this.AttackIntervoleMin, this.AttackIntervoleMax);
-                base.Invoke("DoAttack", this.WaitAfterShowSelf + num);
+                delaySum += UnityEngine.Random.Range(this.AttackIntervoleMin, this.AttackIntervoleMax);
+                base.Invoke("DoAttack", this.WaitAfterShowSelf + delaySum);
             }
         }
         // FocusTime is always added, even when no focus attack is scheduled.
-        base.Invoke("HideSelf", this.WaitAfterShowSelf + num + this.GoHideDelay + this.FocusTime);
+        base.Invoke("HideSelf", this.WaitAfterShowSelf + delaySum + this.GoHideDelay + this.FocusTime);
     }
 
     public void ShowSelfAct()
@@ -166,11 +166,11 @@ public class EnemySnakeEX : EnemyMotherAndChildren
         // Hits taken while hidden never trigger an escape.
         if (this.ActState != EnemySnakeEX.EActState.Hidden)
         {
-            float num = (float)(this.HPMax - this._hpCurrent) / this.HPMax;
+            float lostHpPercent = (float)(this.HPMax - this._hpCurrent) / this.HPMax;
             // With 0.34 and a baseline of 0.10, hiding happens once lost HP reaches 0.44.
-            if (num - this._lastOnDamagePercent >= this.EscapeDamagePercent)
+            if (lostHpPercent - this._lastOnDamagePercent >= this.EscapeDamagePercent)
             {
-                this._lastOnDamagePercent = num;
+                this._lastOnDamagePercent = lostHpPercent;
                 if (!string.IsNullOrEmpty(this.EscapeSound))
                 {
                     MonoSingleton<GamePlayCtrl>.Instance.SoundEffectOM.PlayCommonSoundEffect(this.EscapeSound, false);
