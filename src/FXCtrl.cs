@@ -52,20 +52,20 @@ public class FXCtrl : MonoBehaviour
 		}
 		else if (enemy.SkinType == Enemy.ESkinType.Shell)
 		{
-			SimpleParticleItem particleByFullName2 = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName("ParticleOnHitPools.BodyShellOnHit2", this.FXPlayParent);
-			if (particleByFullName2 != null)
+			SimpleParticleItem shellParticle = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName("ParticleOnHitPools.BodyShellOnHit2", this.FXPlayParent);
+			if (shellParticle != null)
 			{
-				particleByFullName2.transform.position = enemy.transform.position + vector;
-				particleByFullName2.PlayParticle();
+				shellParticle.transform.position = enemy.transform.position + vector;
+				shellParticle.PlayParticle();
 			}
 		}
 		else if (enemy.SkinType == Enemy.ESkinType.Glass)
 		{
-			SimpleParticleItem particleByFullName3 = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName("ParticleOnHitPools.BodyGlassOnHit", this.FXPlayParent);
-			if (particleByFullName3 != null)
+			SimpleParticleItem glassParticle = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName("ParticleOnHitPools.BodyGlassOnHit", this.FXPlayParent);
+			if (glassParticle != null)
 			{
-				particleByFullName3.transform.position = enemy.transform.position + vector;
-				particleByFullName3.PlayParticle();
+				glassParticle.transform.position = enemy.transform.position + vector;
+				glassParticle.PlayParticle();
 			}
 		}
 		else
@@ -95,16 +95,16 @@ public class FXCtrl : MonoBehaviour
 				// effects below.
 				if (!string.IsNullOrEmpty(enemy.FXNameOnDead))
 				{
-					string[] array = enemy.FXNameOnDead.Split(new char[]
+					string[] fxNameParts = enemy.FXNameOnDead.Split(new char[]
 					{
 						'.'
 					});
-					if (array.Length != 2)
+					if (fxNameParts.Length != 2)
 					{
 						Debug.LogError("bad FXNameOnDead:" + enemy.FXNameOnDead);
 						return;
 					}
-					SimpleAnimFX fxbyName = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetFXByName(array[0], array[1], this.FXPlayParent);
+					SimpleAnimFX fxbyName = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetFXByName(fxNameParts[0], fxNameParts[1], this.FXPlayParent);
 					if (fxbyName != null)
 					{
 						fxbyName.transform.position = enemy.transform.position;
@@ -129,11 +129,11 @@ public class FXCtrl : MonoBehaviour
 			{
 				fullName = "ParticleOnHitPools.BodyOnHitHX";
 			}
-			SimpleParticleItem particleByFullName4 = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName(fullName, this.FXPlayParent);
-			if (particleByFullName4 != null)
+			SimpleParticleItem bodyParticle = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName(fullName, this.FXPlayParent);
+			if (bodyParticle != null)
 			{
-				particleByFullName4.transform.position = enemy.transform.position + vector;
-				particleByFullName4.PlayParticle();
+				bodyParticle.transform.position = enemy.transform.position + vector;
+				bodyParticle.PlayParticle();
 			}
 		}
 		// The plasma, critical and bullet effects stack on top of the skin effect, each checked on
@@ -148,21 +148,21 @@ public class FXCtrl : MonoBehaviour
 		}
 		if (bullet.IsCritical)
 		{
-			SimpleParticleItem particleByFullName5 = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName("ParticleOnHitPools.OnCriticalHit", this.FXPlayParent);
-			if (particleByFullName5 != null)
+			SimpleParticleItem criticalParticle = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName("ParticleOnHitPools.OnCriticalHit", this.FXPlayParent);
+			if (criticalParticle != null)
 			{
-				particleByFullName5.transform.position = enemy.transform.position + vector;
-				particleByFullName5.PlayParticle();
+				criticalParticle.transform.position = enemy.transform.position + vector;
+				criticalParticle.PlayParticle();
 			}
 		}
 		if (!string.IsNullOrEmpty(bullet.OnHitParticalEffect))
 		{
-			SimpleParticleItem particleByFullName6 = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName(bullet.OnHitParticalEffect, this.FXPlayParent);
-			if (particleByFullName6 != null)
+			SimpleParticleItem bulletParticle = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName(bullet.OnHitParticalEffect, this.FXPlayParent);
+			if (bulletParticle != null)
 			{
 				// Placed at the enemy centre, without the offset the other effects use.
-				particleByFullName6.transform.position = enemy.transform.position;
-				particleByFullName6.PlayParticle();
+				bulletParticle.transform.position = enemy.transform.position;
+				bulletParticle.PlayParticle();
 			}
 		}
 	}
@@ -219,11 +219,11 @@ public class FXCtrl : MonoBehaviour
 			{
 				fullName = "ParticleOnHitPools.BodyOnHitHX";
 			}
-			SimpleParticleItem particleByFullName2 = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName(fullName, this.FXPlayParent);
-			if (particleByFullName2 != null)
+			SimpleParticleItem bodyParticle = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName(fullName, this.FXPlayParent);
+			if (bodyParticle != null)
 			{
-				particleByFullName2.transform.position = bodyPart.transform.position + vector;
-				particleByFullName2.PlayParticle();
+				bodyParticle.transform.position = bodyPart.transform.position + vector;
+				bodyParticle.PlayParticle();
 			}
 		}
 		if (bullet.BulletCategory == Bullet.EBulletCategory.Plasma)
@@ -236,11 +236,11 @@ public class FXCtrl : MonoBehaviour
 		}
 		if (bullet.IsCritical)
 		{
-			SimpleParticleItem particleByFullName3 = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName("ParticleOnHitPools.OnCriticalHit", this.FXPlayParent);
-			if (particleByFullName3 != null)
+			SimpleParticleItem criticalParticle = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName("ParticleOnHitPools.OnCriticalHit", this.FXPlayParent);
+			if (criticalParticle != null)
 			{
-				particleByFullName3.transform.position = bodyPart.transform.position + vector;
-				particleByFullName3.PlayParticle();
+				criticalParticle.transform.position = bodyPart.transform.position + vector;
+				criticalParticle.PlayParticle();
 			}
 		}
 	}
