@@ -149,14 +149,14 @@ public class UIPanelChooseItem : UIPanel
 			}
 			else if (MonoSingleton<GamePlayCtrl>.Instance.ArcadeLevelMode.Charactor == ArcadeLevelModeCtrl.ECharactor.Hacker)
 			{
-				int num = 13;
+				int overheatPercent = 13;
 				if (MonoSingleton<GamePlayCtrl>.Instance.ArcadeLevelMode.Difficulty == ArcadeLevelModeCtrl.EDifficulty.Hard)
 				{
-					num = 8;
+					overheatPercent = 8;
 				}
 				// With RandomIdx returning 0..99, Overheat replaces every other choice with a 13
 				// in 100 chance, or 8 in 100 on Hard.
-				if (RandomUtil.RandomIdx(100, false) < num)
+				if (RandomUtil.RandomIdx(100, false) < overheatPercent)
 				{
 					this.BtnOverheat.SetActive(true);
 					this.BtnGunUpgrade.SetActive(false);
@@ -177,43 +177,43 @@ public class UIPanelChooseItem : UIPanel
 			MonoSingleton<GamePlayCtrl>.Instance.ArcadeLevelMode.RestoreCanUseCnt,
 			")"
 		});
-		UISeqItem component2 = this.BtnRestoreHP.GetComponent<UISeqItem>();
+		UISeqItem restoreSeqItem = this.BtnRestoreHP.GetComponent<UISeqItem>();
 		// Grey by default; the text turns white only when a restore can actually be used.
 		this.RestoreHPTxt.color = new Color(0.5f, 0.5f, 0.5f);
 		// At full HP the restore button stays visible but greyed and skipped by the sequence
 		// controller. Otherwise it depends on CanUseRestoreHP.
 		if (MonoSingleton<GamePlayCtrl>.Instance.Player.CurrentHP == MonoSingleton<GamePlayCtrl>.Instance.Player.MaxHP)
 		{
-			Button component3 = this.BtnRestoreHP.GetComponent<Button>();
-			if (component3 != null)
+			Button restoreBtn = this.BtnRestoreHP.GetComponent<Button>();
+			if (restoreBtn != null)
 			{
-				component3.interactable = false;
+				restoreBtn.interactable = false;
 			}
-			if (component2 != null)
+			if (restoreSeqItem != null)
 			{
-				this.BtnSeqController.AddTempSkipIdxByItem(component2);
+				this.BtnSeqController.AddTempSkipIdxByItem(restoreSeqItem);
 			}
 		}
 		else
 		{
-			Button component4 = this.BtnRestoreHP.GetComponent<Button>();
-			if (component4 != null)
+			Button restoreBtn = this.BtnRestoreHP.GetComponent<Button>();
+			if (restoreBtn != null)
 			{
 				if (MonoSingleton<GamePlayCtrl>.Instance.ArcadeLevelMode.CanUseRestoreHP())
 				{
-					component4.interactable = true;
-					if (component2 != null)
+					restoreBtn.interactable = true;
+					if (restoreSeqItem != null)
 					{
-						this.BtnSeqController.RemoveTempSkipIdxByItem(component2);
+						this.BtnSeqController.RemoveTempSkipIdxByItem(restoreSeqItem);
 					}
 					this.RestoreHPTxt.color = new Color(1f, 1f, 1f);
 				}
 				else
 				{
-					component4.interactable = false;
-					if (component2 != null)
+					restoreBtn.interactable = false;
+					if (restoreSeqItem != null)
 					{
-						this.BtnSeqController.AddTempSkipIdxByItem(component2);
+						this.BtnSeqController.AddTempSkipIdxByItem(restoreSeqItem);
 					}
 				}
 			}
