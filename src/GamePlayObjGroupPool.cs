@@ -40,23 +40,23 @@ public class GamePlayObjGroupPool : MonoBehaviour
 			RecycleParents = new Transform[Templates.Length];
 			for (int j = 0; j < Templates.Length; j++)
 			{
-				GameObject gameObject = new GameObject("RecycleParent" + j);
-				gameObject.transform.SetParent(base.transform);
-				RecycleParents[j] = gameObject.transform;
+				GameObject newParent = new GameObject("RecycleParent" + j);
+				newParent.transform.SetParent(base.transform);
+				RecycleParents[j] = newParent.transform;
 			}
 		}
 	}
 
 	public Transform Fetch(Transform newParentTrans)
 	{
-		int num = 0;
+		int templateIdx = 0;
 		if (FetchStyle == EFetchStyle.Random)
 		{
-			num = RandomUtil.RandomIdx(Templates.Length);
+			templateIdx = RandomUtil.RandomIdx(Templates.Length);
 		}
 		else if (FetchStyle == EFetchStyle.Sequence)
 		{
-			num = _seqIdx;
+			templateIdx = _seqIdx;
 			_seqIdx++;
 			// Sequence cycles through the templates, e.g. with 3 templates it gives 0, 1, 2, 0.
 			if (_seqIdx >= Templates.Length)
@@ -64,27 +64,27 @@ public class GamePlayObjGroupPool : MonoBehaviour
 				_seqIdx = 0;
 			}
 		}
-		Transform transform = RecycleParents[num];
-		Transform transform2;
-		if (transform.childCount > 0)
+		Transform recycleParent = RecycleParents[templateIdx];
+		Transform fetched;
+		if (recycleParent.childCount > 0)
 		{
-			transform2 = transform.GetChild(0);
-			transform2.SetParent(newParentTrans);
+			fetched = recycleParent.GetChild(0);
+			fetched.SetParent(newParentTrans);
 		}
 		else
 		{
-			GameObject gameObject = Object.Instantiate(Templates[num], newParentTrans);
-			gameObject.name = Templates[num].name;
-			(gameObject.AddComponent(typeof(PoolItemTag)) as PoolItemTag).ToRecycleParent = transform;
-			transform2 = gameObject.transform;
+			GameObject created = Object.Instantiate(Templates[templateIdx], newParentTrans);
+			created.name = Templates[templateIdx].name;
+			(created.AddComponent(typeof(PoolItemTag)) as PoolItemTag).ToRecycleParent = recycleParent;
+			fetched = created.transform;
 		}
 		// The item is reset before it becomes active again.
-		IPoolItem component = transform2.GetComponent<IPoolItem>();
-		if (component != null)
+		IPoolItem poolItem = fetched.GetComponent<IPoolItem>();
+		if (poolItem != null)
 		{
-			component.ReuseReset();
+			poolItem.ReuseReset();
 		}
-		transform2.gameObject.SetActive(true);
-		return transform2;
+		fetched.gameObject.SetActive(true);
+		return fetched;
 	}
 }
