@@ -50,14 +50,14 @@ public class GamePlayObjMgr : MonoBehaviour
 			Debug.LogError("can not get pool:" + name + "Pool");
 			return null;
 		}
-		Bullet component = pool.Fetch(parent).GetComponent<Bullet>();
-		if (component == null)
+		Bullet bullet = pool.Fetch(parent).GetComponent<Bullet>();
+		if (bullet == null)
 		{
 			return null;
 		}
 		// Every fetch, including a reused bullet, gets a new index.
-		component.Idx = IdxMgr.GetNextBulletIdx();
-		return component;
+		bullet.Idx = IdxMgr.GetNextBulletIdx();
+		return bullet;
 	}
 
 	public void RecycleBullet(GameObject go)
@@ -81,12 +81,12 @@ public class GamePlayObjMgr : MonoBehaviour
 			Debug.LogError("can not get pool:" + name + "Pool");
 			return null;
 		}
-		SimpleAnimFX component = pool.Fetch(parent).GetComponent<SimpleAnimFX>();
-		if (component == null)
+		SimpleAnimFX bloodFX = pool.Fetch(parent).GetComponent<SimpleAnimFX>();
+		if (bloodFX == null)
 		{
 			return null;
 		}
-		return component;
+		return bloodFX;
 	}
 
 	public void RecycleBloodFX(SimpleAnimFX go)
@@ -110,12 +110,12 @@ public class GamePlayObjMgr : MonoBehaviour
 			Debug.LogError("can not get pool:" + name + "Pool");
 			return null;
 		}
-		SimpleAnimFX component = pool.Fetch(parent).GetComponent<SimpleAnimFX>();
-		if (component == null)
+		SimpleAnimFX fx = pool.Fetch(parent).GetComponent<SimpleAnimFX>();
+		if (fx == null)
 		{
 			return null;
 		}
-		return component;
+		return fx;
 	}
 
 	public GameObject GetFXGOByName(string dir, string name, Transform parent)
@@ -149,12 +149,12 @@ public class GamePlayObjMgr : MonoBehaviour
 			Debug.LogError("can not get pool:" + name + "Pool");
 			return null;
 		}
-		Gun component = pool.Fetch(parent).GetComponent<Gun>();
-		if (component == null)
+		Gun gun = pool.Fetch(parent).GetComponent<Gun>();
+		if (gun == null)
 		{
 			return null;
 		}
-		return component;
+		return gun;
 	}
 
 	public Gun GetGunByFullName(string fullname, Transform parent)
@@ -175,12 +175,12 @@ public class GamePlayObjMgr : MonoBehaviour
 			Debug.LogError("can not get pool:" + name + "Pool");
 			return null;
 		}
-		SimpleParticleItem component = pool.Fetch(parent).GetComponent<SimpleParticleItem>();
-		if (component == null)
+		SimpleParticleItem particle = pool.Fetch(parent).GetComponent<SimpleParticleItem>();
+		if (particle == null)
 		{
 			return null;
 		}
-		return component;
+		return particle;
 	}
 
 	public SimpleParticleItem GetParticleByFullName(string fullname, Transform parent)
