@@ -284,7 +284,7 @@ public class EndlessLevelCtrl : LevelCtrl
 			}
 			// Level 5 gives 20 plus 18 to 40, so 38 to 60 seconds. From level 21 on it is always
 			// the 100 cap.
-			float levelDuration = (float)(this.Level * 4) + UnityEngine.Random.Range(18f, 40f);
+			float levelDuration = this.Level * 4 + UnityEngine.Random.Range(18f, 40f);
 			if (levelDuration > 100f)
 			{
 				levelDuration = 100f;
@@ -297,7 +297,7 @@ public class EndlessLevelCtrl : LevelCtrl
 			if (MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.SubMode == EndlessLevelModeCtrl.ESubMode.Arcade && this.Level >= 4)
 			{
 				// From level 4, arcade takes GuessDPS from the table.
-				pickConf.GuessDPS = (float)this.GetGuessDpsInArcade();
+				pickConf.GuessDPS = this.GetGuessDpsInArcade();
 			}
 			float freeTime = this.GetFreeTimePercentByDifficulty(difficultyLevel) * levelDuration;
 			// The order matters. Scaling comes first, then the increase cap, then the flat Thug,
@@ -321,15 +321,15 @@ public class EndlessLevelCtrl : LevelCtrl
 				{
 					maxDps = 600 + (this.Level - 3) * 50;
 				}
-				if (pickConf.GuessDPS > (float)maxDps)
+				if (pickConf.GuessDPS > maxDps)
 				{
-					pickConf.GuessDPS = (float)maxDps;
+					pickConf.GuessDPS = maxDps;
 				}
 			}
 			if (this.Level > 4 && MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.Charactor == ArcadeLevelModeCtrl.ECharactor.Thug)
 			{
 				// At level 10 this adds 150 + 50 = 200.
-				pickConf.GuessDPS += (float)(150 + this.Level * 5);
+				pickConf.GuessDPS += 150 + this.Level * 5;
 			}
 			if (MonoSingleton<GamePlayCtrl>.Instance.EndlessLevelMode.NotCalculateThingCtrl.ShouldCreateChest())
 			{
@@ -383,7 +383,7 @@ public class EndlessLevelCtrl : LevelCtrl
 			List<float> gaps = new List<float>();
 			for (int k = 0; k < picks.Count; k++)
 			{
-				gaps.Add(freeTime / (float)picks.Count);
+				gaps.Add(freeTime / picks.Count);
 			}
 			float timeCursor = 0f;
 			// Each enemy starts after its gap, following the previous enemy's estimated death
@@ -607,7 +607,7 @@ public class EndlessLevelCtrl : LevelCtrl
 		{
 			return max;
 		}
-		return min + (max - min) * ((100f - (float)difficulty) / 100f);
+		return min + (max - min) * ((100f - difficulty) / 100f);
 	}
 
 	public override void PrepareLevel()
