@@ -60,8 +60,8 @@ public class EndlessLevelModeCtrl : MonoBehaviour
     /// <summary>
     /// Heals the level-complete panel allows in a run, and the ones left.
     /// </summary>
-    public int RestoreCanUseCnt = 2;
-    protected int _restoreCanUseRuntime = 2;
+    public int RestoreCanUseCnt = DEFAULT_RESTORE_CNT;
+    protected int _restoreCanUseRuntime = DEFAULT_RESTORE_CNT;
 
     /// <summary>
     /// Percent chance of healing 1 HP when a wave starts.
