@@ -284,7 +284,7 @@ namespace DG.Tweening
     }
 
     /// <summary>Tweens of a Transform target the Transform, so DOTween.Kill(transform) stops them.</summary>
-    public static class ShortcutExtensions
+    public static partial class ShortcutExtensions
     {
         public static TweenerCore<Vector3, Vector3, VectorOptions> DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false)
         {
@@ -306,7 +306,7 @@ namespace DG.Tweening
     }
 
     /// <summary>Camera shakes: the camera's Transform is the target.</summary>
-    public static class ShortcutExtensionsCamera
+    public static partial class ShortcutExtensions
     {
         /// <summary>
         /// Moves the camera off its start by up to strength, vibrato times a second in random
