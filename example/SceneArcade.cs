@@ -99,8 +99,7 @@ public static partial class Scene
         panel.GiveUpBtn = Button(items, "GiveUpBtn", panel.GiveUp, null);
         panel.RechooseBtn = Child(items, "RechooseBtn");
         panel.BackToChooseAgainBtn = Button(panel.RechooseBtn.transform, "BackToChooseAgainBtn", panel.GoBackChooseAgain, null).GetComponent<Button>();
-        Transform rechoose = panel.BackToChooseAgainBtn.transform;
-        panel.ChooseAgainUsable = Child(rechoose, "ChooseAgainUsable");
+        panel.ChooseAgainUsable = Child(panel.BackToChooseAgainBtn.transform, "ChooseAgainUsable");
         panel.TxtBackCost = Child(panel.ChooseAgainUsable.transform, "TxtBackCost").AddComponent<Text>();
         panel.TxtTotalStar = Child(panel.ChooseAgainUsable.transform, "TxtTotalStar").AddComponent<Text>();
         panel.TxtItemTitle = Child(items, "TxtItemTitle").AddComponent<Text>();
