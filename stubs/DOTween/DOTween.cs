@@ -284,7 +284,7 @@ namespace DG.Tweening
     }
 
     /// <summary>Tweens of a Transform target the Transform, so DOTween.Kill(transform) stops them.</summary>
-    public static partial class ShortcutExtensions
+    public static class ShortcutExtensions
     {
         public static TweenerCore<Vector3, Vector3, VectorOptions> DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false)
         {
@@ -303,14 +303,11 @@ namespace DG.Tweening
             return DOTween.To<Quaternion, Vector3, QuaternionOptions>(target, duration, () => from = target.localRotation,
                 t => target.localRotation = Quaternion.Slerp(from, to, t));
         }
-    }
 
-    /// <summary>Camera shakes: the camera's Transform is the target.</summary>
-    public static partial class ShortcutExtensions
-    {
         /// <summary>
         /// Moves the camera off its start by up to strength, vibrato times a second in random
         /// directions (less as it ends with fadeOut), and puts it back at its start at the end.
+        /// The camera's Transform is the target.
         /// </summary>
         public static Tweener DOShakePosition(this Camera target, float duration, float strength = 3f, int vibrato = 10, float randomness = 90f, bool fadeOut = true)
         {
