@@ -19,11 +19,11 @@ public class FXCtrl : MonoBehaviour
 
 	public void PlayParticleByFullName(string fullName, Vector3 position)
 	{
-		SimpleParticleItem particleByFullName = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName(fullName, this.FXPlayParent);
-		if (particleByFullName != null)
+		SimpleParticleItem particle = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName(fullName, this.FXPlayParent);
+		if (particle != null)
 		{
-			particleByFullName.transform.position = position;
-			particleByFullName.PlayParticle();
+			particle.transform.position = position;
+			particle.PlayParticle();
 		}
 	}
 
@@ -33,21 +33,21 @@ public class FXCtrl : MonoBehaviour
 		// shortened to half of SR.size.y. Example: a bullet 2 units away with size.y 1.5 gives
 		// 1.6, shortened to 0.75. A zero offset fails the strict check, so the division never
 		// divides by zero.
-		Vector3 vector = bullet.transform.position - enemy.transform.position;
-		vector = new Vector3(vector.x * 0.8f, vector.y * 0.8f, 0f);
-		if (enemy.SR != null && vector.magnitude > enemy.SR.size.y / 2f)
+		Vector3 hitOffset = bullet.transform.position - enemy.transform.position;
+		hitOffset = new Vector3(hitOffset.x * 0.8f, hitOffset.y * 0.8f, 0f);
+		if (enemy.SR != null && hitOffset.magnitude > enemy.SR.size.y / 2f)
 		{
-			vector *= enemy.SR.size.y / 2f / vector.magnitude;
+			hitOffset *= enemy.SR.size.y / 2f / hitOffset.magnitude;
 		}
 		// Metal, Shell and Glass each play a single particle and no blood. Every other skin goes
 		// to the blood branch.
 		if (enemy.SkinType == Enemy.ESkinType.Metal)
 		{
-			SimpleParticleItem particleByFullName = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName("ParticleOnHitPools.BodyMetalOnHit", this.FXPlayParent);
-			if (particleByFullName != null)
+			SimpleParticleItem metalParticle = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName("ParticleOnHitPools.BodyMetalOnHit", this.FXPlayParent);
+			if (metalParticle != null)
 			{
-				particleByFullName.transform.position = enemy.transform.position + vector;
-				particleByFullName.PlayParticle();
+				metalParticle.transform.position = enemy.transform.position + hitOffset;
+				metalParticle.PlayParticle();
 			}
 		}
 		else if (enemy.SkinType == Enemy.ESkinType.Shell)
@@ -55,7 +55,7 @@ public class FXCtrl : MonoBehaviour
 			SimpleParticleItem shellParticle = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName("ParticleOnHitPools.BodyShellOnHit2", this.FXPlayParent);
 			if (shellParticle != null)
 			{
-				shellParticle.transform.position = enemy.transform.position + vector;
+				shellParticle.transform.position = enemy.transform.position + hitOffset;
 				shellParticle.PlayParticle();
 			}
 		}
@@ -64,7 +64,7 @@ public class FXCtrl : MonoBehaviour
 			SimpleParticleItem glassParticle = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName("ParticleOnHitPools.BodyGlassOnHit", this.FXPlayParent);
 			if (glassParticle != null)
 			{
-				glassParticle.transform.position = enemy.transform.position + vector;
+				glassParticle.transform.position = enemy.transform.position + hitOffset;
 				glassParticle.PlayParticle();
 			}
 		}
@@ -104,10 +104,10 @@ public class FXCtrl : MonoBehaviour
 						Debug.LogError("bad FXNameOnDead:" + enemy.FXNameOnDead);
 						return;
 					}
-					SimpleAnimFX fxbyName = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetFXByName(fxNameParts[0], fxNameParts[1], this.FXPlayParent);
-					if (fxbyName != null)
+					SimpleAnimFX deadFX = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetFXByName(fxNameParts[0], fxNameParts[1], this.FXPlayParent);
+					if (deadFX != null)
 					{
-						fxbyName.transform.position = enemy.transform.position;
+						deadFX.transform.position = enemy.transform.position;
 					}
 				}
 			}
@@ -119,7 +119,7 @@ public class FXCtrl : MonoBehaviour
 				if (simpleAnimFX != null)
 				{
 					simpleAnimFX.transform.rotation = MonoSingleton<GamePlayCtrl>.Instance.LightSector.transform.rotation;
-					simpleAnimFX.transform.position = enemy.transform.position + vector;
+					simpleAnimFX.transform.position = enemy.transform.position + hitOffset;
 				}
 			}
 			// Plays for dead and living enemies alike. The HX variant is used when IsHexie() is
@@ -132,7 +132,7 @@ public class FXCtrl : MonoBehaviour
 			SimpleParticleItem bodyParticle = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName(fullName, this.FXPlayParent);
 			if (bodyParticle != null)
 			{
-				bodyParticle.transform.position = enemy.transform.position + vector;
+				bodyParticle.transform.position = enemy.transform.position + hitOffset;
 				bodyParticle.PlayParticle();
 			}
 		}
@@ -140,10 +140,10 @@ public class FXCtrl : MonoBehaviour
 		// its own.
 		if (bullet.BulletCategory == Bullet.EBulletCategory.Plasma)
 		{
-			SimpleAnimFX bloodFXByName = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetBloodFXByName("PlasmaHitFX", this.FXPlayParent);
-			if (bloodFXByName != null)
+			SimpleAnimFX plasmaFX = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetBloodFXByName("PlasmaHitFX", this.FXPlayParent);
+			if (plasmaFX != null)
 			{
-				bloodFXByName.transform.position = enemy.transform.position + vector;
+				plasmaFX.transform.position = enemy.transform.position + hitOffset;
 			}
 		}
 		if (bullet.IsCritical)
@@ -151,7 +151,7 @@ public class FXCtrl : MonoBehaviour
 			SimpleParticleItem criticalParticle = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName("ParticleOnHitPools.OnCriticalHit", this.FXPlayParent);
 			if (criticalParticle != null)
 			{
-				criticalParticle.transform.position = enemy.transform.position + vector;
+				criticalParticle.transform.position = enemy.transform.position + hitOffset;
 				criticalParticle.PlayParticle();
 			}
 		}
@@ -169,37 +169,37 @@ public class FXCtrl : MonoBehaviour
 
 	public void PlayEnemyBodyPartOnHitFx(EnemyBodyPart bodyPart, Bullet bullet, Collider2D collision)
 	{
-		Vector3 vector = bullet.transform.position - bodyPart.transform.position;
-		vector = new Vector3(vector.x * 0.8f, vector.y * 0.8f, 0f);
-		if (bodyPart.SR != null && vector.magnitude > bodyPart.SR.size.y / 2f)
+		Vector3 hitOffset = bullet.transform.position - bodyPart.transform.position;
+		hitOffset = new Vector3(hitOffset.x * 0.8f, hitOffset.y * 0.8f, 0f);
+		if (bodyPart.SR != null && hitOffset.magnitude > bodyPart.SR.size.y / 2f)
 		{
-			vector *= bodyPart.SR.size.y / 2f / vector.magnitude;
+			hitOffset *= bodyPart.SR.size.y / 2f / hitOffset.magnitude;
 		}
 		// Replaces the first result with an offset at 90% instead of 80%, using the same clamp.
 		if (bodyPart.UseBulletPosShowFX)
 		{
-			vector = bullet.transform.position - bodyPart.transform.position;
-			vector = new Vector3(vector.x * 0.9f, vector.y * 0.9f, 0f);
-			if (bodyPart.SR != null && vector.magnitude > bodyPart.SR.size.y / 2f)
+			hitOffset = bullet.transform.position - bodyPart.transform.position;
+			hitOffset = new Vector3(hitOffset.x * 0.9f, hitOffset.y * 0.9f, 0f);
+			if (bodyPart.SR != null && hitOffset.magnitude > bodyPart.SR.size.y / 2f)
 			{
-				vector *= bodyPart.SR.size.y / 2f / vector.magnitude;
+				hitOffset *= bodyPart.SR.size.y / 2f / hitOffset.magnitude;
 			}
 		}
 		// Drops the offset when it moves the point farther from the world origin than the part
 		// itself. Example: a part at (3,0) with offset (0.5,0) gives 3.5 > 3, so the offset
 		// becomes zero. An offset of (-0.5,0) is kept.
-		if ((bodyPart.transform.position + vector).magnitude > bodyPart.transform.position.magnitude)
+		if ((bodyPart.transform.position + hitOffset).magnitude > bodyPart.transform.position.magnitude)
 		{
-			vector = Vector3.zero;
+			hitOffset = Vector3.zero;
 		}
 		// Only Metal has its own particle here. Shell and Glass parts go to the blood branch.
 		if (bodyPart.BodyPartSkinType == Enemy.ESkinType.Metal)
 		{
-			SimpleParticleItem particleByFullName = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName("ParticleOnHitPools.BodyMetalOnHit", this.FXPlayParent);
-			if (particleByFullName != null)
+			SimpleParticleItem metalParticle = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName("ParticleOnHitPools.BodyMetalOnHit", this.FXPlayParent);
+			if (metalParticle != null)
 			{
-				particleByFullName.transform.position = bodyPart.transform.position + vector;
-				particleByFullName.PlayParticle();
+				metalParticle.transform.position = bodyPart.transform.position + hitOffset;
+				metalParticle.PlayParticle();
 			}
 		}
 		else
@@ -211,7 +211,7 @@ public class FXCtrl : MonoBehaviour
 				if (simpleAnimFX != null)
 				{
 					simpleAnimFX.transform.rotation = MonoSingleton<GamePlayCtrl>.Instance.LightSector.transform.rotation;
-					simpleAnimFX.transform.position = bodyPart.transform.position + vector;
+					simpleAnimFX.transform.position = bodyPart.transform.position + hitOffset;
 				}
 			}
 			string fullName = "ParticleOnHitPools.BodyOnHit2";
@@ -222,16 +222,16 @@ public class FXCtrl : MonoBehaviour
 			SimpleParticleItem bodyParticle = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName(fullName, this.FXPlayParent);
 			if (bodyParticle != null)
 			{
-				bodyParticle.transform.position = bodyPart.transform.position + vector;
+				bodyParticle.transform.position = bodyPart.transform.position + hitOffset;
 				bodyParticle.PlayParticle();
 			}
 		}
 		if (bullet.BulletCategory == Bullet.EBulletCategory.Plasma)
 		{
-			SimpleAnimFX bloodFXByName = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetBloodFXByName("PlasmaHitFX", this.FXPlayParent);
-			if (bloodFXByName != null)
+			SimpleAnimFX plasmaFX = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetBloodFXByName("PlasmaHitFX", this.FXPlayParent);
+			if (plasmaFX != null)
 			{
-				bloodFXByName.transform.position = bodyPart.transform.position + vector;
+				plasmaFX.transform.position = bodyPart.transform.position + hitOffset;
 			}
 		}
 		if (bullet.IsCritical)
@@ -239,7 +239,7 @@ public class FXCtrl : MonoBehaviour
 			SimpleParticleItem criticalParticle = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName("ParticleOnHitPools.OnCriticalHit", this.FXPlayParent);
 			if (criticalParticle != null)
 			{
-				criticalParticle.transform.position = bodyPart.transform.position + vector;
+				criticalParticle.transform.position = bodyPart.transform.position + hitOffset;
 				criticalParticle.PlayParticle();
 			}
 		}
@@ -252,28 +252,28 @@ public class FXCtrl : MonoBehaviour
 	/// </summary>
 	public void PlayEnemyShellOnHitFx(ShellBody shell, Bullet bullet)
 	{
-		SimpleParticleItem particleByFullName = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName("ParticleOnHitPools.BodyShellOnHit2", this.FXPlayParent);
-		if (particleByFullName != null)
+		SimpleParticleItem shellParticle = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName("ParticleOnHitPools.BodyShellOnHit2", this.FXPlayParent);
+		if (shellParticle != null)
 		{
-			Vector3 vector = bullet.transform.position - shell.transform.position;
-			vector = new Vector3(vector.x * 0.4f, vector.y * 0.4f, 0f);
+			Vector3 hitOffset = bullet.transform.position - shell.transform.position;
+			hitOffset = new Vector3(hitOffset.x * 0.4f, hitOffset.y * 0.4f, 0f);
 			if (shell.SR != null)
 			{
-				if (Math.Abs(vector.y) > shell.SR.size.y / 2f)
+				if (Math.Abs(hitOffset.y) > shell.SR.size.y / 2f)
 				{
-					vector.y = Math.Sign(vector.y) * shell.SR.size.y / 2f;
+					hitOffset.y = Math.Sign(hitOffset.y) * shell.SR.size.y / 2f;
 				}
-				if (Math.Abs(vector.x) > shell.SR.size.x / 2f)
+				if (Math.Abs(hitOffset.x) > shell.SR.size.x / 2f)
 				{
-					vector.x = Math.Sign(vector.x) * shell.SR.size.x / 2f;
+					hitOffset.x = Math.Sign(hitOffset.x) * shell.SR.size.x / 2f;
 				}
 			}
 			else
 			{
-				vector = Vector3.zero;
+				hitOffset = Vector3.zero;
 			}
-			particleByFullName.transform.position = shell.transform.position + vector;
-			particleByFullName.PlayParticle();
+			shellParticle.transform.position = shell.transform.position + hitOffset;
+			shellParticle.PlayParticle();
 		}
 	}
 }
