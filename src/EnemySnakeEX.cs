@@ -24,11 +24,11 @@ public class EnemySnakeEX : EnemyMotherAndChildren
         }
         if (!string.IsNullOrEmpty(this.ShowSelfPE))
         {
-            SimpleParticleItem particleByFullName = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName(this.ShowSelfPE, MonoSingleton<GamePlayCtrl>.Instance.GamePlay.transform);
-            if (particleByFullName != null)
+            SimpleParticleItem showParticle = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName(this.ShowSelfPE, MonoSingleton<GamePlayCtrl>.Instance.GamePlay.transform);
+            if (showParticle != null)
             {
-                particleByFullName.transform.position = base.transform.position;
-                particleByFullName.PlayParticle();
+                showParticle.transform.position = base.transform.position;
+                showParticle.PlayParticle();
             }
         }
         if (!string.IsNullOrEmpty(this.ShowSelfSound))
@@ -71,11 +71,11 @@ public class EnemySnakeEX : EnemyMotherAndChildren
         this.SAnimator.PlayAnimByName("Attack");
         if (!string.IsNullOrEmpty(this.AttackPE))
         {
-            SimpleParticleItem particleByFullName = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName(this.AttackPE, MonoSingleton<GamePlayCtrl>.Instance.GamePlay.transform);
-            if (particleByFullName != null)
+            SimpleParticleItem attackParticle = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName(this.AttackPE, MonoSingleton<GamePlayCtrl>.Instance.GamePlay.transform);
+            if (attackParticle != null)
             {
-                particleByFullName.transform.position = base.transform.position;
-                particleByFullName.PlayParticle();
+                attackParticle.transform.position = base.transform.position;
+                attackParticle.PlayParticle();
             }
         }
         if (!string.IsNullOrEmpty(this.AttackSound))
@@ -128,11 +128,11 @@ public class EnemySnakeEX : EnemyMotherAndChildren
         this.SAnimator.PlayAnimByName("Move");
         if (!string.IsNullOrEmpty(this.HideSelfPE))
         {
-            SimpleParticleItem particleByFullName = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName(this.HideSelfPE, MonoSingleton<GamePlayCtrl>.Instance.GamePlay.transform);
-            if (particleByFullName != null)
+            SimpleParticleItem hideParticle = MonoSingleton<GamePlayCtrl>.Instance.PlayObjMgr.GetParticleByFullName(this.HideSelfPE, MonoSingleton<GamePlayCtrl>.Instance.GamePlay.transform);
+            if (hideParticle != null)
             {
-                particleByFullName.transform.position = base.transform.position;
-                particleByFullName.PlayParticle();
+                hideParticle.transform.position = base.transform.position;
+                hideParticle.PlayParticle();
             }
         }
         if (!string.IsNullOrEmpty(this.HideSelfSound))
