@@ -28,10 +28,10 @@ public class GamePlayObjMgr : MonoBehaviour
 		}
 		else
 		{
-			Transform transform = base.transform.Find(poolName);
-			if (transform != null)
+			Transform poolTrans = base.transform.Find(poolName);
+			if (poolTrans != null)
 			{
-				result = transform.GetComponent<GamePlayObjPool>();
+				result = poolTrans.GetComponent<GamePlayObjPool>();
 				if (result != null)
 				{
 					_poolDict.Add(poolName, result);
@@ -133,12 +133,12 @@ public class GamePlayObjMgr : MonoBehaviour
 	{
 		// A full name is "dir.name". A part count other than two is only logged; with more parts,
 		// the extras are ignored.
-		string[] array = fullname.Split('.');
-		if (array.Length != 2)
+		string[] nameParts = fullname.Split('.');
+		if (nameParts.Length != 2)
 		{
 			Debug.LogError("bad full name:" + fullname);
 		}
-		return GetFXByName(array[0], array[1], parent);
+		return GetFXByName(nameParts[0], nameParts[1], parent);
 	}
 
 	public Gun GetGunByName(string dir, string name, Transform parent)
@@ -159,12 +159,12 @@ public class GamePlayObjMgr : MonoBehaviour
 
 	public Gun GetGunByFullName(string fullname, Transform parent)
 	{
-		string[] array = fullname.Split('.');
-		if (array.Length != 2)
+		string[] nameParts = fullname.Split('.');
+		if (nameParts.Length != 2)
 		{
 			Debug.LogError("bad full name:" + fullname);
 		}
-		return GetGunByName(array[0], array[1], parent);
+		return GetGunByName(nameParts[0], nameParts[1], parent);
 	}
 
 	public SimpleParticleItem GetParticleItemByName(string dir, string name, Transform parent)
@@ -185,12 +185,12 @@ public class GamePlayObjMgr : MonoBehaviour
 
 	public SimpleParticleItem GetParticleByFullName(string fullname, Transform parent)
 	{
-		string[] array = fullname.Split('.');
-		if (array.Length != 2)
+		string[] nameParts = fullname.Split('.');
+		if (nameParts.Length != 2)
 		{
 			Debug.LogError("bad full name:" + fullname);
 		}
-		return GetParticleItemByName(array[0], array[1], parent);
+		return GetParticleItemByName(nameParts[0], nameParts[1], parent);
 	}
 
 	public void RecycleCommon(GameObject go, string poolDirName)

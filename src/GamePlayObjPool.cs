@@ -24,44 +24,44 @@ public class GamePlayObjPool : MonoBehaviour
 		}
 		if (RecycleParent == null)
 		{
-			GameObject gameObject = new GameObject("RecycleParent");
-			gameObject.transform.SetParent(base.transform);
-			RecycleParent = gameObject.transform;
+			GameObject newParent = new GameObject("RecycleParent");
+			newParent.transform.SetParent(base.transform);
+			RecycleParent = newParent.transform;
 		}
 	}
 
 	public Transform Fetch(Transform newParentTrans)
 	{
-		Transform transform;
+		Transform fetched;
 		// Parked children are reused first; otherwise a new instance is made, so the pool grows on
 		// demand.
 		if (RecycleParent.childCount > 0)
 		{
-			transform = RecycleParent.GetChild(0);
-			transform.SetParent(newParentTrans);
+			fetched = RecycleParent.GetChild(0);
+			fetched.SetParent(newParentTrans);
 		}
 		else
 		{
-			GameObject gameObject = Object.Instantiate(Template, newParentTrans);
-			gameObject.name = Template.name;
+			GameObject created = Object.Instantiate(Template, newParentTrans);
+			created.name = Template.name;
 			// A tag already on the template is reused, but it is always pointed at this pool's
 			// parent.
-			PoolItemTag poolItemTag = gameObject.GetComponent<PoolItemTag>();
+			PoolItemTag poolItemTag = created.GetComponent<PoolItemTag>();
 			if (poolItemTag == null)
 			{
-				gameObject.AddComponent(typeof(PoolItemTag));
-				poolItemTag = gameObject.GetComponent<PoolItemTag>();
+				created.AddComponent(typeof(PoolItemTag));
+				poolItemTag = created.GetComponent<PoolItemTag>();
 			}
 			poolItemTag.ToRecycleParent = RecycleParent;
-			transform = gameObject.transform;
+			fetched = created.transform;
 		}
-		IPoolItem component = transform.GetComponent<IPoolItem>();
-		if (component != null)
+		IPoolItem poolItem = fetched.GetComponent<IPoolItem>();
+		if (poolItem != null)
 		{
-			component.ReuseReset();
+			poolItem.ReuseReset();
 		}
-		transform.gameObject.SetActive(true);
-		return transform;
+		fetched.gameObject.SetActive(true);
+		return fetched;
 	}
 
 	public void Recycle(Transform toback)
