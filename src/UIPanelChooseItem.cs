@@ -46,10 +46,10 @@ public class UIPanelChooseItem : UIPanel
 		this.BtnSeqController.GetComponent<UIHotKeyDealer>().IsHotKeyUsable = true;
 		MonoSingleton<GamePlayCtrl>.Instance.Player.StopFire();
 		MonoSingleton<UICanvas>.Instance.PanelGamePlay.ClosePanel();
-		CameraFilterPack_Drawing_Manga_FlashWhite component = Camera.main.gameObject.GetComponent<CameraFilterPack_Drawing_Manga_FlashWhite>();
-		if (component != null)
+		CameraFilterPack_Drawing_Manga_FlashWhite mangaFlash = Camera.main.gameObject.GetComponent<CameraFilterPack_Drawing_Manga_FlashWhite>();
+		if (mangaFlash != null)
 		{
-			component.enabled = false;
+			mangaFlash.enabled = false;
 		}
 		this.Backpack.gameObject.SetActive(true);
 		this.Backpack.RefreshBackpack();
@@ -303,30 +303,30 @@ public class UIPanelChooseItem : UIPanel
 		Item[] gunCategoryItems = MonoSingleton<GamePlayCtrl>.Instance.ArcadeLevelMode.GetGunCategoryItems();
 		Item[] skillCategoryItems = MonoSingleton<GamePlayCtrl>.Instance.ArcadeLevelMode.GetSkillCategoryItems();
 		Item[] abilityCategoryItems = MonoSingleton<GamePlayCtrl>.Instance.ArcadeLevelMode.GetAbilityCategoryItems();
-		Item[] array = new Item[3];
-		List<Item> list = new List<Item>();
+		Item[] picks = new Item[3];
+		List<Item> candidates = new List<Item>();
 		for (int i = 0; i < gunCategoryItems.Length; i++)
 		{
-			list.Add(gunCategoryItems[i]);
+			candidates.Add(gunCategoryItems[i]);
 		}
 		for (int j = 0; j < skillCategoryItems.Length; j++)
 		{
-			list.Add(skillCategoryItems[j]);
+			candidates.Add(skillCategoryItems[j]);
 		}
 		for (int k = 0; k < abilityCategoryItems.Length; k++)
 		{
-			list.Add(abilityCategoryItems[k]);
+			candidates.Add(abilityCategoryItems[k]);
 		}
 		// Draws three distinct items without replacement from the pooled gun, skill and ability
 		// offers. The three lists together must hold at least three items.
 		for (int l = 0; l < 3; l++)
 		{
 			// RandomIdx(n) is used as an index into the list, so it yields 0..n-1.
-			int num = RandomUtil.RandomIdx(list.Count, false);
-			array[l] = list[num];
-			list.RemoveAt(num);
+			int pickIdx = RandomUtil.RandomIdx(candidates.Count, false);
+			picks[l] = candidates[pickIdx];
+			candidates.RemoveAt(pickIdx);
 		}
-		this.RefreshByItems(array);
+		this.RefreshByItems(picks);
 		this.Backpack.gameObject.SetActive(false);
 	}
 
@@ -715,17 +715,17 @@ public class UIPanelChooseItem : UIPanel
 		{
 			return;
 		}
-		UIItem component = currentItem.GetComponent<UIItem>();
-		if (component == null)
+		UIItem uiItem = currentItem.GetComponent<UIItem>();
+		if (uiItem == null)
 		{
 			return;
 		}
-		if (component.OnSelectImage != null)
+		if (uiItem.OnSelectImage != null)
 		{
-			component.OnSelectImage.gameObject.SetActive(true);
+			uiItem.OnSelectImage.gameObject.SetActive(true);
 		}
-		this.TxtItemTitle.text = component.theItem.GetLocalizedName();
-		this.TxtItemDescribe.text = component.theItem.GetLocalizedDescribeWithExplanation();
+		this.TxtItemTitle.text = uiItem.theItem.GetLocalizedName();
+		this.TxtItemDescribe.text = uiItem.theItem.GetLocalizedDescribeWithExplanation();
 	}
 
 	public void DispNotCurrentChooseItem()
@@ -733,10 +733,10 @@ public class UIPanelChooseItem : UIPanel
 		List<UISeqItem> notCurrentItems = this.ItemSeqController.GetNotCurrentItems();
 		for (int i = 0; i < notCurrentItems.Count; i++)
 		{
-			UIItem component = notCurrentItems[i].GetComponent<UIItem>();
-			if (component != null && component.OnSelectImage != null)
+			UIItem uiItem = notCurrentItems[i].GetComponent<UIItem>();
+			if (uiItem != null && uiItem.OnSelectImage != null)
 			{
-				component.OnSelectImage.gameObject.SetActive(false);
+				uiItem.OnSelectImage.gameObject.SetActive(false);
 			}
 		}
 	}
