@@ -110,7 +110,7 @@ public class BossPunk : EnemyBoss
 
 	//== BoySummon
 	public ShieldBodyPart	ShieldBody;
-	protected int			_shieldStartHP;
+	protected int			_shieldDamageTaken;
 	public float			ShieldDurationState1 = 2f, ShieldDurationState2 = 2.5f, ShieldDurationState3 = 3f;
 	public int				ShieldBadDamageHP = 600;
 
@@ -841,7 +841,7 @@ public class BossPunk : EnemyBoss
 	public void ActionLaserBoySummon()
 	{
 		ActState = EActState.LaserBoysSummon;
-		_shieldStartHP = 0;
+		_shieldDamageTaken = 0;
 
 		MonoSingleton<GamePlayCtrl>.Instance.SoundEffectOM.PlayCommonSoundEffect("BossPunkSummon", false);
 
@@ -954,10 +954,10 @@ public class BossPunk : EnemyBoss
 	public void ShieldOnHit(int damage)
 	{
 		// Shield damage builds up and resets to 0 each time it reaches ShieldBadDamageHP.
-		_shieldStartHP += damage;
-		if( _shieldStartHP >= ShieldBadDamageHP )
+		_shieldDamageTaken += damage;
+		if( _shieldDamageTaken >= ShieldBadDamageHP )
 		{
-			_shieldStartHP = 0;
+			_shieldDamageTaken = 0;
 		}
 	}
 
