@@ -158,8 +158,8 @@ public class EnemyMotherAndChildren : Enemy {
                         // The count is taken before the child is parented here, so only the copied
                         // children are destroyed. Destroy is deferred, so indexing by j stays
                         // valid.
-                        int waveCount = newWrap.transform.childCount;
-                        for (int j = 0; j < waveCount; j++) {
+                        int copiedChildCount = newWrap.transform.childCount;
+                        for (int j = 0; j < copiedChildCount; j++) {
                             GameObject.Destroy(newWrap.transform.GetChild(j).gameObject);
                         }
                         newWrap.transform.localPosition = TheWrap.transform.localPosition;
